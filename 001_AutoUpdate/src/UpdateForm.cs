@@ -455,7 +455,7 @@ namespace AutoUpdate
                     long fileLength = 0;
                     try
                     {
-                        System.Net.WebRequest wr = System.Net.WebRequest.Create(uri);
+                        System.Net.WebRequest wr = System.Net.WebRequest.Create(uri.Replace('\\', '/'));
                         WebResponse response = wr.GetResponse();
                         fileLength = response.ContentLength; //文件长度
                         pbDownFile.Value = 0;
@@ -524,9 +524,9 @@ namespace AutoUpdate
         private static string CheckInFolder(string folder, string path)
         {
             string szFullFolder = Path.GetFullPath(folder);
-            if (!szFullFolder.EndsWith("\\"))
+            if (!szFullFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                szFullFolder += "\\";
+                szFullFolder += Path.DirectorySeparatorChar;
             }
             if (!Path.GetFullPath(path).StartsWith(szFullFolder, StringComparison.OrdinalIgnoreCase))
             {
@@ -667,7 +667,7 @@ namespace AutoUpdate
             foreach (string file in files)
             {
                 string[] subFiles;
-                subFiles = file.Split('\\');
+                subFiles = file.Split('\\', '/');
                 string fileName = subFiles[subFiles.Length - 1];//获取文件名
                 File.Copy(file, destPath + "\\" + fileName, true);//true表示覆盖同名文件
             }
@@ -676,7 +676,7 @@ namespace AutoUpdate
             foreach (string path in Pathes)
             {
                 string[] subPathes;
-                subPathes = path.Split('\\');
+                subPathes = path.Split('\\', '/');
                 string Pathname = subPathes[subPathes.Length - 1];//获取路径名：
                 CopyFile(path, destPath + "\\" + Pathname);
             }

@@ -120,8 +120,8 @@ namespace TorlaNia
                // packet is changed in place and the new one is dropped.
                if (_DataSouce.Contains(dp.qt))
                {  
-                   TorlaNia.DataPakcet dpnew =
-                       (TorlaNia.DataPakcet)_DataSouce[dp.qt];
+                   DataPakcet dpnew =
+                       (DataPakcet)_DataSouce[dp.qt];
                    dpnew.c= dp.c;
                    dpnew.v+=dp.v;
                    if (dpnew.v > (double)_MaxVolumn)

@@ -208,7 +208,7 @@ namespace TorlaNia
                 else
                     KQDT = enKQuoteDataType.Minutes;
             }
-            else if (datacycle.CycleBase == DataCycleBase.hour)
+            else if (datacycle.CycleBase == DataCycleBase.Hour)
             {
                 KQDT = enKQuoteDataType.Hours;
             }

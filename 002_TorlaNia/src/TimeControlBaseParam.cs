@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace TorlaNia
@@ -123,6 +124,29 @@ namespace TorlaNia
         {
             get { return _TimeSections; }
             set { _TimeSections = value; }
+        }
+
+        /// <summary>
+        /// 起止时间：开始早于结束时，时段表换成这一个时段
+        /// </summary>
+        public DateTime StartTime
+        {
+            get { return _Window.StartTime; }
+            set { _Window.StartTime = value; ApplyWindow(); }
+        }
+
+        public DateTime EndTime
+        {
+            get { return _Window.EndTime; }
+            set { _Window.EndTime = value; ApplyWindow(); }
+        }
+
+        private TimeSection _Window = new TimeSection();
+
+        private void ApplyWindow()
+        {
+            if (_Window.StartTime < _Window.EndTime)
+                _TimeSections = new TimeSections { new TimeSection { StartTime = _Window.StartTime, EndTime = _Window.EndTime } };
         }
     }
 }

@@ -193,7 +193,7 @@ namespace TorlaNia
         #endregion
 
         #region Properities
-        public event DataCycleChangedEventHandler DataCycleChanged;
+        public event TorlaNia.DataCycleChangedEventHandler DataCycleChanged;
 
         public event EventHandler<TimeLineEventArgs> TimeLineBtnClicked;
 
@@ -275,7 +275,7 @@ namespace TorlaNia
         }
         #endregion
 
-        public event ViewChangedEventHandler ViewChanged;
+        public event TorlaNia.ViewChangedEventHandler ViewChanged;
         
         #region Constructors
         public TorlaNia_Nav()

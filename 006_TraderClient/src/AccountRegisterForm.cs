@@ -303,7 +303,7 @@ namespace TraderClient
         {
             try
             {
-                switch (msg.MsgId)
+                switch ((uint)msg.MsgId)
                 {
                     case (uint)enHsMsgId.RegisterGroupListRequest:
                         if (msg.MsgType == enHSMessageType.Response)

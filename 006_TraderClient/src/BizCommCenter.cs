@@ -248,6 +248,28 @@ namespace TraderClient
             GlobalInfo.dir_ZanCanType.Add(2, "将强制调期提示");
             GlobalInfo.dir_ZanCanType.Add(3, "强制调期提示");
 
+            GlobalInfo.dir_OrderType_order.Add((int)enEditOrderType.SJ_Close, "市价平仓");
+            GlobalInfo.dir_OrderType_order.Add((int)enEditOrderType.XJ_Close, "指价平仓");
+            GlobalInfo.dir_OrderType_unorder.Add((int)enEditOrderType.SJ_Open, "市价建仓");
+            GlobalInfo.dir_OrderType_unorder.Add((int)enEditOrderType.XJ_Open, "指价建仓");
+
+            GlobalInfo.dir_MallMoneyInStatus.Add((int)enMallMoneyInStatus.UnHandler, "未处理");
+            GlobalInfo.dir_MallMoneyInStatus.Add((int)enMallMoneyInStatus.Handler, "已处理");
+
+            GlobalInfo.dir_OutstorageStatus.Add(-1, "全部");
+            GlobalInfo.dir_OutstorageStatus.Add((int)enHSOutstorageStatus.Exch_Apply, "交收申请");
+            GlobalInfo.dir_OutstorageStatus.Add((int)enHSOutstorageStatus.Exch, "交收中");
+            GlobalInfo.dir_OutstorageStatus.Add((int)enHSOutstorageStatus.Exch_Confirm, "交收确认");
+            GlobalInfo.dir_OutstorageStatus.Add((int)enHSOutstorageStatus.Exch_back, "交收退回");
+            GlobalInfo.dir_OutstorageStatus.Add((int)enHSOutstorageStatus.Complete, "已完成");
+            GlobalInfo.dir_OutstorageStatus.Add((int)enHSOutstorageStatus.Exch_Cancel, "已撤销");
+
+            GlobalInfo.dir_LadingBillInvoiceBit.Add(1, "普通发票");
+            GlobalInfo.dir_LadingBillInvoiceBit.Add(2, "增值税专用发票");
+
+            GlobalInfo.dir_ShipWay.Add((int)enDeliveryType.DianPu, "店铺交货");
+            GlobalInfo.dir_ShipWay.Add((int)enDeliveryType.PingTai, "平台提货");
+
             GlobalInfo.g_dirWarnType.Add(((int)ValueConstant.WarnType.Quote).ToString(), "行情预警");
             GlobalInfo.g_dirWarnType.Add(((int)ValueConstant.WarnType.Funds).ToString(), "资金预警");
 

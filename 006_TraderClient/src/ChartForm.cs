@@ -11,6 +11,7 @@ using System.Threading;
 using WebSocket4Net;
 using TorlaNia;
 using StockChart.Finance;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
@@ -58,7 +59,7 @@ namespace TraderClient
         public ContractInfo m_oContractInfo = null;//左边合约
         private System.Windows.Forms.Timer timer_getdata;
 
-        private TorlaNia.HolyskyDataManagers m_oHolyskyDataManagers = null;
+        private TorlaNia.IxverenDataManagers m_oHolyskyDataManagers = null;
         private bool m_bIsUpdateDataComplete = false;
         private int m_iFirstTypeDataFlag = 0;
 
@@ -218,7 +219,7 @@ namespace TraderClient
 
             // Every chart starts on the 30-minute cycle. The chart control can switch it later
             // through DataCycleChanged.
-            m_oHolyskyDataManagers = new HolyskyDataManagers(GlobalInfo.g_szChartMaxLineCount, oSymbolInfo.m_szSymbolId, oSymbolInfo.m_szSymbolCode, DataCycle.Parse("MINUTE30"));
+            m_oHolyskyDataManagers = new IxverenDataManagers(GlobalInfo.g_szChartMaxLineCount, oSymbolInfo.m_szSymbolId, oSymbolInfo.m_szSymbolCode, DataCycle.Parse("MINUTE30"));
             m_oHolyskyDataManagers.MaxLineCount = GlobalInfo.g_szChartMaxLineCount;
 
             HSChart.InitChart(oSymbolInfo, m_oHolyskyDataManagers);
@@ -280,7 +281,7 @@ namespace TraderClient
                 list.Sort();
                 foreach (object item in list)
                 {
-                    HolyskyDataManager manager = (HolyskyDataManager)m_oHolyskyDataManagers.DataManagers[item];
+                    IxverenDataManager manager = (IxverenDataManager)m_oHolyskyDataManagers.DataManagers[item];
                     if (manager.EnKQuoteDataType == HSChart.CurDataCycle)
                     {
                         continue;
@@ -665,7 +666,7 @@ namespace TraderClient
             // HSChart
             // 
             this.HSChart.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.HSChart.HolyskyDataManagers = null;
+            this.HSChart.IxverenDataManagers = null;
             this.HSChart.Location = new System.Drawing.Point(0, 0);
             this.HSChart.Name = "HSChart";
             this.HSChart.Size = new System.Drawing.Size(668, 347);

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorlaNia;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

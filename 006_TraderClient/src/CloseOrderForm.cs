@@ -7,15 +7,13 @@ using TraderClient;
 using GarriRel.message;
 using GarriRel.library;
 using GarriRel.tool;
-using GarriRel.tool.HSCtl;
-using GarriRel.tool.DataBaseAccess;
 using Newtonsoft.Json;
 
 
 using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using StockChart;
 using TorlaNia;
 using System.Reflection;

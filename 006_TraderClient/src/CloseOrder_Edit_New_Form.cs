@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using BrivaDex.library;
+using GarriRel.library;
 
 namespace TraderClient
 {
@@ -17,7 +17,7 @@ namespace TraderClient
     {
         #region 控件变量
 
-        private BrivaDex.message.HSMessageClient m_oMessageClient = new BrivaDex.message.HSMessageClient();
+        private GarriRel.message.HSMessageClient m_oMessageClient = new GarriRel.message.HSMessageClient();
         private enEditOrderType m_enEditOrderType = enEditOrderType.SJ_Close;
         private string m_szIdentity = string.Empty;
         private int m_iOrderTypeSelIndex = -1;
@@ -129,8 +129,8 @@ namespace TraderClient
                 // only this instance.
                 m_szIdentity = this.ToString() + "_" + this.Handle.ToString();
                 m_oMessageClient.Identity = m_szIdentity;
-                m_oMessageClient.MessageReceived += new EventHandler<BrivaDex.message.MessageEventArgs>(Message_MessageReceived);
-                m_oMessageClient.Connect(BrivaDex.message.HSMessageServer.ServerSite);
+                m_oMessageClient.MessageReceived += new EventHandler<GarriRel.message.MessageEventArgs>(Message_MessageReceived);
+                m_oMessageClient.Connect(GarriRel.message.HSMessageServer.ServerSite);
 
                 //报价
                 string sign = string.Format(GlobalInfo.g_MsgFormat_Post, MsgSubject.Quote, MsgTopic.TopicRet);
@@ -157,7 +157,7 @@ namespace TraderClient
                     m_oMessageClient.Dispose();
                 }
                 Program.g_HSLog.Write(ex);
-                BrivaDex.tool.HSMessageBox.Instance().ShowDialog("初始化下单窗口失败!");
+                GarriRel.tool.HSMessageBox.Instance().ShowDialog("初始化下单窗口失败!");
                 this.Close();
             }
         }
@@ -648,7 +648,7 @@ namespace TraderClient
                             remind = string.Format("(可填范围:{0}-{1})", m_SelContract.m_dbMinQty, maxqty);
 
                         //允许的最大数据和交易品种中的反手数据取小
-                        decimal maxvalue = m_SelContract.m_dbSellMaxQty - m_SelContract.GetBidAskQty(enBuyOrSellType.Sell);
+                        decimal maxvalue = m_SelContract.m_dbSellMaxQty - m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Sell);
                         if (maxvalue > m_SelContract.m_dbMaxQty)
                             maxvalue = m_SelContract.m_dbMaxQty;
                         if (maxvalue <= 0)
@@ -676,7 +676,7 @@ namespace TraderClient
                             remind = string.Format("(可填范围:{0}-{1})", m_SelContract.m_dbMinQty, maxqty);
 
                         //允许的最大数据和交易品种中的反手数据取小
-                        decimal maxvalue = m_SelContract.m_dbBuyMaxQty - m_SelContract.GetBidAskQty(enBuyOrSellType.Buy);
+                        decimal maxvalue = m_SelContract.m_dbBuyMaxQty - m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Buy);
                         if (maxvalue > m_SelContract.m_dbMaxQty)
                             maxvalue = m_SelContract.m_dbMaxQty;
                         if (maxvalue <= 0)
@@ -1209,11 +1209,11 @@ namespace TraderClient
         /// Raised on the message client's thread, so the work is marshalled to the UI thread. If
         /// the window handle does not exist yet, or no longer exists, the message is dropped.
         /// </summary>
-        public void Message_MessageReceived(object sender, BrivaDex.message.MessageEventArgs e)
+        public void Message_MessageReceived(object sender, GarriRel.message.MessageEventArgs e)
         {
             try
             {
-                BrivaDex.library.HSMessageStruct MsgInfo = e.Message.Annex as BrivaDex.library.HSMessageStruct;
+                GarriRel.library.HSMessageStruct MsgInfo = e.Message.Annex as GarriRel.library.HSMessageStruct;
                 GlobalInfo.Del_MessageResponse invoke = new GlobalInfo.Del_MessageResponse(MsgResponse);
                 if (this.IsHandleCreated)
                     this.BeginInvoke(invoke, MsgInfo);
@@ -1228,7 +1228,7 @@ namespace TraderClient
         /// Runs on the UI thread through BeginInvoke. Each branch may touch controls directly, and
         /// the order of steps in each branch matters for the quote gate.
         /// </summary>
-        public void MsgResponse(BrivaDex.library.HSMessageStruct msg)
+        public void MsgResponse(GarriRel.library.HSMessageStruct msg)
         {
             try
             {
@@ -1239,7 +1239,7 @@ namespace TraderClient
                             // Quotes are ignored while m_bIsAcceptQuote is false. That is the case
                             // while combo boxes are being rebound and while a submitted order
                             // waits for its reply, so prices cannot shift under the user.
-                            if (msg.MsgType == BrivaDex.library.enHSMessageType.PUBLISH && m_bIsAcceptQuote)
+                            if (msg.MsgType == GarriRel.library.enHSMessageType.PUBLISH && m_bIsAcceptQuote)
                             {
                                 List<Quote> listQt = msg.Content as List<Quote>;
                                 if (listQt != null && listQt.Count > 0)
@@ -1278,7 +1278,7 @@ namespace TraderClient
 
                             // A RESPONSE type means success. Any other type carries an ErrMsg, or
                             // nothing, which shows the generic failure text.
-                            if (msg.MsgType == BrivaDex.library.enHSMessageType.RESPONSE)
+                            if (msg.MsgType == GarriRel.library.enHSMessageType.RESPONSE)
                             {
                                 l_errnotice.Text = "单据提交成功!";
                                 // The result panel is moved to the same spot the order panels use,
@@ -1312,7 +1312,7 @@ namespace TraderClient
                     // it was built from may no longer match.
                     case MsgSubject.Contract://商品
                         {
-                            if (msg.MsgType == BrivaDex.library.enHSMessageType.PUBLISH)
+                            if (msg.MsgType == GarriRel.library.enHSMessageType.PUBLISH)
                             {
                                 Close();
                             }
@@ -1320,7 +1320,7 @@ namespace TraderClient
                         break;
                     case MsgSubject.RalativeTickData:
                         {
-                            if (msg.MsgType == BrivaDex.library.enHSMessageType.PUBLISH && GlobalInfo.g_bShowQuoteTick)
+                            if (msg.MsgType == GarriRel.library.enHSMessageType.PUBLISH && GlobalInfo.g_bShowQuoteTick)
                             {
                                 qtc_tick.UpdateTickChart();
                             }
@@ -1372,7 +1372,7 @@ namespace TraderClient
                 if (info != null)
                 {
                     dic = new Dictionary<string, Object>();
-                    dic.Add(MyKeys.CommitOrder_fid, info.m_lFId);// 交易员ID
+                    dic.Add(MyKeys.CommitOrder_fid, info.m_lDId);// 交易员ID
                     dic.Add(MyKeys.CommitOrder_traderivalfid, info.m_lTrdeRivalFid);// 交易对手
                     dic.Add(MyKeys.CommitOrder_contractid, info.m_lContractId);// 交易品种ID
                     dic.Add(MyKeys.CommitOrder_holdorderid, info.m_lHoldOrderId);// 持仓单号
@@ -1427,7 +1427,7 @@ namespace TraderClient
                             bool isPost = true;
                             // With pre-confirm on, the user sees the description and can cancel. A
                             // cancel sends nothing but still stores the description.
-                            if (GlobalInfo.g_oAccountLocalSystemInfo.m_bIsOrderPreConfirm && BrivaDex.tool.HSMessageBox.Instance().ShowDialog(180, orderInfo.m_szDescriptInfo, "单据确认") == System.Windows.Forms.DialogResult.Cancel)
+                            if (GlobalInfo.g_oAccountLocalSystemInfo.m_bIsOrderPreConfirm && GarriRel.tool.HSMessageBox.Instance().ShowDialog(180, orderInfo.m_szDescriptInfo, "单据确认") == System.Windows.Forms.DialogResult.Cancel)
                             {
                                 isPost = false;
                             }
@@ -1457,7 +1457,7 @@ namespace TraderClient
                         if (orderInfo != null && dic != null)
                         {
                             bool isPost = true;
-                            if (GlobalInfo.g_oAccountLocalSystemInfo.m_bIsOrderPreConfirm && BrivaDex.tool.HSMessageBox.Instance().ShowDialog(180, orderInfo.m_szDescriptInfo, "单据确认") == System.Windows.Forms.DialogResult.Cancel)
+                            if (GlobalInfo.g_oAccountLocalSystemInfo.m_bIsOrderPreConfirm && GarriRel.tool.HSMessageBox.Instance().ShowDialog(180, orderInfo.m_szDescriptInfo, "单据确认") == System.Windows.Forms.DialogResult.Cancel)
                             {
                                 isPost = false;
                             }
@@ -1590,7 +1590,7 @@ namespace TraderClient
                 OrderInfo orderinfo = new OrderInfo();
                 orderinfo.m_lHoldOrderId = HoldOrder.m_lOrderId;
                 orderinfo.m_lContractId = m_SelContract.m_lId;
-                orderinfo.m_lFId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid;
+                orderinfo.m_lDId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid;
                 orderinfo.m_lTrdeRivalFid = m_SelContract.m_lTradeRivalFid;
                 orderinfo.m_iServiceOrderType = 1;
                 orderinfo.m_iOpenCloseFlag = 2;
@@ -1788,7 +1788,7 @@ namespace TraderClient
                 OrderInfo orderinfo = new OrderInfo();
                 orderinfo.m_lHoldOrderId = HoldOrder.m_lOrderId;
                 orderinfo.m_lContractId = m_SelContract.m_lId;
-                orderinfo.m_lFId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid;
+                orderinfo.m_lDId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid;
                 orderinfo.m_lTrdeRivalFid = m_SelContract.m_lTradeRivalFid;
 
                 decimal.TryParse(m_SelContract.FormatQty(nud_qty.Value), out orderinfo.m_dbQty);
@@ -1934,7 +1934,7 @@ namespace TraderClient
             this.l_type = new System.Windows.Forms.Label();
             this.l_contract = new System.Windows.Forms.Label();
             this.l_qty = new System.Windows.Forms.Label();
-            this.ntLoadingCircle = new BrivaDex.tool.HSLoadingCircle();
+            this.ntLoadingCircle = new GarriRel.tool.HSLoadingCircle();
             this.panel_bottom = new System.Windows.Forms.Panel();
             this.cb_orderconfirm = new System.Windows.Forms.CheckBox();
             this.l_errnotice = new System.Windows.Forms.Label();
@@ -2107,7 +2107,7 @@ namespace TraderClient
             this.ntLoadingCircle.RotationSpeed = 100;
             this.ntLoadingCircle.Size = new System.Drawing.Size(48, 29);
             this.ntLoadingCircle.SpokeThickness = 2;
-            this.ntLoadingCircle.StylePreset = default(BrivaDex.tool.HSLoadingCircle.StylePresets);
+            this.ntLoadingCircle.StylePreset = default(GarriRel.tool.HSLoadingCircle.StylePresets);
             this.ntLoadingCircle.TabIndex = 3;
             this.ntLoadingCircle.Visible = false;
             // 
@@ -2768,7 +2768,7 @@ namespace TraderClient
         private System.Windows.Forms.Label l_contract;
         private System.Windows.Forms.ComboBox cb_contract;
         private System.Windows.Forms.Label l_qty;
-        private BrivaDex.tool.HSLoadingCircle ntLoadingCircle;
+        private GarriRel.tool.HSLoadingCircle ntLoadingCircle;
         private System.Windows.Forms.Panel panel_bottom;
         private System.Windows.Forms.Button b_cancle;
         private System.Windows.Forms.Button b_ok;

@@ -68,6 +68,18 @@ namespace TraderClient
             return obj;
         }
 
+        //根据id和交易对手id获取元素(副本)，没有就返回null
+        public ContractInfo GetLock(long id, long tradeRivalFid)
+        {
+            lock(this.SyncRoot)//加锁
+            {
+                foreach (ContractInfo tmp in this)
+                    if (tmp.m_lId == id && tmp.m_lTradeRivalFid == tradeRivalFid)
+                        return tmp.Copy();
+            }
+            return null;
+        }
+
         //根据id移除元素
         public void RemoveLock(long id)
         {

@@ -78,6 +78,20 @@ namespace TraderClient
         /// 指导价
         /// </summary>
         public decimal m_dbGuidePrice = 0;
+        /// <summary>
+        /// 交易对手(做市会员)id
+        /// </summary>
+        public long m_lTradeRivalFid = -1;
+        /// <summary>
+        /// 买点差、卖点差(价格单位)，市价成交允许点数，止损、止盈最小点数，汇率
+        /// </summary>
+        public decimal m_dbBuyPoint = 0, m_dbSellPoint = 0, m_dbMarketTradePoint = 0, m_dbSLPoint = 0, m_dbSPPoint = 0, m_dbRnfactor = 1;
+        public decimal m_dbMinQty { get { return m_cCParameterQty.m_dbMinQty; } }
+        public decimal m_dbMaxQty { get { return m_cCParameterQty.m_dbMaxQty; } }
+        public decimal m_dbBuyMaxQty { get { return m_cCParameterQty.m_dbBuyMaxQty; } }
+        public decimal m_dbSellMaxQty { get { return m_cCParameterQty.m_dbSellMaxQty; } }
+        public int m_iMarginType { get { return m_cCParameterMargin.m_iMarginType; } }
+        public decimal m_dbMargin_Userd { get { return m_cCParameterMargin.m_dbMargin_Userd; } }
 
         /// <summary>
         /// 报价参数
@@ -248,6 +262,9 @@ namespace TraderClient
             obj.m_quoteUnit = this.m_quoteUnit;
             obj.m_dbCategory = this.m_dbCategory;
             obj.m_dbGuidePrice = this.m_dbGuidePrice;
+            obj.m_lTradeRivalFid = this.m_lTradeRivalFid;
+            obj.m_dbBuyPoint = this.m_dbBuyPoint; obj.m_dbSellPoint = this.m_dbSellPoint; obj.m_dbMarketTradePoint = this.m_dbMarketTradePoint;
+            obj.m_dbSLPoint = this.m_dbSLPoint; obj.m_dbSPPoint = this.m_dbSPPoint; obj.m_dbRnfactor = this.m_dbRnfactor;
 
 
             return obj;
@@ -641,6 +658,18 @@ namespace TraderClient
 
             return tempprice;
         }
+        /// <summary>
+        /// 止损、止盈价：价格加减止损(止盈)点数，负数按零处理
+        /// </summary>
+        public decimal SubSLPrice(decimal price) { return SubLimitPrice(price - m_dbSLPoint / GetFactor_Amplificate()); }
+        public decimal AddSLPrice(decimal price) { return AddLimitPrice(price + m_dbSLPoint / GetFactor_Amplificate()); }
+        public decimal SubSPPrice(decimal price) { return SubLimitPrice(price - m_dbSPPoint / GetFactor_Amplificate()); }
+        public decimal AddSPPrice(decimal price) { return AddLimitPrice(price + m_dbSPPoint / GetFactor_Amplificate()); }
+        /// <summary>
+        /// 由买价(卖价)按买卖点差得到对应的卖价(买价)
+        /// </summary>
+        public string GetSellPriceByBuyPrice(decimal price) { return FormatPrice(SubLimitPrice(price - m_dbBuyPoint - m_dbSellPoint)); }
+        public string GetBuyPriceBySellPrice(decimal price) { return FormatPrice(AddLimitPrice(price + m_dbBuyPoint + m_dbSellPoint)); }
         #endregion
 
         #region "--价格、数量格式化--"

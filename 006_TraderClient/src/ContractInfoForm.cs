@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using GarriRel.library;
 using GarriRel.message;
 using System.Reflection;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

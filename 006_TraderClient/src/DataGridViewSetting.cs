@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BrivaDex;
+using GarriRel;
 using System.Windows.Forms;
 
 

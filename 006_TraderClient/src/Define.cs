@@ -82,7 +82,8 @@ namespace TraderClient
         /// deferred fee, margin and quote point.
         /// </summary>
         Fixed = 1,
-        Percent = 2
+        Percent = 2,
+        Concat = 1, Mysxfbl = 2
     }
 
     /// <summary>
@@ -91,7 +92,8 @@ namespace TraderClient
     public enum enDeferredType
     {
         Fixed = 1,
-        Percent = 2
+        Percent = 2,
+        Mytqf = 1, Mytqfbl = 2
     }
 
     /// <summary>
@@ -100,7 +102,8 @@ namespace TraderClient
     public enum enMarginType
     {
         Fixed = 1,
-        Percent = 2
+        Percent = 2,
+        Mybzj = 1, Mybzjbl = 2
     }
 
     /// <summary>
@@ -126,7 +129,8 @@ namespace TraderClient
         Terminated = 2,
         Freezed = 3,
         Member = 4,//市场会员
-        Normal = 5//普通客户
+        Normal = 5,//普通客户
+        Initialize = 0, Sign = 1, Cancellation = 2, Freeze = 3, Opened = 4
     }
 
     /// <summary>
@@ -172,7 +176,8 @@ namespace TraderClient
         System = 3,//平台操作
         Fix = 4,//修系统错误
         SystemForceClose = 5,//系统强平
-        PeopleForceClose = 6
+        PeopleForceClose = 6,
+        UserCommit = 1, ProxyCommit = 2, SystemCommit = 3, LimitOrderCommit = 4, SystemForceOffset = 5, ManualForceOffset = 6
     }
     ///<summary>
     ///开平方向
@@ -276,6 +281,7 @@ namespace TraderClient
     {
         Limit_Open = 0,
         Limit_Close = 1,
+        XJ_Open = 0, XJ_Close = 1, SJ_Open = 2, SJ_Close = 3
     }
 
     /// <summary>
@@ -333,6 +339,9 @@ namespace TraderClient
         To_Organization_Switch_Fee = 32,//分配转库费到机构
 
 
+        MoneyInRectify = 2, MoneyOutRectify = 4, Handlingcharge = 5, DefferedProfit = 6, SettleProfit = 7, Defferedfee = 8, ManCharge = 9, Manrtncharge = 10, Mandeferred = 11, Manrtndeferred = 12,
+        MoneyInAdverse = 13, MoneyOutAdverse = 14, Interest = 15, Stamptax = 16, againstSentence = 17, CreditRecharge = 18, Income = 19, Expense = 20, Schedulingfee = 21,
+        Deliveryfee = 22, SecFirstpayment = 23, SecLastpayment = 24, SecFineToTrader = 25, SecFineToMarket = 26, SecDeliveryfeeToMarket = 27, BrokerRebateFee = 28, BrokerRebateDeferredFee = 29
     }
 
     /// <summary>
@@ -363,7 +372,8 @@ namespace TraderClient
         /// </summary>
         NoEncryption=0,
         AES,
-        DES
+        DES,
+        unEncrypt = 0
     }
 
     /// <summary>
@@ -552,7 +562,8 @@ namespace TraderClient
         /// Unknow is set to -1 so it never collides with a real function code.
         /// </summary>
         Unknow=-1,
-        TradeInfo=1
+        TradeInfo=1,
+        DealErrMsg = -8, CommitLimitOrderResult = 12, LimitOrderPushOrder = 14, LimitOrderResult = 15, DealBalance = 20
     }
 
     /// <summary>

@@ -12,11 +12,6 @@ using Microsoft.Win32;
 using GarriRel;
 using GarriRel.library;
 using GarriRel.message;
-using GarriRel.security;
-using GarriRel.api;
-using GarriRel.tool.StockTool;
-using TraderClient.Forms.MainForm;
-using TrendChart.CandleChart;
 
 namespace TraderClient
 {
@@ -334,7 +329,7 @@ namespace TraderClient
                 DeliveryApplyInfo busiorder = new DeliveryApplyInfo();
                 busiorder.m_lHoldOrderId = this.HoldOrder.m_lOrderId;
                 busiorder.m_lContractId = selectedContractInfo.m_lId;
-                busiorder.m_lFId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid;
+                busiorder.m_lFId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid;
                 busiorder.m_lTrdeRivalFid = selectedContractInfo.m_lTradeRivalFid;
                 busiorder.m_dbQty = Convert.ToDecimal(this.nud_qty.Value);
                 // The request time is shifted by the known server time offset so that it is

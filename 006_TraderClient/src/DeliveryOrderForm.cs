@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using GarriRel.message;
 using GarriRel.library;
 using GarriRel.tool;

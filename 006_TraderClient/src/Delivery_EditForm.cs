@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace TraderClient
 {
-    public partial class Delivery_EditForm : BrivaDex.tool.HSVistaForm, IFormSetting, IMessageDeal
+    public partial class Delivery_EditForm : GarriRel.tool.HSVistaForm, IFormSetting, IMessageDeal
     {
         private enEditDeliveryType m_enEditDeliveryType;
 
@@ -22,7 +22,7 @@ namespace TraderClient
             set { m_oDeliveryInfo = value; }
         }
 
-        private BrivaDex.message.HSMessageClient m_oMessageClient = new BrivaDex.message.HSMessageClient();
+        private GarriRel.message.HSMessageClient m_oMessageClient = new GarriRel.message.HSMessageClient();
         private string m_szIdentity = String.Empty;
 
         public Delivery_EditForm()
@@ -39,8 +39,8 @@ namespace TraderClient
                 // before any reply can be marshalled back.
                 m_szIdentity = this.ToString() + "_" + this.Handle.ToString();
                 m_oMessageClient.Identity = m_szIdentity;
-                m_oMessageClient.MessageReceived += new EventHandler<BrivaDex.message.MessageEventArgs>(Message_MessageReceived);
-                m_oMessageClient.Connect(BrivaDex.message.HSMessageServer.ServerSite);
+                m_oMessageClient.MessageReceived += new EventHandler<GarriRel.message.MessageEventArgs>(Message_MessageReceived);
+                m_oMessageClient.Connect(GarriRel.message.HSMessageServer.ServerSite);
                 // Subscribes only to the message group with arguments 22 and 7; MsgResponse acts
                 // on id 22 as the system exit notice.
                 string szFilter = String.Format(GlobalInfo.g_MsgFormat_Post, 22, 7);
@@ -116,11 +116,11 @@ namespace TraderClient
         /// Raised on a bus thread, so the reply is posted to the UI thread with BeginInvoke;
         /// messages arriving before the handle exists or after it is destroyed are dropped.
         /// </summary>
-        public void Message_MessageReceived(object sender, BrivaDex.message.MessageEventArgs e)
+        public void Message_MessageReceived(object sender, GarriRel.message.MessageEventArgs e)
         {
             try
             {
-                BrivaDex.library.HSMessageStruct oMessage = (BrivaDex.library.HSMessageStruct)e.Message.Annex;
+                GarriRel.library.HSMessageStruct oMessage = (GarriRel.library.HSMessageStruct)e.Message.Annex;
                 GlobalInfo.Del_MessageResponse MsgDelegate = new GlobalInfo.Del_MessageResponse(MsgResponse);
                 if (this.IsHandleCreated == true)
                     this.BeginInvoke(MsgDelegate, oMessage);
@@ -131,7 +131,7 @@ namespace TraderClient
             }
         }
 
-        public void MsgResponse(BrivaDex.library.HSMessageStruct msg)
+        public void MsgResponse(GarriRel.library.HSMessageStruct msg)
         {
             try
             {
@@ -139,7 +139,7 @@ namespace TraderClient
                 {
                     case 22:
                         {
-                            if (msg.MsgType == BrivaDex.library.enHSMessageType.System_Exit)
+                            if (msg.MsgType == GarriRel.library.enHSMessageType.System_Exit)
                             {
                                 this.Close();
                             }
@@ -149,9 +149,9 @@ namespace TraderClient
                     // under this id is treated as an error reply.
                     case 12205:
                         {
-                            if (msg.MsgType == BrivaDex.library.enHSMessageType.Delivery_Submit_Response)
+                            if (msg.MsgType == GarriRel.library.enHSMessageType.Delivery_Submit_Response)
                             {
-                                BrivaDex.tool.HSMessageBox.Instance().ShowDialog("提交成功!");
+                                GarriRel.tool.HSMessageBox.Instance().ShowDialog("提交成功!");
                                 this.Close();
                             }
                             else
@@ -159,7 +159,7 @@ namespace TraderClient
                                 ErrMsg oErrMsg = msg.Content as ErrMsg;
                                 if (oErrMsg != null)
                                 {
-                                    BrivaDex.tool.HSMessageBox.Instance().ShowDialog(oErrMsg.FormatErrMessage);
+                                    GarriRel.tool.HSMessageBox.Instance().ShowDialog(oErrMsg.FormatErrMessage);
                                 }
                             }
                             // The submit button is re-enabled after every 12205 reply, so a failed
@@ -218,7 +218,7 @@ namespace TraderClient
         {
             try
             {
-                BrivaDex.library.HSMessageStruct oMessage = new BrivaDex.library.HSMessageStruct();
+                GarriRel.library.HSMessageStruct oMessage = new GarriRel.library.HSMessageStruct();
                 // 12205 is the id MsgResponse waits for to learn the outcome of this request.
                 oMessage.Sign = String.Format(GlobalInfo.g_MsgFormat, 12205, 1, GlobalInfo.g_iMsgQuantity);
                 // The sender is this dialog's own identity so the reply is routed back to this
@@ -248,7 +248,7 @@ namespace TraderClient
             catch (Exception ex)
             {
                 Program.g_HSLog.Write(ex);
-                BrivaDex.tool.HSMessageBox.Instance().ShowDialog("提交失败!");
+                GarriRel.tool.HSMessageBox.Instance().ShowDialog("提交失败!");
             }
         }
 

@@ -402,7 +402,7 @@ namespace TraderClient
         //完整拷贝
         public OrderInfo Copy()
         {
-            // Copies all fifteen fields. A new field has to be added here too, or copied orders
+            // Copies all eighteen fields. A new field has to be added here too, or copied orders
             // will lose it.
             OrderInfo rtn = new OrderInfo();
             rtn.m_lDId = this.m_lDId;
@@ -420,6 +420,9 @@ namespace TraderClient
             rtn.m_szDescriptInfo = this.m_szDescriptInfo;
             rtn.m_iServiceOrderType = this.m_iServiceOrderType;
             rtn.m_LimiteTraderType = this.m_LimiteTraderType;
+            rtn.m_lTrdeRivalFid = this.m_lTrdeRivalFid;
+            rtn.m_lHoldOrderId = this.m_lHoldOrderId;
+            rtn.m_dbMarketPrice = this.m_dbMarketPrice;
             return rtn;
         }
         public long m_lDId = -1;//交易员Id
@@ -438,6 +441,9 @@ namespace TraderClient
         public decimal m_dbBackHandQty = 0;      //见仓还手委托的交易量
         public string m_szDescriptInfo = string.Empty;      //说明信息
         public int m_LimiteTraderType = 0;          //0:限价 1:止赢 2：止损
+        public long m_lTrdeRivalFid = -1;          //交易对手
+        public long m_lHoldOrderId = -1;           //持仓单号
+        public decimal m_dbMarketPrice = 0;        //市价
     }
 
     public class LimitOrderTradeInfo

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using System.Data;
 using GarriRel.library;
 using GarriRel.message;
-using GarriRel.mykeys;
 using GarriRel.tool;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using WebSocket4Net;
 using Newtonsoft.Json;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 
 namespace TraderClient

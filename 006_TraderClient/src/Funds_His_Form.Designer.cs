@@ -1,4 +1,5 @@
 using System.Data;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

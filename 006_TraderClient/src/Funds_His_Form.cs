@@ -5,12 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarriRel;
 using GarriRel.message;
-using GarriRel.contract;
 using GarriRel.tool;
 using System.Reflection;
-using GarriRel.net;
 using GarriRel.library;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

@@ -3,14 +3,9 @@ using System.Windows.Forms;
 using GarriRel;
 using StockChart;
 
-using ClientTrader.MessageSystem;
 using System.Net.Sockets;
 using System.Media;
 using System.Collections;
-using ClientTrader;
-using TraderClient.TradeQuery;
-using ClientTrader.PublicTerminology;
-using TraderClient.UIManager;
 using System.Management;
 using Microsoft.VisualBasic;
 

@@ -1,7 +1,6 @@
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using Holysky.Quant;
 using TorlaNia;
 
 namespace TraderClient

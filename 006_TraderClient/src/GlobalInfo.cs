@@ -10,7 +10,7 @@ using GarriRel.library;
 
 namespace TraderClient
 {
-    internal class GlobalInfo
+    internal partial class GlobalInfo
     {
         public static Image CustomerLoginBGImage
         {
@@ -326,6 +326,38 @@ namespace TraderClient
         public static Dictionary<string, string> g_dirFundsWarnCondition = new Dictionary<string, string>();
         public static Dictionary<string, string> g_dirFundsWarnItem = new Dictionary<string, string>();
         public static Dictionary<int, string> dir_ZanCanType = new Dictionary<int, string>();
+        public static Dictionary<int, string> dir_OrderType_order = new Dictionary<int, string>();
+        public static Dictionary<int, string> dir_OrderType_unorder = new Dictionary<int, string>();
+        public static Dictionary<int, string> dir_MallMoneyInStatus = new Dictionary<int, string>();
+        public static Dictionary<int, string> dir_OutstorageStatus = new Dictionary<int, string>();
+        public static Dictionary<int, string> dir_LadingBillInvoiceBit = new Dictionary<int, string>();
+        public static Dictionary<int, string> dir_ShipWay = new Dictionary<int, string>();
+        public static Dictionary<string, DataGridViewSetting> g_dirViewSetting = new Dictionary<string, DataGridViewSetting>();
+        public static TradeRivalArrayList g_oTradeRivalList = new TradeRivalArrayList();
+        public static TraderFundInfo g_oTraderFundInfo = new TraderFundInfo();
+        public static MallMoneyInInfo m_oMallMoneyInInfo = new MallMoneyInInfo();
+        public static QuoteListFiltrateXML q_fXml = new QuoteListFiltrateXML();
+        private static Dictionary<string, string> m_fQuoteDict = null;
+        /// <summary>
+        /// Commodities chosen in QuoteListFiltrateForm, read from QuoteListFiltrate.xml on first use.
+        /// </summary>
+        public static Dictionary<string, string> f_QuoteDict
+        {
+            get { return m_fQuoteDict ?? (m_fQuoteDict = q_fXml.XmlToDict()); }
+        }
+        public static bool g_bShowQuoteTick = true;
+        public static bool g_bShowEquoteShortcut = true;
+        public static bool g_bIsKquoteProtocolCompress = false;
+        public static decimal g_dbDefaultOpenOrderQty = 0;
+        public static string g_szPhoneNo = string.Empty;
+        /// <summary>
+        /// Second field of a broadcast subject, the same as BizCommCenter's broadcasts use.
+        /// </summary>
+        public static int g_iSubindex_Biz = (int)enFunctionDealStep.BroadPostPackage;
+        public enum g_enMsgOpType { Request = (int)enHSMessageType.ClientQuery, TraderClient = (int)enFunctionDealStep.BroadPostPackage }
+        public static string g_oSmtpserverAddress = string.Empty, g_oSmtpuserName = string.Empty, g_oSmtppassWord = string.Empty, g_oSmtpsenderAddress = string.Empty;
+        public static int g_oSmtpserverPort = 25;
+        public static bool g_oSmtpSSL = false;
         public static string g_WarnInfoDefaultFile
         {
             // Built the same way as g_szDefaultLayoutXml_Custom, so the alert file sits beside the

@@ -9,6 +9,7 @@ using GarriRel.message;
 using GarriRel.library;
 using GarriRel;
 using GarriRel.tool;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

@@ -6,11 +6,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GarriRel.library;
-using GarriRel.cache;
 using GarriRel.message;
-using GarriRel.communication;
 using GarriRel.tool;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

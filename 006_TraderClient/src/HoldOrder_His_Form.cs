@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

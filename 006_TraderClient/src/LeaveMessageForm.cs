@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BrivaDex.library;
-using BrivaDex.message;
-using DockForm;
-using BrivaDex.tool;
+using GarriRel.library;
+using GarriRel.message;
+using WeifenLuo.WinFormsUI.Docking;
+using GarriRel.tool;
 using System.Reflection;
-using BrivaDex;
+using GarriRel;
 namespace TraderClient
 {
     /// <summary>

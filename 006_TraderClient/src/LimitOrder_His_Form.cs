@@ -1,12 +1,12 @@
 using GarriRel.library;
 using GarriRel.message;
-using HolyskySaveToExcle;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

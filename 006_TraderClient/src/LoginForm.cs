@@ -181,7 +181,7 @@ namespace TraderClient
                     case 10001:
                         if (msg.MsgType == enHSMessageType.Msg_Response)
                         {
-                            TraderInfo oTraderInfo = GlobalInfo.g_oLoginInfo.m_oTraderInfo;
+                            AccountInfo oTraderInfo = GlobalInfo.g_oLoginInfo.m_oTraderInfo;
                             if (GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iDealerType != 5 && GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iDealerType != 3)
                             {
                                 HSMessageStruct hsMsg = new HSMessageStruct();

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using GarriRel.library;
 using GarriRel.tool;
 using WebSocket4Net;

@@ -365,7 +365,7 @@ namespace TraderClient
 					sendData.Sender = this.m_szIdentity;
 					sendData.Receiver = Program.g_BizComm.ServiceIdentity;
 					Dictionary<string, object> content = new Dictionary<string, object>();
-					content.Add(MyKeys.Mall_MoneyIn_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid);
+					content.Add(MyKeys.Mall_MoneyIn_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid);
 					content.Add(MyKeys.Mall_MoneyIn_req_money, idMoney);
 					// The plain password never goes into the request, only the HSMD5 result over
 					// account + "_" + trimmed password.

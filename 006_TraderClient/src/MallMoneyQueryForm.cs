@@ -9,6 +9,7 @@ using System.Timers;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
@@ -383,7 +384,7 @@ namespace TraderClient
                 request.Sender = m_szIdentity;
                 request.Receiver = Program.g_BizComm.ServiceIdentity;
                 Dictionary<string, object> reqData = new Dictionary<string, object>();
-                reqData.Add(MyKeys.Mall_Get_MoneyIn_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid);
+                reqData.Add(MyKeys.Mall_Get_MoneyIn_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid);
                 // The range sent always spans whole days, from 00:00:00 on the start date to
                 // 23:59:59 on the end date.
                 reqData.Add(MyKeys.Mall_Get_MoneyIn_req_stdate,GetDateTime(dtp_begintime.Value,true).ToString("yyyy-MM-dd HH:mm:ss"));

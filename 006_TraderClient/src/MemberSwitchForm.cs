@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 
 using GarriRel.message;
 using GarriRel.library;

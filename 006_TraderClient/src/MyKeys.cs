@@ -1124,5 +1124,115 @@ namespace TraderClient
 
         #endregion
 
+    
+
+        #region 交收、商城及仓库
+
+        //下单（同 12201）
+        public static string CommitOrder_fid = "did";
+        public static string CommitOrder_traderivalfid = "trfid";
+        public static string CommitOrder_holdorderid = "rnno";
+        public static string CommitOrder_marketprice = "mkprice";
+        public static string CommitOrder_slprice = "slprice";
+        public static string CommitOrder_tpprice = "tpprice";
+        public static string CommitOrder_qty = "orqty";
+        public static string CommitOrder_point = "point";
+        public static string CommitOrder_backhandqty = "bhqty";
+        //交收申请
+        public static string DeliverApply_apply_IdCard = "idcard";
+        public static string DeliverApply_apply_TelephoneNo = "tel";
+        public static string DeliverApply_apply_Name = "name";
+        public static string DeliverApply_apply_CommunicateAddress = "address";
+        public static string DeliverApply_apply_IsBill = "isbill";
+        public static string DeliverApply_apply_BillHeader = "billhead";
+        public static string DeliverApply_apply_BillType = "billtype";
+        public static string DeliverApply_apply_PickupType = "pktype";
+        public static string DeliverApply_apply_DisDescription = "descn";
+        //交收提交
+        public static string Delivery_fid = "fid";
+        public static string Delivery_cfid = "cfid";
+        public static string Delivery_orid = "orid";
+        public static string Delivery_ctid = "ctid";
+        public static string Delivery_bsflag = "bsflag";
+        public static string Delivery_dymode = "dymode";
+        public static string Delivery_qty = "qty";
+        public static string Delivery_city = "city";
+        public static string Delivery_name = "name";
+        public static string Delivery_tel = "tel";
+        public static string Delivery_descript = "descn";
+        //商城充值查询
+        public static string Mall_Get_MoneyIn_req_fid = "fid";
+        public static string Mall_Get_MoneyIn_req_stdate = "stdate";
+        public static string Mall_Get_MoneyIn_req_eddate = "eddate";
+        public static string Mall_Get_MoneyIn_req_status = "status";
+        public static string Mall_Get_MoneyIn_resp_money = "money";
+        public static string Mall_Get_MoneyIn_resp_status = "status";
+        public static string Mall_Get_MoneyIn_resp_statusstr = "statusstr";
+        public static string Mall_Get_MoneyIn_resp_time = "time";
+        //商城充值
+        public static string Mall_MoneyIn_req_fid = "fid";
+        public static string Mall_MoneyIn_req_money = "money";
+        public static string Mall_MoneyIn_req_pwd = "mpwd";
+        public static string Mall_MoneyIn_Time_req_status = "status";
+        public static string Mall_MoneyIn_Time_req_sttime = "sttime";
+        public static string Mall_MoneyIn_Time_req_edtime = "edtime";
+        public static string Mall_MoneyIn_Time_req_minmoney = "minmoney";
+        //交收单申请
+        public static string OutStorage_Apply_fid = "fid";
+        public static string OutStorage_Apply_ctid = "ctid";
+        public static string OutStorage_Apply_whid = "whid";
+        public static string OutStorage_Apply_qty = "qty";
+        public static string OutStorage_Apply_remark = "descn";
+        public static string OutStorage_Apply_tel = "tel";
+        //交收单状态变更
+        public static string OutStorage_Apply_Change_req_fid = "fid";
+        public static string OutStorage_Apply_Change_req_id = "id";
+        public static string OutStorage_Apply_Change_req_status = "status";
+        //交收单流水
+        public static string OutStorage_Dev_Flow_req_id = "id";
+        public static string OutStorage_Dev_Flow_req_delid = "delid";
+        public static string OutStorage_Dev_Flow_resp_id = "id";
+        public static string OutStorage_Dev_Flow_resp_delid = "delid";
+        public static string OutStorage_Dev_Flow_resp_status = "status";
+        public static string OutStorage_Dev_Flow_resp_operate = "ope";
+        public static string OutStorage_Dev_Flow_resp_time = "time";
+        public static string OutStorage_Dev_Flow_resp_remarks = "descn";
+        //交收单查询
+        public static string OutStorage_Query_req_fid = "fid";
+        public static string OutStorage_Query_req_delbtype = "delbtype";
+        public static string OutStorage_Query_req_startdate = "stdate";
+        public static string OutStorage_Query_req_enddate = "eddate";
+        public static string OutStorage_Query_req_statuses = "status";
+        public static string OutStorage_Query_req_ctid = "ctid";
+        public static string OutStorage_Query_req_pageIndex = "page";
+        public static string OutStorage_Query_req_pageSize = "pecount";
+        //交收单查询返回
+        public static string OutStorage_Query_res_id = "id";
+        public static string OutStorage_Query_res_code = "code";
+        public static string OutStorage_Query_res_ctid = "ctid";
+        public static string OutStorage_Query_res_ctname = "ctname";
+        public static string OutStorage_Query_res_whid = "whid";
+        public static string OutStorage_Query_res_whname = "whname";
+        public static string OutStorage_Query_res_qty = "qty";
+        public static string OutStorage_Query_res_cprice = "cprice";
+        public static string OutStorage_Query_res_cmoney = "cmoney";
+        public static string OutStorage_Query_res_status = "status";
+        public static string OutStorage_Query_res_statusstr = "statusstr";
+        public static string OutStorage_Query_res_tradedate = "tedate";
+        public static string OutStorage_Query_res_createtime = "time";
+        //仓库（同 13009 的 mr）
+        public static string WareHouse_id = "whid";
+        public static string WareHouse_code = "whcode";
+        public static string WareHouse_name = "whname";
+        public static string WareHouse_createtime = "time";
+        public static string WareHouse_remark = "descn";
+        public static string WareHouse_req_whid = "whid";
+        //提货单消息号与类型
+        public const int KEY_MSG_Case_13005 = 13005;
+        public const int KEY_MSG_Case_13008 = 13008;
+        public const int KEY_MSG_Type_Request = 1;
+        public static GarriRel.library.enHSMessageType KEY_MSG_Type_Response = (GarriRel.library.enHSMessageType)enFunctionDealStep.RequestToServer;
+
+        #endregion
     }
 }

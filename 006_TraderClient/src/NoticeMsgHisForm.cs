@@ -45,7 +45,7 @@ namespace TraderClient
                 m_szIdentity = this.ToString() + "_" + this.Handle.ToString();
                 m_oMessageClient.Identity = m_szIdentity;
                 m_oMessageClient.MessageReceived += new EventHandler<MessageEventArgs>(Message_MessageReceived);
-                string IP = HSMessageServer.ServerSite;
+                HSMessageServer IP = HSMessageServer.ServerSite;
                 m_oMessageClient.Connect(IP);
 
                 // Notice messages are subscribed but MsgResponse takes no action on them. Only a

@@ -9,6 +9,7 @@ using GarriRel.tool;
 
 using GarriRel.message;
 using System.Reflection;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 #endregion
 
 

@@ -8,11 +8,10 @@ using System.Reflection;
 using System.Security;
 using System.Windows.Forms;
 
-using GarriRel.encrypt;
-using GarriRel.log;
 using GarriRel.tool;
 using GarriRel.message;
 using GarriRel.library;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

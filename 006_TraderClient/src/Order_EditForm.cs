@@ -17,6 +17,10 @@ namespace TraderClient
         /// 订单提交信息
         /// </summary> 
         public OrderSubmitInfo m_oOrderSubmitInfo = new OrderSubmitInfo();
+        public enEditOrderType SelEditOrderType { set { m_oOrderSubmitInfo.m_enEditOrderType = value; } }
+        public enBuyOrSellType SelBSType { set { m_oOrderSubmitInfo.m_iBuyOrSellType = (int)value; } }
+        public long SelContractId { set { m_oOrderSubmitInfo.m_lContractId = value; } }
+        public long TradeRivalFid { get; set; }
 
         /// <summary>
         /// -1 means no contract has been loaded yet.

@@ -64,7 +64,7 @@ namespace TraderClient
             this.l_sj_open_margin = new System.Windows.Forms.Label();
             this.cb_sj_open_point = new System.Windows.Forms.CheckBox();
             this.l_qty = new System.Windows.Forms.Label();
-            this.ntLoadingCircle = new BrivaDex.tool.HSLoadingCircle();
+            this.ntLoadingCircle = new GarriRel.tool.HSLoadingCircle();
             this.panel_bottom = new System.Windows.Forms.Panel();
             this.cb_orderconfirm = new System.Windows.Forms.CheckBox();
             this.l_errnotice = new System.Windows.Forms.Label();
@@ -518,7 +518,7 @@ namespace TraderClient
             this.ntLoadingCircle.RotationSpeed = 100;
             this.ntLoadingCircle.Size = new System.Drawing.Size(48, 28);
             this.ntLoadingCircle.SpokeThickness = 2;
-            this.ntLoadingCircle.StylePreset = BrivaDex.tool.HSLoadingCircle.StylePresets.MacOSX;
+            this.ntLoadingCircle.StylePreset = GarriRel.tool.HSLoadingCircle.StylePresets.MacOSX;
             this.ntLoadingCircle.TabIndex = 3;
             this.ntLoadingCircle.Visible = false;
             // 
@@ -1211,7 +1211,7 @@ namespace TraderClient
         private System.Windows.Forms.CheckBox cb_sj_open_point;
         private System.Windows.Forms.Label l_sj_open_buy;
         private System.Windows.Forms.Label l_sj_open_sell;
-        private BrivaDex.tool.HSLoadingCircle ntLoadingCircle;
+        private GarriRel.tool.HSLoadingCircle ntLoadingCircle;
         private System.Windows.Forms.Panel panel_bottom;
         private System.Windows.Forms.ProgressBar pb_status;
         private System.Windows.Forms.Button b_cancle;

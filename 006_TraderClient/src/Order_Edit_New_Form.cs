@@ -7,10 +7,9 @@ using System.Text;
 using System.Windows.Forms;
 
 using WeifenLuo.WinFormsUI.Docking;
-using BrivaDex.message;
-using BrivaDex.tool;
-using BrivaDex.control;
-using BrivaDex.library;
+using GarriRel.message;
+using GarriRel.tool;
+using GarriRel.library;
 
 namespace TraderClient
 {
@@ -691,7 +690,7 @@ namespace TraderClient
             maxBuy = 0;
             minSell = 0;
             minBuy = 0;
-            decimal oldBidAskQty_buy = m_SelContract.GetBidAskQty(enBuyOrSellType.Buy);
+            decimal oldBidAskQty_buy = m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Buy);
             decimal maxQty = m_SelContract.m_dbBuyMaxQty - oldBidAskQty_buy;
             if (maxQty > m_SelContract.m_dbMaxQty)
             {
@@ -706,7 +705,7 @@ namespace TraderClient
             }
             maxBuy = maxQty;
             minBuy = minQty;
-            decimal oldBidAskQty_sell = m_SelContract.GetBidAskQty(enBuyOrSellType.Sell);
+            decimal oldBidAskQty_sell = m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Sell);
             maxQty = m_SelContract.m_dbSellMaxQty - oldBidAskQty_sell;
             if (maxQty > m_SelContract.m_dbMaxQty)
             {
@@ -758,7 +757,7 @@ namespace TraderClient
                             string tipsinfo = string.Empty;
                             if (rb_sj_open_buy.Checked)
                             {
-                                decimal oldBidAskQty = m_SelContract.GetBidAskQty(enBuyOrSellType.Buy);
+                                decimal oldBidAskQty = m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Buy);
 
                                 decimal dbavaQty = m_SelContract.m_dbBuyMaxQty - oldBidAskQty;
                                 if (dbavaQty > m_SelContract.m_dbMaxQty)
@@ -777,7 +776,7 @@ namespace TraderClient
                             }
                             else if (rb_sj_open_sell.Checked)
                             {
-                                decimal oldBidAskQty = m_SelContract.GetBidAskQty(enBuyOrSellType.Sell);
+                                decimal oldBidAskQty = m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Sell);
 
                                 decimal dbavaQty = m_SelContract.m_dbSellMaxQty - oldBidAskQty;
                                 if (dbavaQty > m_SelContract.m_dbMaxQty)
@@ -828,8 +827,8 @@ namespace TraderClient
                             // position and uses the remaining buy capacity.
                             if (rb_sj_close_buy.Checked)
                             {
-                                decimal buyValue = m_SelContract.GetBidAskQty(enBuyOrSellType.Buy);
-                                decimal sellValue = m_SelContract.GetBidAskQty(enBuyOrSellType.Sell);
+                                decimal buyValue = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Buy);
+                                decimal sellValue = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Sell);
                                 dbMaxQty = sellValue;
                                 dbMinQty = m_SelContract.m_dbMinQty;
                                 dbUnit = m_SelContract.m_dbStepUnit;
@@ -873,8 +872,8 @@ namespace TraderClient
                             }
                             else if (rb_sj_close_sell.Checked)
                             {
-                                decimal buyValue = m_SelContract.GetBidAskQty(enBuyOrSellType.Buy);
-                                decimal sellValue = m_SelContract.GetBidAskQty(enBuyOrSellType.Sell);
+                                decimal buyValue = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Buy);
+                                decimal sellValue = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Sell);
 
                                 dbMaxQty = buyValue;
                                 dbMinQty = m_SelContract.m_dbMinQty;
@@ -932,7 +931,7 @@ namespace TraderClient
                             string tipsinfo = string.Empty;
                             if (rb_xj_open_buy.Checked)
                             {
-                                decimal oldBidAskQty = m_SelContract.GetBidAskQty(enBuyOrSellType.Buy);
+                                decimal oldBidAskQty = m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Buy);
 
                                 decimal dbavaQty = m_SelContract.m_dbBuyMaxQty - oldBidAskQty;
                                 if (dbavaQty > m_SelContract.m_dbMaxQty)
@@ -951,7 +950,7 @@ namespace TraderClient
                             }
                             else if (rb_xj_open_sell.Checked)
                             {
-                                decimal oldBidAskQty = m_SelContract.GetBidAskQty(enBuyOrSellType.Sell);
+                                decimal oldBidAskQty = m_SelContract.GetBidAskQty_Open(enBuyOrSellType.Sell);
 
                                 decimal dbavaQty = m_SelContract.m_dbSellMaxQty - oldBidAskQty;
                                 if (dbavaQty > m_SelContract.m_dbMaxQty)
@@ -1463,7 +1462,7 @@ namespace TraderClient
                 if (info != null)
                 {
                     dir = new Dictionary<string, object>();
-                    dir.Add(MyKeys.CommitOrder_fid, info.m_lFId);
+                    dir.Add(MyKeys.CommitOrder_fid, info.m_lDId);
                     dir.Add(MyKeys.CommitOrder_traderivalfid, info.m_lTrdeRivalFid);
                     dir.Add(MyKeys.CommitOrder_contractid, info.m_lContractId);
                     dir.Add(MyKeys.CommitOrder_holdorderid, info.m_lHoldOrderId);
@@ -1721,7 +1720,7 @@ namespace TraderClient
             try
             {
                 OrderInfo oInfo = new OrderInfo();
-                oInfo.m_lFId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid;
+                oInfo.m_lDId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid;
                 oInfo.m_lTrdeRivalFid = this.m_SelContract.m_lTradeRivalFid;
                 oInfo.m_lContractId = this.m_SelContract.m_lId;
                 // Service order type 1 means market order and open/close flag 1 means open.
@@ -1864,7 +1863,7 @@ namespace TraderClient
             try
             {
                 OrderInfo oInfo = new OrderInfo();
-                oInfo.m_lFId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid;
+                oInfo.m_lDId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid;
                 oInfo.m_lTrdeRivalFid = this.m_SelContract.m_lTradeRivalFid;
                 oInfo.m_lContractId = this.m_SelContract.m_lId;
                 oInfo.m_iServiceOrderType = 1;
@@ -2096,7 +2095,7 @@ namespace TraderClient
             try
             {
                 OrderInfo oInfo = new OrderInfo();
-                oInfo.m_lFId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid;
+                oInfo.m_lDId = GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid;
                 oInfo.m_lTrdeRivalFid = this.m_SelContract.m_lTradeRivalFid;
                 decimal.TryParse(m_SelContract.FormatQty(nud_qty.Value), out oInfo.m_dbQty);
                 oInfo.m_lContractId = this.m_SelContract.m_lId;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using GarriRel.message;
 using GarriRel.tool;
 using GarriRel.library;
@@ -144,7 +144,7 @@ namespace TraderClient
                 msg_req.Sender = m_szIdentity;//应该是本窗体的唯一标识，用本窗体的唯一识别码
                 msg_req.Receiver = Program.g_BizComm.ServiceIdentity;//发送给交易服务器
                 Dictionary<string, object> content = new Dictionary<string, object>();
-                content.Add(MyKeys.OutStorage_Apply_Change_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid);
+                content.Add(MyKeys.OutStorage_Apply_Change_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid);
                 content.Add(MyKeys.OutStorage_Apply_Change_req_id, deliveryOrderid);
                 // The status goes out as the decimal string of the enum value. MsgResponse reads
                 // the same key from Content_Ex to pick the dialog title, so the key and this
@@ -179,7 +179,7 @@ namespace TraderClient
                 msg_req.Sender = m_szIdentity;//应该是本窗体的唯一标识，用本窗体的唯一识别码
                 msg_req.Receiver = Program.g_BizComm.ServiceIdentity;//发送给交易服务器
                 Dictionary<string, object> content = new Dictionary<string, object>();
-                content.Add(MyKeys.OutStorage_Query_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid);
+                content.Add(MyKeys.OutStorage_Query_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid);
                 content.Add(MyKeys.OutStorage_Query_req_delbtype, (int)enDELBType.COLLECT);
                 // The query window is always the current local day, so earlier orders are never
                 // requested here.

@@ -5,7 +5,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Data;
 
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 using GarriRel.message;
 using GarriRel.library;
@@ -188,7 +189,7 @@ namespace TraderClient
                 // The "全部" entry comes first with key -1, so index 0 selects every contract by
                 // default.
                 selectDir.Add(-1, "全部");
-                foreach (var contract in GlobalInfo.g_oContractList)
+                foreach (ContractInfo contract in GlobalInfo.g_oContractList)
                 {
                     // A repeated contract id makes Add throw. The exception reaches OnLoad's
                     // catch, and InitStatus and InitView are then skipped.
@@ -613,7 +614,7 @@ namespace TraderClient
                 msg.Receiver = Program.g_BizComm.ServiceIdentity;
 
                 Dictionary<string, object> dicTmp = new Dictionary<string, object>();
-                dicTmp.Add(MyKeys.OutStorage_Query_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid);
+                dicTmp.Add(MyKeys.OutStorage_Query_req_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid);
                 dicTmp.Add(MyKeys.OutStorage_Query_req_delbtype, 1);
                 // The range runs from 00:00:00 of the begin day to 23:59:59 of the end day, so
                 // every order on the end day is included.

@@ -440,7 +440,7 @@ namespace TraderClient
                 Dictionary<string, object> dictionary1 = new Dictionary<string, object>();
                 // The request carries the logged-in trader id and this dialog's delivery id; the
                 // delivery id stays -1 only if the constructor were bypassed.
-                dictionary1.Add(MyKeys.OutStorage_Dev_Flow_req_id, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid);
+                dictionary1.Add(MyKeys.OutStorage_Dev_Flow_req_id, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid);
                 dictionary1.Add(MyKeys.OutStorage_Dev_Flow_req_delid, this.m_deliveryid);
                 message.Content = dictionary1;
                 message.Receiver = Program.g_BizComm.ServiceIdentity;

@@ -322,7 +322,7 @@ namespace TraderClient
         {
             Dictionary<string, object> dir_Post = new Dictionary<string, object>();
 
-            dir_Post.Add(MyKeys.OutStorage_Apply_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lFid);
+            dir_Post.Add(MyKeys.OutStorage_Apply_fid, GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_lDid);
             // The contract comes from m_SelectedContract, which the commodity combo's change
             // handler keeps in step, not from the combo's SelectedValue.
             dir_Post.Add(MyKeys.OutStorage_Apply_ctid, m_SelectedContract.m_lId);

@@ -8,7 +8,7 @@ using GarriRel.library;
 using GarriRel.tool;
 using GarriRel.message;
 
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;

@@ -12,8 +12,7 @@ using GarriRel;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using ChartShow.data;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
-using Ixveren.Common.HSComm;
 
 namespace TraderClient
 {

@@ -10,9 +10,7 @@ using GarriRel.message;
 using GarriRel.library;
 
 
-using TraderClient.service;
 using GarriRel.tool;
-using GarriRel.collection;
 
 namespace TraderClient
 {

@@ -9,6 +9,7 @@ using GarriRel;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

@@ -1,4 +1,5 @@
 using System;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class ScheduleTotalForm

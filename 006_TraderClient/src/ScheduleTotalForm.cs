@@ -9,7 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 
 using GarriRel.library;
 using GarriRel.message;

@@ -6,7 +6,8 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using GarriRel.library;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 using GarriRel.message;
 using GarriRel.tool;
 

@@ -8,7 +8,8 @@ using GarriRel;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 using System.ComponentModel;
 
 namespace TraderClient

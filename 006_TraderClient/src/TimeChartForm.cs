@@ -7,7 +7,8 @@ using System.Windows.Forms;
 using TorlaNia;
 using GarriRel.message;
 using GarriRel.library;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 using System.Threading;
 
 namespace TraderClient

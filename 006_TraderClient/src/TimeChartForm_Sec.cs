@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using TorlaNia;
 using GarriRel;
 using System.Threading;
@@ -112,7 +112,7 @@ namespace TraderClient
 
             // Padding order is left, top, right, bottom: 55 px at the sides and 20 px at the top
             // and bottom.
-            timeChart.InitParam(sInfo, new Padding(55, 20, 55, 20), m_ContractInfo.m_yrp);   //初始化分时图
+            timeChart.InitParam(sInfo, new Padding(55, 20, 55, 20), m_ContractInfo.m_dbYesReckonPrice);   //初始化分时图
             m_ContractInfo.QuoteInfo = GlobalInfo.g_oQuoteList.GetLock(m_ContractInfo.m_lId);
 
             // The history request is deferred to the timer's first tick, which runs on the message

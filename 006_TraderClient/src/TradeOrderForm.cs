@@ -1,9 +1,10 @@
 using System;
 using System.Windows.Forms;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class TradeOrderForm : DockForm.DockContent, GarriRel.IFormSetting
+    public partial class TradeOrderForm : DockForm.DockContent, IFormSetting
     {
         #region 构造函数
         public TradeOrderForm()

@@ -4,7 +4,7 @@ using System.Net.Sockets;
 
 
 
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using GarriRel.tool;
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using BrivaDex;
+using GarriRel;
 
 namespace TraderClient
 {

@@ -32,7 +32,8 @@ namespace TraderClient
         /// <summary>
         /// 店铺交货
         /// </summary>
-        DianPu_JiaoHuo
+        DianPu_JiaoHuo,
+        CangKu_TiHuo = 3
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 using GarriRel.library;
 using System.Reflection;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
@@ -67,7 +68,7 @@ namespace TraderClient
         #endregion
 
         #region 资金账户
-        private TraderFundInfo m_oTraderFundInfo = new TraderFundInfo();
+        private TraderFundInfo m_oTraderFundInfo { get { return GlobalInfo.g_oTraderFundInfo; } set { GlobalInfo.g_oTraderFundInfo = value; } }
         private bool m_bIsGetFundInfo = false;
         #endregion
 
@@ -275,7 +276,7 @@ namespace TraderClient
                     {
                         // Queues only the first quote, as one trigger for the worker to recompute
                         // the floating figures against the freshly loaded fund info.
-                        foreach (var item in GlobalInfo.g_oQuoteList)
+                        foreach (Quote item in GlobalInfo.g_oQuoteList)
                         {
                             lock (m_QuoteQueue)
                             {
@@ -342,7 +343,7 @@ namespace TraderClient
                 // One quote is enough to make the worker recompute against the reloaded positions.
                 if (GlobalInfo.g_oQuoteList != null)
                 {
-                    foreach (var item in GlobalInfo.g_oQuoteList)
+                    foreach (Quote item in GlobalInfo.g_oQuoteList)
                     {
                         lock (m_QuoteQueue)
                         {
@@ -820,7 +821,7 @@ namespace TraderClient
                     {
                         // This cell shows the account status: lime only for Normal, red for any
                         // other status.
-                        if (m_oTraderFundInfo.m_iStatus == (Int32)GlobalInfo.g_enSysSignStatus.Normal)
+                        if (m_oTraderFundInfo.m_iStatus == (Int32)enAccountStatus.Normal)
                         {
                             e.CellStyle.BackColor = Color.Lime;
                             e.CellStyle.SelectionBackColor = Color.Lime;

@@ -9,12 +9,11 @@ using GarriRel.tool;
 using GarriRel.message;
 using GarriRel.library;
 using TorlaNia;
-using TorlaNia.srcfunc;
 
 using Newtonsoft.Json;
 using WebSocket4Net;
 using System.Reflection;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Threading;
 using System.Collections;
 using System.Runtime.InteropServices;
@@ -731,7 +730,7 @@ namespace TraderClient
                 menuitem_schedule.Visible = false;
                 if (view_main.SelectedRows.Count > 0)
                 {
-                    if (GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iDealerType == Taltatec.define.enDealerType.enDealerPhysical)
+                    if (GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iDealerType == (int)enDealerType.TradeMember)
                     {
                         menuitem_schedule.Visible = true;
                     }

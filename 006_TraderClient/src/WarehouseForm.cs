@@ -5,11 +5,10 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using TraderClient.worksite;
 
 namespace TraderClient
 {

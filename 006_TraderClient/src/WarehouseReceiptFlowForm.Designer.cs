@@ -1,3 +1,4 @@
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class WarehouseReceiptFlowForm

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

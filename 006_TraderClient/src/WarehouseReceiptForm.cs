@@ -9,7 +9,7 @@ using GarriRel;
 using GarriRel.message;
 using GarriRel.library;
 using GarriRel.tool;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
 using GarriRel.library;
 using GarriRel.message;
 
@@ -418,7 +418,7 @@ namespace TraderClient
             {
                 Dictionary<long, string> dirContract = new Dictionary<long, string>();
                 dirContract.Add(-1, "全部");
-                foreach (var item in GlobalInfo.g_oContractList)
+                foreach (ContractInfo item in GlobalInfo.g_oContractList)
                 {
                     dirContract.Add(item.m_lId, item.m_szName);
                 }

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarriRel.library;
 using GarriRel.message;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient {
     public partial class WarehouseReceiptOutStorageForm : DockForm.DockContent, IFormSetting, IMessageDeal {

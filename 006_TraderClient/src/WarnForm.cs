@@ -6,7 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarriRel.message;
 using GarriRel.library;
-using DockForm;
+using WeifenLuo.WinFormsUI.Docking;
+using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {

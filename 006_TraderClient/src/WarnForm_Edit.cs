@@ -4,9 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using GarriRel.api;
-using GarriRel.channel;
-using GarriRel.data;
 using GarriRel.library;
 using GarriRel.message;
 

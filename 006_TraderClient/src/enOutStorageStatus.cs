@@ -40,6 +40,7 @@ namespace TraderClient
         /// <summary>
         /// 协议注销的
         /// </summary>
-        ProtocolCancle = 8
+        ProtocolCancle = 8,
+        Apply = 1, Pledge = 6
     }
 }

@@ -7,14 +7,12 @@ using System.Threading;
 using System.IO;
 using System.Net.Sockets;
 using GarriRel.library;
-using GarriRel.library.Fixp;
 using System.Collections;
 using GarriRel;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Drawing;
 using System.Data;
-using TraderClient.IxverenFrom;
 
 namespace TraderClient
 {
@@ -1445,11 +1443,17 @@ namespace TraderClient
         /// 是否保存登录密码
         /// </summary>
         public bool m_bIsSavePassWord = false;
+        /// <summary>
+        /// 出库申请是否保存联系电话
+        /// </summary>
+        public bool m_bIsOutStorageSavePhone = false;
     }
 
     public class HoldFloatInfo
     {
         public string m_strOrderNumber = string.Empty;
+        public long m_lOrderId { get { long id; return long.TryParse(m_strOrderNumber, out id) ? id : -1; } }
+        public long m_lTradeRivalFid = -1;
         public long m_lContractId = -1;
         //持仓均价
         public decimal m_dbHoldPrice = 0;

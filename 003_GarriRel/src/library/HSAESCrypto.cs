@@ -52,6 +52,7 @@ namespace GarriRel.library
             rm.IV = Encoding.UTF8.GetBytes("1!@23#%^87zhqJIY");
             ICryptoTransform cTransform = rm.CreateEncryptor();
             byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+            rm.Dispose();
             return resultArray;
         }
         #endregion
@@ -79,7 +80,9 @@ namespace GarriRel.library
 
             rm.IV = Encoding.UTF8.GetBytes("1!@23#%^87zhqJIY");
             ICryptoTransform cTransform = rm.CreateDecryptor();
-            return cTransform.TransformFinalBlock(toDecrypt, 0, toDecrypt.Length);
+            byte[] resultArray = cTransform.TransformFinalBlock(toDecrypt, 0, toDecrypt.Length);
+            rm.Dispose();
+            return resultArray;
         }
         #endregion
     }

@@ -53,7 +53,11 @@ namespace GarriRel.message
 		}
 
 		#region 对象数据
-		//终端列表
+		//终端列表（Terminal 按 Identity 索引）
+		protected internal sealed class TerminalCollection : System.Collections.ObjectModel.KeyedCollection<string, Terminal>
+		{
+			protected override string GetKeyForItem(Terminal item) { return item.Identity; }
+		}
 		private TerminalCollection m_TerminalList;
 		//用户界面主线程的窗体
 		private Form m_MainForm;

@@ -57,7 +57,6 @@ namespace GarriRel.tool
             this.b_drapdown.Size = new System.Drawing.Size(25, 32);
             this.b_drapdown.TabIndex = 1;
             this.b_drapdown.UseVisualStyleBackColor = true;
-            this.b_drapdown.Visible = false;
             this.b_drapdown.Click += new System.EventHandler(this.b_drapdown_Click);
             // 
             // HSCommbox

@@ -1,0 +1,149 @@
+using DockForm = WeifenLuo.WinFormsUI.Docking;
+namespace TraderClient
+{
+    partial class LimitOrderForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.menu_view = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.menuitem_refresh = new System.Windows.Forms.ToolStripMenuItem();
+            this.ntLoadingCircle = new GarriRel.tool.HSLoadingCircle();
+            this.view_main = new System.Windows.Forms.DataGridView();
+            this.menu_view.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.view_main)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // menu_view
+            // 
+            this.menu_view.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuitem_refresh});
+            this.menu_view.Name = "menu_view";
+            this.menu_view.Size = new System.Drawing.Size(153, 48);
+            this.menu_view.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.menu_view_ItemClicked);
+            // 
+            // menuitem_refresh
+            // 
+            this.menuitem_refresh.Name = "menuitem_refresh";
+            this.menuitem_refresh.Size = new System.Drawing.Size(152, 22);
+            this.menuitem_refresh.Text = "刷新";
+            // 
+            // ntLoadingCircle
+            // 
+            this.ntLoadingCircle.Active = false;
+            this.ntLoadingCircle.BackColor = System.Drawing.Color.White;
+            this.ntLoadingCircle.Color = System.Drawing.Color.Red;
+            this.ntLoadingCircle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ntLoadingCircle.InnerCircleRadius = 5;
+            this.ntLoadingCircle.Location = new System.Drawing.Point(0, 0);
+            this.ntLoadingCircle.Name = "ntLoadingCircle";
+            this.ntLoadingCircle.NumberSpoke = 12;
+            this.ntLoadingCircle.OuterCircleRadius = 11;
+            this.ntLoadingCircle.RotationSpeed = 100;
+            this.ntLoadingCircle.Size = new System.Drawing.Size(530, 340);
+            this.ntLoadingCircle.SpokeThickness = 2;
+            this.ntLoadingCircle.StylePreset = GarriRel.tool.HSLoadingCircle.StylePresets.MacOSX;
+            this.ntLoadingCircle.TabIndex = 9;
+            this.ntLoadingCircle.Visible = false;
+            // 
+            // view_main
+            // 
+            this.view_main.AllowUserToAddRows = false;
+            this.view_main.AllowUserToDeleteRows = false;
+            this.view_main.AllowUserToOrderColumns = true;
+            this.view_main.AllowUserToResizeRows = false;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Menu;
+            this.view_main.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
+            this.view_main.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.ColumnHeader;
+            this.view_main.BackgroundColor = System.Drawing.Color.White;
+            this.view_main.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.view_main.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.view_main.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
+            this.view_main.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.view_main.ContextMenuStrip = this.menu_view;
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Window;
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.ControlText;
+            dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.HotTrack;
+            dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.ButtonHighlight;
+            dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.view_main.DefaultCellStyle = dataGridViewCellStyle3;
+            this.view_main.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.view_main.Location = new System.Drawing.Point(0, 0);
+            this.view_main.Margin = new System.Windows.Forms.Padding(0);
+            this.view_main.MultiSelect = false;
+            this.view_main.Name = "view_main";
+            this.view_main.ReadOnly = true;
+            this.view_main.RowHeadersWidth = 40;
+            this.view_main.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            dataGridViewCellStyle4.SelectionBackColor = System.Drawing.SystemColors.GradientActiveCaption;
+            dataGridViewCellStyle4.SelectionForeColor = System.Drawing.Color.Black;
+            this.view_main.RowsDefaultCellStyle = dataGridViewCellStyle4;
+            this.view_main.RowTemplate.Height = 23;
+            this.view_main.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.view_main.Size = new System.Drawing.Size(530, 340);
+            this.view_main.TabIndex = 8;
+            this.view_main.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.view_main_RowPostPaint);
+            this.view_main.Paint += new System.Windows.Forms.PaintEventHandler(this.view_main_Paint);
+            this.view_main.MouseDown += new System.Windows.Forms.MouseEventHandler(this.view_main_MouseDown);
+            // 
+            // LimitOrderForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.Control;
+            this.ClientSize = new System.Drawing.Size(530, 340);
+            this.CloseButton = false;
+            this.Controls.Add(this.ntLoadingCircle);
+            this.Controls.Add(this.view_main);
+            this.DockAreas = ((DockForm.DockAreas)((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
+            | DockForm.DockAreas.DockTop)
+            | DockForm.DockAreas.DockBottom)
+            | DockForm.DockAreas.Document));
+            this.HideOnClose = true;
+            this.KeyPreview = true;
+            this.Name = "LimitOrderForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.TabText = "委托单";
+            this.Text = "委托单";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.LimitOrderForm_FormClosing);
+            this.Load += new System.EventHandler(this.LimitOrderForm_Load);
+            this.menu_view.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.view_main)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ContextMenuStrip menu_view;
+        private System.Windows.Forms.ToolStripMenuItem menuitem_refresh;
+        private GarriRel.tool.HSLoadingCircle ntLoadingCircle;
+        private System.Windows.Forms.DataGridView view_main;
+    }
+}

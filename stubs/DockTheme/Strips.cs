@@ -1,0 +1,238 @@
+// Stand-in for the drawn parts of a DockPanelSuite theme package: pane tab strip, pane caption, auto-hide strip.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace DockTheme
+{
+    // A small flat button: a cross (close) or a pin (auto-hide on/off).
+    class GlyphButton : Control
+    {
+        public bool Pin, Pinned;
+        public GlyphButton(bool pin) { Pin = pin; Size = new Size(16, 16); Cursor = Cursors.Hand; SetStyle(ControlStyles.SupportsTransparentBackColor, true); BackColor = Color.Transparent; }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            using (Pen p = new Pen(Enabled ? ForeColor : SystemColors.GrayText, 2))
+            {
+                if (!Pin) { e.Graphics.DrawLine(p, 4, 4, 11, 11); e.Graphics.DrawLine(p, 11, 4, 4, 11); }
+                else if (Pinned) { e.Graphics.DrawRectangle(p, 5, 3, 5, 7); e.Graphics.DrawLine(p, 3, 10, 12, 10); e.Graphics.DrawLine(p, 8, 10, 8, 14); }
+                else { e.Graphics.DrawRectangle(p, 6, 5, 7, 5); e.Graphics.DrawLine(p, 5, 3, 5, 12); e.Graphics.DrawLine(p, 1, 8, 5, 8); }
+            }
+        }
+    }
+
+    class PaneCaption : DockPaneCaptionBase
+    {
+        readonly GlyphButton m_close = new GlyphButton(false), m_pin = new GlyphButton(true);
+
+        public PaneCaption(DockPane pane) : base(pane)
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            m_close.Click += delegate { DockPane.CloseActiveContent(); };
+            m_pin.Click += delegate
+            {
+                DockPane.DockState = DockHelper.ToggleAutoHideState(DockPane.DockState);
+                if (DockHelper.IsDockStateAutoHide(DockPane.DockState)) DockPane.DockPanel.ActiveAutoHideContent = null;
+            };
+            Controls.Add(m_close);
+            Controls.Add(m_pin);
+            pane.IsActivatedChanged += delegate { Invalidate(); };
+        }
+
+        protected override int MeasureHeight() { return Font.Height + 6; }
+
+        protected override void OnResize(EventArgs e) { base.OnResize(e); PerformLayout(); }
+
+        protected override void OnRefreshChanges() { PerformLayout(); Invalidate(); }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            IDockContent c = DockPane.ActiveContent;
+            m_close.Visible = c != null && c.DockHandler.CloseButtonVisible;
+            m_close.Enabled = c != null && c.DockHandler.CloseButton;
+            m_pin.Visible = c != null && !DockPane.IsFloat && DockHelper.IsDockStateValid(DockHelper.ToggleAutoHideState(DockPane.DockState), c.DockHandler.DockAreas);
+            m_pin.Pinned = !DockPane.IsAutoHide;
+            int x = Width - 2;
+            foreach (GlyphButton b in new[] { m_close, m_pin })
+                if (b.Visible) { x -= b.Width; b.Location = new Point(x, (Height - b.Height) / 2); b.Invalidate(); }
+            base.OnLayout(levent);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            bool on = DockPane.IsActivated;
+            Color fore = on ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText;
+            m_close.ForeColor = m_pin.ForeColor = fore;
+            using (Brush b = new SolidBrush(on ? SystemColors.ActiveCaption : SystemColors.InactiveCaption))
+                e.Graphics.FillRectangle(b, ClientRectangle);
+            Rectangle text = new Rectangle(4, 0, Width - 40, Height);
+            TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, Font, text, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+        }
+    }
+
+    class PaneStrip : DockPaneStripBase
+    {
+        readonly GlyphButton m_close = new GlyphButton(false);
+
+        public PaneStrip(DockPane pane) : base(pane)
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            m_close.Click += delegate { DockPane.CloseActiveContent(); };
+            Controls.Add(m_close);
+        }
+
+        bool IsDocument { get { return Appearance == DockPane.AppearanceStyle.Document; } }
+        bool ShowIcon { get { return IsDocument && DockPane.DockPanel.ShowDocumentIcon; } }
+
+        // The tabs side by side from the left; when they don't fit, all are narrowed alike.
+        Rectangle[] TabRects()
+        {
+            Rectangle[] r = new Rectangle[Tabs.Count];
+            int room = IsDocument ? Width - 20 : Width, total = 0;
+            for (int i = 0; i < r.Length; i++)
+            {
+                r[i].Width = TextRenderer.MeasureText(Tabs[i].Content.DockHandler.TabText ?? "", Font).Width + 12 + (ShowIcon ? 18 : 0);
+                total += r[i].Width;
+            }
+            double k = total > room && total > 0 ? (double)room / total : 1;
+            for (int i = 0, x = 0; i < r.Length; i++)
+            {
+                r[i] = new Rectangle(x, IsDocument ? 2 : 0, (int)(r[i].Width * k), Height - 2);
+                x += r[i].Width;
+            }
+            return r;
+        }
+
+        protected override int MeasureHeight() { return Font.Height + (IsDocument ? 10 : 8); }
+
+        protected override void OnResize(EventArgs e) { base.OnResize(e); PerformLayout(); }
+
+        protected override void EnsureTabVisible(IDockContent content) { Invalidate(); }
+
+        protected override int HitTest(Point point)
+        {
+            Rectangle[] r = TabRects();
+            for (int i = 0; i < r.Length; i++) if (r[i].Contains(point)) return i;
+            return -1;
+        }
+
+        protected override Rectangle GetTabBounds(Tab tab)
+        {
+            int i = Tabs.IndexOf(tab);
+            return i < 0 ? Rectangle.Empty : TabRects()[i];
+        }
+
+        public override GraphicsPath GetOutline(int index)
+        {
+            GraphicsPath path = new GraphicsPath();
+            Rectangle[] r = TabRects();
+            if (index >= 0 && index < r.Length) path.AddRectangle(RectangleToScreen(r[index]));
+            path.AddRectangle(DockPane.RectangleToScreen(DockPane.ClientRectangle));
+            return path;
+        }
+
+        protected override void OnRefreshChanges() { PerformLayout(); Invalidate(); }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            IDockContent c = DockPane.ActiveContent;
+            m_close.Visible = IsDocument && c != null && c.DockHandler.CloseButtonVisible;
+            m_close.Enabled = c != null && c.DockHandler.CloseButton;
+            m_close.Location = new Point(Width - 18, (Height - m_close.Height) / 2);
+            base.OnLayout(levent);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            g.Clear(SystemColors.Control);
+            Rectangle[] r = TabRects();
+            for (int i = 0; i < r.Length; i++)
+            {
+                IDockContent c = Tabs[i].Content;
+                bool active = c == DockPane.ActiveContent;
+                Rectangle t = r[i];
+                if (active)
+                {
+                    g.FillRectangle(IsDocument && DockPane.IsActivated ? SystemBrushes.Window : SystemBrushes.ControlLightLight, t);
+                    g.DrawRectangle(SystemPens.ControlDark, t.X, t.Y, t.Width - 1, t.Height - 1);
+                }
+                else if (i + 1 < r.Length && r[i + 1].X > t.X)
+                    g.DrawLine(SystemPens.ControlDark, t.Right - 1, t.Y + 4, t.Right - 1, t.Bottom - 4);
+                int x = t.X + 6;
+                if (ShowIcon && c.DockHandler.Form.Icon != null)
+                {
+                    g.DrawIcon(c.DockHandler.Form.Icon, new Rectangle(x, t.Y + (t.Height - 16) / 2, 16, 16));
+                    x += 18;
+                }
+                TextRenderer.DrawText(g, c.DockHandler.TabText, Font, new Rectangle(x, t.Y, t.Right - x - 2, t.Height), SystemColors.ControlText,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+            }
+        }
+    }
+
+    class AutoHideStrip : AutoHideStripBase
+    {
+        static readonly DockState[] States = { DockState.DockLeftAutoHide, DockState.DockRightAutoHide, DockState.DockTopAutoHide, DockState.DockBottomAutoHide };
+
+        public AutoHideStrip(DockPanel panel) : base(panel)
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            BackColor = SystemColors.ControlLight;
+        }
+
+        // Each side's tabs one after another along that side's strip, a gap between panes.
+        List<KeyValuePair<Rectangle, IDockContent>> Items()
+        {
+            List<KeyValuePair<Rectangle, IDockContent>> items = new List<KeyValuePair<Rectangle, IDockContent>>();
+            foreach (DockState s in States)
+            {
+                Rectangle r = GetTabStripRectangle(s);
+                bool vertical = s == DockState.DockLeftAutoHide || s == DockState.DockRightAutoHide;
+                int pos = vertical ? r.Y : r.X;
+                foreach (Pane pane in GetPanes(s))
+                {
+                    foreach (Tab tab in pane.AutoHideTabs)
+                    {
+                        int len = TextRenderer.MeasureText(tab.Content.DockHandler.TabText ?? "", Font).Width + 12;
+                        items.Add(new KeyValuePair<Rectangle, IDockContent>(vertical ? new Rectangle(r.X, pos, r.Width, len) : new Rectangle(pos, r.Y, len, r.Height), tab.Content));
+                        pos += len + 2;
+                    }
+                    pos += 8;
+                }
+            }
+            return items;
+        }
+
+        protected override int MeasureHeight() { return Font.Height + 8; }
+
+        protected override IDockContent HitTest(Point point)
+        {
+            foreach (var item in Items()) if (item.Key.Contains(point)) return item.Value;
+            return null;
+        }
+
+        protected override Rectangle GetTabBounds(Tab tab)
+        {
+            foreach (var item in Items()) if (item.Value == tab.Content) return item.Key;
+            return Rectangle.Empty;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            e.Graphics.Clear(BackColor);
+            using (StringFormat vertical = new StringFormat(StringFormatFlags.DirectionVertical | StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            using (StringFormat horizontal = new StringFormat(StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                foreach (var item in Items())
+                {
+                    Rectangle t = item.Key;
+                    e.Graphics.FillRectangle(item.Value == DockPanel.ActiveAutoHideContent ? SystemBrushes.Window : SystemBrushes.Control, t);
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, t.X, t.Y, t.Width - 1, t.Height - 1);
+                    e.Graphics.DrawString(item.Value.DockHandler.TabText, Font, SystemBrushes.ControlText, t, t.Height > t.Width ? vertical : horizontal);
+                }
+        }
+    }
+}
