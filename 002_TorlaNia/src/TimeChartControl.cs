@@ -222,7 +222,7 @@ namespace TorlaNia
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw  | ControlStyles.DoubleBuffer, true);
+            this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             this.BackColor = TimeControlBaseParams.TimeControlColorTable.BackColor;
 
             _Tick = Environment.TickCount;

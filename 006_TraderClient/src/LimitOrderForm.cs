@@ -294,20 +294,21 @@ namespace TraderClient
         {
             try
             {
+                // The reply, and the LimitOrderPushOrder broadcast that BizCommCenter makes of any
+                // limit-order reply, carry the table; the other notices only ask for a new query.
+                DataTable dtSource = msg.Content as DataTable;
+                if (dtSource != null)
+                {
+                    DataTable_Source = dtSource;
+                    InitViewData();
+                }
                 if (msg.MsgId == (int)enMessageID.Get_LimitOrder_Res)
                 {
-                    DataTable dtSource = msg.Content as DataTable;
-                    if (dtSource != null)
-                    {
-                        DataTable_Source = dtSource;
-                        InitViewData();
-                    }
                     ntLoadingCircle.Visible = false;
                     ntLoadingCircle.Active = false;
                 }
-                else
+                else if (dtSource == null)
                 {
-                    // Every subscribed notice changes the working orders, so they are queried again.
                     RefreshLimitOrderData(false);
                 }
             }

@@ -48,7 +48,10 @@ namespace DockTheme
 
         protected override void OnRefreshChanges() { PerformLayout(); Invalidate(); }
 
-        protected override void OnLayout(LayoutEventArgs levent)
+        protected override void OnLayout(LayoutEventArgs levent) { Arrange(); }
+
+        // The buttons follow the active content: close as it allows, the pin where its dock areas allow.
+        void Arrange()
         {
             IDockContent c = DockPane.ActiveContent;
             m_close.Visible = c != null && c.DockHandler.CloseButtonVisible;
@@ -57,12 +60,12 @@ namespace DockTheme
             m_pin.Pinned = !DockPane.IsAutoHide;
             int x = Width - 2;
             foreach (GlyphButton b in new[] { m_close, m_pin })
-                if (b.Visible) { x -= b.Width; b.Location = new Point(x, (Height - b.Height) / 2); b.Invalidate(); }
-            base.OnLayout(levent);
+                if (b.Visible) { x -= b.Width; b.Location = new Point(x, (Height - b.Height) / 2); }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            Arrange();
             bool on = DockPane.IsActivated;
             Color fore = on ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText;
             m_close.ForeColor = m_pin.ForeColor = fore;
@@ -136,17 +139,19 @@ namespace DockTheme
 
         protected override void OnRefreshChanges() { PerformLayout(); Invalidate(); }
 
-        protected override void OnLayout(LayoutEventArgs levent)
+        protected override void OnLayout(LayoutEventArgs levent) { Arrange(); }
+
+        void Arrange()
         {
             IDockContent c = DockPane.ActiveContent;
             m_close.Visible = IsDocument && c != null && c.DockHandler.CloseButtonVisible;
             m_close.Enabled = c != null && c.DockHandler.CloseButton;
             m_close.Location = new Point(Width - 18, (Height - m_close.Height) / 2);
-            base.OnLayout(levent);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            Arrange();
             Graphics g = e.Graphics;
             g.Clear(SystemColors.Control);
             Rectangle[] r = TabRects();
@@ -209,6 +214,8 @@ namespace DockTheme
 
         protected override int MeasureHeight() { return Font.Height + 8; }
 
+        protected override void OnRefreshChanges() { Invalidate(); }
+
         protected override IDockContent HitTest(Point point)
         {
             foreach (var item in Items()) if (item.Key.Contains(point)) return item.Value;
@@ -224,14 +231,18 @@ namespace DockTheme
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(BackColor);
-            using (StringFormat vertical = new StringFormat(StringFormatFlags.DirectionVertical | StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-            using (StringFormat horizontal = new StringFormat(StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
                 foreach (var item in Items())
                 {
                     Rectangle t = item.Key;
-                    e.Graphics.FillRectangle(item.Value == DockPanel.ActiveAutoHideContent ? SystemBrushes.Window : SystemBrushes.Control, t);
-                    e.Graphics.DrawRectangle(SystemPens.ControlDark, t.X, t.Y, t.Width - 1, t.Height - 1);
-                    e.Graphics.DrawString(item.Value.DockHandler.TabText, Font, SystemBrushes.ControlText, t, t.Height > t.Width ? vertical : horizontal);
+                    Graphics g = e.Graphics;
+                    g.FillRectangle(item.Value == DockPanel.ActiveAutoHideContent ? SystemBrushes.Window : SystemBrushes.Control, t);
+                    g.DrawRectangle(SystemPens.ControlDark, t.X, t.Y, t.Width - 1, t.Height - 1);
+                    GraphicsState state = g.Save();
+                    // The text of a side tab runs downwards.
+                    if (t.Height > t.Width) { g.TranslateTransform(t.Right, t.Y); g.RotateTransform(90); t = new Rectangle(0, 0, t.Height, t.Width); }
+                    g.DrawString(item.Value.DockHandler.TabText, Font, SystemBrushes.ControlText, t, format);
+                    g.Restore(state);
                 }
         }
     }
