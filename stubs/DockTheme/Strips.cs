@@ -8,83 +8,77 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace DockTheme
 {
-    // A small flat button: a cross (close) or a pin (auto-hide on/off).
-    class GlyphButton : Control
+    static class Glyph
     {
-        public bool Pin, Pinned;
-        public GlyphButton(bool pin) { Pin = pin; Size = new Size(16, 16); Cursor = Cursors.Hand; SetStyle(ControlStyles.SupportsTransparentBackColor, true); BackColor = Color.Transparent; }
-        protected override void OnPaint(PaintEventArgs e)
+        // A cross (close) or a pin (auto-hide off when upright), drawn in a 16 x 16 box.
+        public static void Draw(Graphics g, Rectangle r, bool pin, bool upright, Color color)
         {
-            using (Pen p = new Pen(Enabled ? ForeColor : SystemColors.GrayText, 2))
+            using (Pen p = new Pen(color, 2))
             {
-                if (!Pin) { e.Graphics.DrawLine(p, 4, 4, 11, 11); e.Graphics.DrawLine(p, 11, 4, 4, 11); }
-                else if (Pinned) { e.Graphics.DrawRectangle(p, 5, 3, 5, 7); e.Graphics.DrawLine(p, 3, 10, 12, 10); e.Graphics.DrawLine(p, 8, 10, 8, 14); }
-                else { e.Graphics.DrawRectangle(p, 6, 5, 7, 5); e.Graphics.DrawLine(p, 5, 3, 5, 12); e.Graphics.DrawLine(p, 1, 8, 5, 8); }
+                int x = r.X, y = r.Y;
+                if (!pin) { g.DrawLine(p, x + 4, y + 4, x + 11, y + 11); g.DrawLine(p, x + 11, y + 4, x + 4, y + 11); }
+                else if (upright) { g.DrawRectangle(p, x + 5, y + 3, 5, 7); g.DrawLine(p, x + 3, y + 10, x + 12, y + 10); g.DrawLine(p, x + 8, y + 10, x + 8, y + 14); }
+                else { g.DrawRectangle(p, x + 6, y + 5, 7, 5); g.DrawLine(p, x + 5, y + 3, x + 5, y + 12); g.DrawLine(p, x + 1, y + 8, x + 5, y + 8); }
             }
         }
     }
 
     class PaneCaption : DockPaneCaptionBase
     {
-        readonly GlyphButton m_close = new GlyphButton(false), m_pin = new GlyphButton(true);
-
         public PaneCaption(DockPane pane) : base(pane)
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
-            m_close.Click += delegate { DockPane.CloseActiveContent(); };
-            m_pin.Click += delegate
-            {
-                DockPane.DockState = DockHelper.ToggleAutoHideState(DockPane.DockState);
-                if (DockHelper.IsDockStateAutoHide(DockPane.DockState)) DockPane.DockPanel.ActiveAutoHideContent = null;
-            };
-            Controls.Add(m_close);
-            Controls.Add(m_pin);
             pane.IsActivatedChanged += delegate { Invalidate(); };
         }
 
         protected override int MeasureHeight() { return Font.Height + 6; }
 
-        protected override void OnResize(EventArgs e) { base.OnResize(e); PerformLayout(); }
-
-        protected override void OnRefreshChanges() { PerformLayout(); Invalidate(); }
-
-        protected override void OnLayout(LayoutEventArgs levent) { Arrange(); }
+        protected override void OnRefreshChanges() { Invalidate(); }
 
         // The buttons follow the active content: close as it allows, the pin where its dock areas allow.
-        void Arrange()
+        bool ShowClose { get { return DockPane.ActiveContent != null && DockPane.ActiveContent.DockHandler.CloseButtonVisible; } }
+        bool ShowPin
         {
-            IDockContent c = DockPane.ActiveContent;
-            m_close.Visible = c != null && c.DockHandler.CloseButtonVisible;
-            m_close.Enabled = c != null && c.DockHandler.CloseButton;
-            m_pin.Visible = c != null && !DockPane.IsFloat && DockHelper.IsDockStateValid(DockHelper.ToggleAutoHideState(DockPane.DockState), c.DockHandler.DockAreas);
-            m_pin.Pinned = !DockPane.IsAutoHide;
-            int x = Width - 2;
-            foreach (GlyphButton b in new[] { m_close, m_pin })
-                if (b.Visible) { x -= b.Width; b.Location = new Point(x, (Height - b.Height) / 2); }
+            get
+            {
+                IDockContent c = DockPane.ActiveContent;
+                return c != null && !DockPane.IsFloat && DockHelper.IsDockStateValid(DockHelper.ToggleAutoHideState(DockPane.DockState), c.DockHandler.DockAreas);
+            }
+        }
+        Rectangle CloseRect { get { return new Rectangle(Width - 18, (Height - 16) / 2, 16, 16); } }
+        Rectangle PinRect { get { Rectangle r = CloseRect; if (ShowClose) r.X -= 16; return r; } }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Left) return;
+            if (ShowClose && DockPane.ActiveContent.DockHandler.CloseButton && CloseRect.Contains(e.Location))
+                DockPane.CloseActiveContent();
+            else if (ShowPin && PinRect.Contains(e.Location))
+            {
+                DockPane.DockState = DockHelper.ToggleAutoHideState(DockPane.DockState);
+                if (DockHelper.IsDockStateAutoHide(DockPane.DockState)) DockPane.DockPanel.ActiveAutoHideContent = null;
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Arrange();
             bool on = DockPane.IsActivated;
             Color fore = on ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText;
-            m_close.ForeColor = m_pin.ForeColor = fore;
             using (Brush b = new SolidBrush(on ? SystemColors.ActiveCaption : SystemColors.InactiveCaption))
                 e.Graphics.FillRectangle(b, ClientRectangle);
             Rectangle text = new Rectangle(4, 0, Width - 40, Height);
             TextRenderer.DrawText(e.Graphics, DockPane.CaptionText, Font, text, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+            if (ShowClose) Glyph.Draw(e.Graphics, CloseRect, false, false, DockPane.ActiveContent.DockHandler.CloseButton ? fore : SystemColors.GrayText);
+            if (ShowPin) Glyph.Draw(e.Graphics, PinRect, true, !DockPane.IsAutoHide, fore);
         }
     }
 
     class PaneStrip : DockPaneStripBase
     {
-        readonly GlyphButton m_close = new GlyphButton(false);
-
         public PaneStrip(DockPane pane) : base(pane)
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
-            m_close.Click += delegate { DockPane.CloseActiveContent(); };
-            Controls.Add(m_close);
         }
 
         bool IsDocument { get { return Appearance == DockPane.AppearanceStyle.Document; } }
@@ -111,8 +105,6 @@ namespace DockTheme
 
         protected override int MeasureHeight() { return Font.Height + (IsDocument ? 10 : 8); }
 
-        protected override void OnResize(EventArgs e) { base.OnResize(e); PerformLayout(); }
-
         protected override void EnsureTabVisible(IDockContent content) { Invalidate(); }
 
         protected override int HitTest(Point point)
@@ -137,23 +129,24 @@ namespace DockTheme
             return path;
         }
 
-        protected override void OnRefreshChanges() { PerformLayout(); Invalidate(); }
+        protected override void OnRefreshChanges() { Invalidate(); }
 
-        protected override void OnLayout(LayoutEventArgs levent) { Arrange(); }
+        // A document pane has its close button at the right end of the strip.
+        bool ShowClose { get { return IsDocument && DockPane.ActiveContent != null && DockPane.ActiveContent.DockHandler.CloseButtonVisible; } }
+        Rectangle CloseRect { get { return new Rectangle(Width - 18, (Height - 16) / 2, 16, 16); } }
 
-        void Arrange()
+        protected override void OnMouseUp(MouseEventArgs e)
         {
-            IDockContent c = DockPane.ActiveContent;
-            m_close.Visible = IsDocument && c != null && c.DockHandler.CloseButtonVisible;
-            m_close.Enabled = c != null && c.DockHandler.CloseButton;
-            m_close.Location = new Point(Width - 18, (Height - m_close.Height) / 2);
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && ShowClose && DockPane.ActiveContent.DockHandler.CloseButton && CloseRect.Contains(e.Location))
+                DockPane.CloseActiveContent();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Arrange();
             Graphics g = e.Graphics;
             g.Clear(SystemColors.Control);
+            if (ShowClose) Glyph.Draw(g, CloseRect, false, false, DockPane.ActiveContent.DockHandler.CloseButton ? SystemColors.ControlText : SystemColors.GrayText);
             Rectangle[] r = TabRects();
             for (int i = 0; i < r.Length; i++)
             {

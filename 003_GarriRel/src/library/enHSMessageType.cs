@@ -13,6 +13,7 @@ namespace GarriRel.library
         CMD = ClientQuery,
         Function = ClientQuery,
         REQ = ClientQuery,
+        Request = ClientQuery,
         TYPE_REQUEST = ClientQuery,
 
         //取消等待中的请求
@@ -46,7 +47,6 @@ namespace GarriRel.library
         Price_markertrade_new = ClientResponse,
         STORAGE_NOTCIE = ClientResponse,
         CounterRequest = ClientResponse,
-        Request = ClientResponse,
         Accept = ClientResponse,
         Ackn = ClientResponse,
         Alert = ClientResponse,
