@@ -853,7 +853,7 @@ namespace TraderClient
             {
                 HSMessageStruct entity = new HSMessageStruct();//发送信息后，对方返回的消息体
                 entity.Sign = string.Format(GlobalInfo.g_MsgFormat, (int)enTraderFunctionTypes.RequestHoldOrderFData,
-                    (int)enHSMessageType.Post, GlobalInfo.g_iMsgQuantity);
+                    (int)enHSMessageType.Request, GlobalInfo.g_iMsgQuantity);
                 entity.Sender = this.m_szIdentity;
                 entity.Receiver = Program.g_BizComm.ServiceIdentity;
 

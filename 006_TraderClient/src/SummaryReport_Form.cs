@@ -88,7 +88,7 @@ namespace TraderClient
                     view.AlternatingRowsDefaultCellStyle.BackColor = GlobalInfo.g_cDataGridViewSkin.m_cAlternatingRowsBackColor;
                     view.GridColor = GlobalInfo.g_cDataGridViewSkin.m_cGridColor;
                     view.RowsDefaultCellStyle.Font = GlobalInfo.g_oAccountLocalSystemInfo.m_fGridViewDefaultCellFont;
-                    view.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+                    view.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
                     for (int i = 2; i < section.Length; i += 2)
                     {
                         view.Columns.Add(section[i], section[i + 1]);

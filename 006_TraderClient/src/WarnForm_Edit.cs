@@ -455,12 +455,12 @@ namespace TraderClient
                     if (OperatorType == EditFormOperatorType.Add)
                     {
                         msg.Sign = string.Format(GlobalInfo.g_MsgFormat_Post,
-                        (int)GarriRel.library.enMessageID.WarnManagerAdd, (int)GarriRel.library.enHSMessageType.Request);
+                        (int)GarriRel.library.enMessageID.WarnManagerAdd, (int)GarriRel.library.enHSMessageType.CounterRequest);
                     }
                     else if (OperatorType == EditFormOperatorType.Modify)
                     {
                         msg.Sign = string.Format(GlobalInfo.g_MsgFormat_Post,
-                        (int)GarriRel.library.enMessageID.WarnManagerModify, (int)GarriRel.library.enHSMessageType.Request);
+                        (int)GarriRel.library.enMessageID.WarnManagerModify, (int)GarriRel.library.enHSMessageType.CounterRequest);
                     }
                     msg.Content = warninfo;
                     m_oMessageClient.Broadcast(msg.oMessageDocument);

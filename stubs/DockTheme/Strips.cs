@@ -27,7 +27,7 @@ namespace DockTheme
     {
         public PaneCaption(DockPane pane) : base(pane)
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
             pane.IsActivatedChanged += delegate { Invalidate(); };
         }
 
@@ -78,7 +78,7 @@ namespace DockTheme
     {
         public PaneStrip(DockPane pane) : base(pane)
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
         bool IsDocument { get { return Appearance == DockPane.AppearanceStyle.Document; } }
@@ -178,7 +178,7 @@ namespace DockTheme
 
         public AutoHideStrip(DockPanel panel) : base(panel)
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
             BackColor = SystemColors.ControlLight;
         }
 
@@ -231,11 +231,15 @@ namespace DockTheme
                     Graphics g = e.Graphics;
                     g.FillRectangle(item.Value == DockPanel.ActiveAutoHideContent ? SystemBrushes.Window : SystemBrushes.Control, t);
                     g.DrawRectangle(SystemPens.ControlDark, t.X, t.Y, t.Width - 1, t.Height - 1);
-                    GraphicsState state = g.Save();
-                    // The text of a side tab runs downwards.
-                    if (t.Height > t.Width) { g.TranslateTransform(t.Right, t.Y); g.RotateTransform(90); t = new Rectangle(0, 0, t.Height, t.Width); }
-                    g.DrawString(item.Value.DockHandler.TabText, Font, SystemBrushes.ControlText, t, format);
-                    g.Restore(state);
+                    if (t.Height <= t.Width) { g.DrawString(item.Value.DockHandler.TabText, Font, SystemBrushes.ControlText, t, format); continue; }
+                    // The text of a side tab runs downwards: drawn across, then turned.
+                    using (Bitmap text = new Bitmap(t.Height, t.Width))
+                    {
+                        using (Graphics tg = Graphics.FromImage(text))
+                            tg.DrawString(item.Value.DockHandler.TabText, Font, SystemBrushes.ControlText, new Rectangle(0, 0, t.Height, t.Width), format);
+                        text.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                        g.DrawImage(text, t.X, t.Y);
+                    }
                 }
         }
     }
