@@ -122,13 +122,13 @@ namespace Tests
                 ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("AutoUpdate.exe http://127.0.0.1:{0} {1}", port.Port, temp));
                 psi.WorkingDirectory = app;
                 psi.UseShellExecute = false;
-                psi.RedirectStandardError = true;
                 psi.EnvironmentVariables["MONO_IOMAP"] = "all";
                 using (Process p = Process.Start(psi))
                 {
-                    string err = p.StandardError.ReadToEnd();
-                    Assert.True(p.WaitForExit(90000), "the updater did not finish");
-                    Assert.True(p.ExitCode == 0, err);
+                    bool exited = p.WaitForExit(90000);
+                    if (!exited) p.Kill();
+                    Assert.True(exited, "the updater did not finish");
+                    Assert.Equal(0, p.ExitCode);
                 }
                 Assert.Equal("new /client/a.txt", File.ReadAllText(Path.Combine(app, "a.txt")));
                 Assert.Equal("new /client/b.txt", File.ReadAllText(Path.Combine(app, "b.txt")));

@@ -303,6 +303,12 @@ namespace AutoUpdate
         #region 事件处理
         private void b_next_Click(object sender, EventArgs e)
         {
+            // The download and replace steps end on a pool thread: the next step runs on the window's thread.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new EventHandler(b_next_Click), sender, e);
+                return;
+            }
             l_step_1.ForeColor = Color.DimGray;
             l_step_2.ForeColor = Color.DimGray;
             l_step_3.ForeColor = Color.DimGray;

@@ -107,6 +107,7 @@ namespace TraderClient
         public MainForm()
         {
             InitializeComponent();
+            dockPanel_main.Theme = new DockTheme.PlainTheme();
         }
 
         /// <summary>

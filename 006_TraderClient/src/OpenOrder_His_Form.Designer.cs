@@ -224,7 +224,7 @@ namespace TraderClient
             this.Controls.Add(this.p_main);
             this.Controls.Add(this.p_head);
             this.Controls.Add(this.p_bottom);
-            this.DockAreas = ((DockForm.DockAreas)((((((DockForm.DockAreas.Float | DockForm.DockAreas.DockLeft) 
+            this.DockAreas = ((DockForm.DockAreas)((((((DockForm.DockAreas.Float | DockForm.DockAreas.Document | DockForm.DockAreas.DockLeft) 
             | DockForm.DockAreas.DockRight) 
             | DockForm.DockAreas.DockTop) 
             | DockForm.DockAreas.DockBottom))));

@@ -36,9 +36,11 @@ namespace TraderClient
             return ctrl;
         }
 
-        private void AddButton(int x, int y, string text, EventHandler click)
+        private void AddButton(string name, int x, int y, string text, EventHandler click)
         {
-            AddControl(new Button(), x, y, 75, text).Click += click;
+            Button button = AddControl(new Button(), x, y, 75, text);
+            button.Name = name;
+            button.Click += click;
         }
 
         private void InitializeComponent()
@@ -54,9 +56,9 @@ namespace TraderClient
             cb_runmode = AddControl(new ComboBox(), 330, 42, 90, null);
             cb_runmode.DropDownStyle = ComboBoxStyle.DropDownList;
             cb_runmode.Items.AddRange(new object[] { "http", "https" });
-            AddButton(290, 10, "新增", b_service_add_Click);
-            AddButton(370, 10, "保存", b_service_save_Click);
-            AddButton(450, 10, "删除", b_service_del_Click);
+            AddButton("b_service_add", 290, 10, "新增", b_service_add_Click);
+            AddButton("b_service_save", 370, 10, "保存", b_service_save_Click);
+            AddButton("b_service_del", 450, 10, "删除", b_service_del_Click);
 
             view_link = AddControl(new DataGridView(), 12, 75, 513, null);
             view_link.Height = 150;
@@ -83,10 +85,10 @@ namespace TraderClient
             tb_port = AddControl(new TextBox(), 75, 265, 120, null);
             AddControl(new Label(), 205, 268, 60, "安全端口:");
             tb_safeport = AddControl(new TextBox(), 270, 265, 80, null);
-            AddButton(130, 300, "新增线路", b_link_add_Click);
-            AddButton(210, 300, "保存线路", b_link_save_Click);
-            AddButton(290, 300, "删除线路", b_link_del_Click);
-            AddButton(370, 300, "设为当前", b_link_select_Click);
+            AddButton("b_link_add", 130, 300, "新增线路", b_link_add_Click);
+            AddButton("b_link_save", 210, 300, "保存线路", b_link_save_Click);
+            AddButton("b_link_del", 290, 300, "删除线路", b_link_del_Click);
+            AddButton("b_link_select", 370, 300, "设为当前", b_link_select_Click);
             Button b_close = new Button();
             b_close.DialogResult = DialogResult.Cancel;
             AddControl(b_close, 450, 300, 75, "关闭");
@@ -157,6 +159,8 @@ namespace TraderClient
             {
                 view_link.Rows.Add(link.m_lId, link.m_szName, link.m_szUrl, link.m_iPort, link.m_iSafePort < 0 ? "" : link.m_iSafePort.ToString(), link.m_bSelect ? "√" : "");
             }
+            if (view_link.Rows.Count > 0) view_link.Rows[0].Selected = true;
+            view_link_SelectionChanged(view_link, EventArgs.Empty);
         }
 
         private void view_link_SelectionChanged(object sender, EventArgs e)

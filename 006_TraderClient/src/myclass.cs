@@ -299,14 +299,14 @@ namespace TraderClient
 
             // COM objects are released sheet first, then workbook, then the application after
             // Quit. Missing a release keeps an Excel process alive after the export.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(currentSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(currentSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(currentSheet);
             currentSheet = null;
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workbook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
             workbook = null;
 
             excel.Quit();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(excel)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
             excel = null;
 
             // Collect, wait, collect again so finalizers of runtime wrappers run and the Excel

@@ -10,7 +10,6 @@ namespace DockTheme
     {
         public PlainTheme()
         {
-            Skin = new DockPanelSkin();
             Extender.DockPaneFactory = new Factory();
             Extender.FloatWindowFactory = new Factory();
             Extender.DockWindowFactory = new Factory();
