@@ -318,6 +318,7 @@ namespace TraderClient
                 // DataSource swaps bind tables with the same column names, and those names are
                 // what these columns expect.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

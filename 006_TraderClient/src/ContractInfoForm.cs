@@ -173,6 +173,7 @@ namespace TraderClient
                 // Turned off after the first bind, so later DataSource swaps reuse these
                 // configured columns by name instead of regenerating them.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

@@ -465,6 +465,7 @@ namespace TraderClient
                 // they have been configured. Later rebinding in InitViewData then keeps these
                 // configured columns, including the link column, instead of generating new ones.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception error)
             {

@@ -213,6 +213,7 @@ namespace TraderClient
 
                 //自动生成列开闭
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
 
             }
             catch (Exception ex)

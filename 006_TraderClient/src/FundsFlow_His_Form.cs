@@ -156,6 +156,7 @@ namespace TraderClient
                 // the columns configured above. Any table bound later must use the same column
                 // names, which is why InitViewData copies m_dtViewTable.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

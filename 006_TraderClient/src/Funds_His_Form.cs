@@ -220,6 +220,7 @@ namespace TraderClient
                 // DataSource swaps to tables with the same column names then reuse these columns,
                 // with their headers, widths and alignment, instead of generating new ones.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
 
             }
             catch (Exception ex)

@@ -641,6 +641,7 @@ namespace TraderClient
                 // Set after the columns are configured, so later DataSource assignments rebind to
                 // these named columns without generating new ones.
                 this.view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(this.view_main);
             }
             catch (System.Exception ex)
             {

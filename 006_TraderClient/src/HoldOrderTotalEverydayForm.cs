@@ -268,6 +268,7 @@ namespace TraderClient
                 // Switched off only after the first binding, so later rebinding to a table with
                 // the same column names keeps the headers, widths and visibility set above.
                 this.view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(this.view_main);
                
             }
             catch (Exception ex)

@@ -418,6 +418,7 @@ namespace TraderClient
                 // these columns and their headers, widths, visibility and alignment instead of
                 // regenerating them.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
 
             }
             catch (Exception ex)

@@ -308,6 +308,7 @@ namespace TraderClient
                 // The selector is built on the grid and not kept in a field.
                 HSDataGridViewColumnSelector m_oMYDataGridViewColumnSelector = new HSDataGridViewColumnSelector(view_main);
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

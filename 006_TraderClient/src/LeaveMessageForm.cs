@@ -162,6 +162,7 @@ namespace TraderClient
                 // Set after the first binding so later DataSource swaps reuse these columns; every
                 // table bound later must keep the same column names.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

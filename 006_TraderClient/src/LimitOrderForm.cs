@@ -105,6 +105,7 @@ namespace TraderClient
                 // later DataSource swap keeps them (Mono drops generated columns on a rebind).
                 m_dtViewTable = new DataTable();
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
                 foreach (object[] col in m_arrColumns)
                 {
                     m_dtViewTable.Columns.Add((string)col[0]);

@@ -259,6 +259,7 @@ namespace TraderClient
                 // Later DataSource assignments then reuse those columns by name, which keeps
                 // headers, widths, hidden state and sort mode instead of rebuilding them.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

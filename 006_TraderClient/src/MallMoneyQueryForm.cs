@@ -173,6 +173,7 @@ namespace TraderClient
                 // later rebinds to tables with the same column names reuse these columns and keep
                 // their headers, widths and hidden status.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (System.Exception ex)
             {

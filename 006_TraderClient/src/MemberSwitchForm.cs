@@ -374,6 +374,7 @@ namespace TraderClient
                 // later DataSource swap in InitViewData keeps these six configured columns and
                 // binds them by name, so every rebuilt table must keep the same column names.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

@@ -39,5 +39,6 @@ namespace TraderClient
         //本地广播
         public const int QuoteNsCloseInfo = 31;
         public const int DataService = 32;
+        public const int HoldOrderDataAlert = 33;
     }
 }

@@ -52,15 +52,23 @@ namespace TraderClient
             return retImage;
         }
 
+        // One image per name: the quote grid sets its arrow cell while painting, and under Mono a
+        // cell given a new image repaints its row, which then sets a new image again.
+        private System.Collections.Generic.Dictionary<string, Image> m_dicPNG = new System.Collections.Generic.Dictionary<string, Image>();
+
         public Image GetPNG(string name)
         {
             Image retImage = null;
 
             try
             {
+                lock (m_dicPNG)
+                    if (m_dicPNG.TryGetValue(name, out retImage)) return retImage;
                 //加载嵌入式资源文件
                 Stream myStream = m_oAssembly.GetManifestResourceStream(String.Format("HSPicture.Resources.{0}.png", name));
                 if (myStream != null) retImage = Image.FromStream(myStream);
+                lock (m_dicPNG)
+                    m_dicPNG[name] = retImage;
             }
             catch (Exception ex)
             {

@@ -122,6 +122,7 @@ namespace TraderClient
                 // Set after binding, so later DataSource swaps reuse these styled columns (matched
                 // by column name) instead of regenerating them.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception exc)
             {

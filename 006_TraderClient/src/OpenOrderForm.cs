@@ -234,6 +234,7 @@ namespace TraderClient
                 // visibility and the user's column order are therefore kept across reloads. Every
                 // new view table must keep the same column names.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

@@ -257,6 +257,7 @@ namespace TraderClient
                 HSDataGridViewColumnSelector dgvSelector = new HSDataGridViewColumnSelector(this.view_main);
 
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

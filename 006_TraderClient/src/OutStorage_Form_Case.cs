@@ -325,6 +325,7 @@ namespace TraderClient
                 // InitViewData reuses these configured columns, matched by name, with their
                 // headers, widths, visibility and sort modes.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
 
             }
             catch (Exception err)

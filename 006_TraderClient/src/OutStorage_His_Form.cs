@@ -359,6 +359,7 @@ namespace TraderClient
                 new HSDataGridViewColumnSelector(view_main);
 
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

@@ -147,6 +147,7 @@ namespace TraderClient
                 // Turning off auto-generation after binding keeps later data source swaps from
                 // adding extra columns.
                 this.view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(this.view_main);
             }
             catch (Exception exception1)
             {

@@ -268,6 +268,7 @@ namespace TraderClient
                 // built in InitViewData then keeps these columns and their settings instead of
                 // generating new ones.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
 
                 DisplayViewColumnIndex(new EventHandler((p, d) =>
                     {

@@ -233,6 +233,7 @@ namespace TraderClient
                 // Set after the first binding, so the columns generated from m_dtViewTable are
                 // kept. Later sources must carry the same column names.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

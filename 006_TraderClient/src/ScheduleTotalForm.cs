@@ -451,6 +451,7 @@ namespace TraderClient
                 // table) keeps these configured columns, with their headers, widths, visibility
                 // and sort modes, and fills them by column name instead of rebuilding them.
                 this.view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(this.view_main);
             }
             catch (Exception ex)
             {

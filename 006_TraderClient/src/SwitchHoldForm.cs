@@ -383,6 +383,7 @@ namespace TraderClient
                 // DataSource assignment reuses these columns by name. That way the headers,
                 // widths, visibility and sort modes set above survive every reload.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
 
             }
             catch (Exception ex)

@@ -293,6 +293,7 @@ namespace TraderClient
                 // be added to m_dtViewTable and configured here, before this line, or it will not
                 // show.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
                 #endregion
             }
             catch (Exception ex)

@@ -214,6 +214,7 @@ namespace TraderClient
                 // true, and the name lookups above depend on that. It is turned off only now, so
                 // these columns stay when InitViewData rebinds to a copied table.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception eee)
             {

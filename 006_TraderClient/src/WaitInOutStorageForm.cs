@@ -306,6 +306,7 @@ namespace TraderClient
                 // styles set above. Later DataSource assignments in InitViewData then bind to
                 // these columns by name instead of recreating them.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
 
             }
             catch (System.Exception ex)

@@ -335,6 +335,7 @@ namespace TraderClient
 
                 #endregion
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (System.Exception ex)
             {

@@ -596,6 +596,7 @@ namespace TraderClient
                 HSDataGridViewColumnSelector pHSDataGridViewColumnSelector = new HSDataGridViewColumnSelector(view_main);
                 //不可自动生成列
                 this.view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(this.view_main);
             }
             catch (Exception err)
             {

@@ -637,6 +637,7 @@ namespace TraderClient
                 // This is set only after the columns were generated from m_dtViewTable. Later
                 // DataSource changes then rebind to these columns instead of generating new ones.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ec)
             {

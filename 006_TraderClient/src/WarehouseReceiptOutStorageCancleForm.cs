@@ -736,6 +736,7 @@ namespace TraderClient
                 GarriRel.tool.HSDataGridViewColumnSelector dgvcs = new GarriRel.tool.HSDataGridViewColumnSelector(view_main);
                 //关闭GridView自动生成Grid列功能
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (System.Exception ex)
             {

@@ -815,6 +815,7 @@ namespace TraderClient {
                 // swaps in InitViewData then reuse these configured columns, bound by name,
                 // instead of regenerating them.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex) {
                 Program.g_HSLog.Write(ex);

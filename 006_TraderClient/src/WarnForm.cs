@@ -286,6 +286,7 @@ namespace TraderClient
                 // InitViewData then reuse these columns and their settings instead of regenerating
                 // them.
                 view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

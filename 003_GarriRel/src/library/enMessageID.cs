@@ -84,8 +84,9 @@ namespace GarriRel.library
         s_pu_fund_info = 11,
         s_pu_trader_order = 12,
         s_pu_deferred_input = 16,
-        s_pu_contractinfo = 20,
-        s_pu_fund = 20,
+        //合约变化（同 enBizMsg.ContractChanged）；须与 p_t_funds_mem 不同，否则资金窗体收到自己广播的资金后又重算、再广播
+        s_pu_contractinfo = 21,
+        s_pu_fund = 21,
         p_t_funds_mem = 20,
         s_pu_currency = 27,
         WarnManager = 40,
