@@ -75,10 +75,13 @@ namespace Tests
             using (TQuoteUpdateManager manager = new TQuoteUpdateManager(5))
             {
                 manager.TQuoteElapsed += (s, e) => { lock (got) got.Add(e.TQuote.n); };
-                foreach (double n in new[] { 10.0, 12, 9, 11 })
-                    manager.AddLiveQuote(new TQuote { id = "7", qt = "2026-01-05 10:00:02", n = n });
-                manager.AddLiveQuote(new TQuote { id = "7", qt = "2026-01-05 10:00:01", n = 20 });
-                manager.AddLiveQuote(new TQuote { id = "7", qt = null, n = 99 });
+                lock (manager.TQuoteHt.SyncRoot)
+                {
+                    foreach (double n in new[] { 10.0, 12, 9, 11 })
+                        manager.AddLiveQuote(new TQuote { id = "7", qt = "2026-01-05 10:00:02", n = n });
+                    manager.AddLiveQuote(new TQuote { id = "7", qt = "2026-01-05 10:00:01", n = 20 });
+                    manager.AddLiveQuote(new TQuote { id = "7", qt = null, n = 99 });
+                }
                 for (int i = 0; i < 50; i++)
                 {
                     lock (got) if (got.Count >= 4) break;
