@@ -10,6 +10,12 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using Xunit.Abstractions;
+
+// One test at a time: the client's threads and the hub's pool callbacks would otherwise compete for the machine.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// The client's tests last: its log and its processes then can't meet those of the other tests.
+[assembly: TestCollectionOrderer("Tests.ClientLast", "Tests")]
 
 namespace Tests
 {
@@ -124,6 +130,9 @@ namespace Tests
             catch (Exception ex) { throw new Exception(ex.ToString()); }
         }
 
+        // the same with one plain value handed in (the lambda still captures nothing)
+        public T Run<A, T>(Func<A, T> f, A arg) { return Run(() => f(arg)); }
+
         public string LoginCodeId()
         {
             Form login = OpenForm("LoginForm");
@@ -133,7 +142,8 @@ namespace Tests
 
         public bool LoggedIn()
         {
-            return (bool)Get(Get(T("TraderClient.GlobalInfo"), "g_oLoginInfo"), "m_bIsLogin") && OpenForm("LoginForm") == null && OpenForm("MainForm") != null;
+            return (bool)Get(Get(T("TraderClient.GlobalInfo"), "g_oLoginInfo"), "m_bIsLogin") && OpenForm("LoginForm") == null && OpenForm("MainForm") != null
+                && OpenForm("MainForm").InvokeRequired;   // Load has ended: Invoke now runs on the window thread
         }
 
         // Fills the login window and presses 登录; a message box on the way is answered and its notice given back.
@@ -224,6 +234,14 @@ namespace Tests
                     if (m.Name == name && m.GetParameters().Length == args.Length)
                         return m.Invoke(o is Type ? null : o, args);
             throw new MissingMethodException(name);
+        }
+    }
+
+    public class ClientLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+        {
+            return collections.OrderBy(c => c.DisplayName == "client" ? 1 : 0);
         }
     }
 

@@ -39,7 +39,7 @@ namespace Tests
             ask.Text = "10001";
             form.Notify("center", ask);
 
-            Assert.True(done.WaitOne(5000));
+            Assert.True(done.WaitOne(30000));
             Assert.Equal("answer to 10001", answer);
             Assert.Equal(0, otherGot);
         }
@@ -61,7 +61,7 @@ namespace Tests
 
             sender.Broadcast(new MessageDocument("3201|7"));
 
-            Assert.True(got.Wait(5000));
+            Assert.True(got.Wait(30000));
             Thread.Sleep(200);
             Assert.Equal(0, cGot);
             c.Disconnect();

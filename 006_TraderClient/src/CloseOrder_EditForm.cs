@@ -380,7 +380,7 @@ namespace TraderClient
                         string tips = String.Format("数量提示 : [{0} - {1}]", 0, 0);
 
                         // Other path. The maximum is min(MaxQty, GetBidAskQty_Close for the
-                        // direction) and the value starts at that maximum. Example: MaxQty 100,
+                        // other side) and the value starts at that maximum. Example: MaxQty 100,
                         // closable 40 gives range MinQty–40 with value 40. A buy/sell code other
                         // than Buy or Sell leaves everything at 0.
                         decimal outqty = 0;
@@ -388,7 +388,7 @@ namespace TraderClient
                         decimal inqty = 0;
                         if (m_oOrderSubmitInfo.m_iBuyOrSellType == (int)enBuyOrSellType.Buy)
                         {
-                            decimal srcqty = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Buy);
+                            decimal srcqty = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Sell);
 
                             maxqty = Math.Min(m_SelContract.m_cCParameterQty.m_dbMaxQty, srcqty);
                             outqty = m_SelContract.m_cCParameterQty.m_dbMinQty;
@@ -401,7 +401,7 @@ namespace TraderClient
                         }
                         else if (m_oOrderSubmitInfo.m_iBuyOrSellType == (int)enBuyOrSellType.Sell)
                         {
-                            decimal srcqty = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Sell);
+                            decimal srcqty = m_SelContract.GetBidAskQty_Close(enBuyOrSellType.Buy);
 
                             maxqty = Math.Min(m_SelContract.m_cCParameterQty.m_dbMaxQty, srcqty);
                             outqty = m_SelContract.m_cCParameterQty.m_dbMinQty;

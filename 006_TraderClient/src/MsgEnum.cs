@@ -16,7 +16,7 @@ namespace TraderClient
     public enum emLocalTimer { MsgRequest = 1, MsgDeal = 2 }
 
     //各窗体使用的业务号
-    public enum enBizMsg { QuoteToTrader = 1, TradeDataAlert = 7, CouponsManage_OpenNewCoupon = 8, MarketStatusToTrader = 10, HoldOrderDataAlert = MsgIdDefine.HoldOrderDataAlert, ContractChanged = 21 }
+    public enum enBizMsg { QuoteToTrader = 1, TradeDataAlert = 7, CouponsManage_OpenNewCoupon = 8, MarketStatusToTrader = 16, HoldOrderDataAlert = MsgIdDefine.HoldOrderDataAlert, ContractChanged = 21 }
     public enum enTraderFunctionTypes { RequestHoldOrderFData = 11006 }
     public enum enTradeUserMessage { TraderQuote = 1, NoticeAdd = 19, TraderFundsInfo = 20, Order_WarnAdd = (int)enMessageID.WarnManagerAdd, Order_WarnReset = (int)enMessageID.WarnManagerModify }
     public enum enHsMsgId { CheckCodeRequest = 10003, RegisterAccountCheckRequest = MsgIdDefine.RegisterAccountCheck, RegisterAccountRequest = MsgIdDefine.RegisterAccount, RegisterGroupListRequest = (int)enMessageID.GetGroupInfo_Req }

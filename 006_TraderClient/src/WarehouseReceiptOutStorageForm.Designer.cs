@@ -463,7 +463,7 @@ namespace TraderClient {
             this.DockAreas = ((DockForm.DockAreas)(((((DockForm.DockAreas.Float | DockForm.DockAreas.DockLeft)
                         | DockForm.DockAreas.DockRight)
                         | DockForm.DockAreas.DockTop)
-                        | DockForm.DockAreas.DockBottom)));
+                        | DockForm.DockAreas.DockBottom) | DockForm.DockAreas.Document));
             this.KeyPreview = true;
             this.Name = "WarehouseReceiptOutStorageForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -64,5 +64,16 @@ namespace TradeServer
 
         [Msg((int)enMessageID.MoneyInoutAllInfo_Push)]
         JToken FundsFlowHis(Req r) { return His(r, MyKeys.DataPacket_body_fundsflow_his, Flows); }
+
+        // 汇总报表: the funds, limit, open, hold and close order histories of the range in one reply
+        [Msg((int)enMessageID.Today_Push)]
+        JToken Summary(Req r)
+        {
+            JObject o = new JObject();
+            Action<string, IEnumerable<JObject>> add = (k, rows) => o[k] = His(r, k, rows)[k];
+            add(MyKeys.DataPacket_body_funds_his_total, FundsDays.Values); add(MyKeys.DataPacket_body_limitorder_his_total, Limits);
+            add(MyKeys.DataPacket_body_openorder_his_total, Opens); add(MyKeys.DataPacket_body_holdorder_his_total, HoldDays); add(MyKeys.DataPacket_body_closeorder_his_total, Closes);
+            return o;
+        }
     }
 }

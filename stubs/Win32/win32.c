@@ -4,13 +4,36 @@
 #include <stdio.h>
 #include <string.h>
 #include <unistd.h>
+#include <dlfcn.h>
 
 typedef void *HWND;
 
 /* user32: windows are Mono's own, so the calls change nothing and answer as for an enabled window. */
 int ShowWindow(HWND hWnd, int nCmdShow) { return 0; }
 int SetForegroundWindow(HWND hWnd) { return hWnd != 0; }
-int IsWindowEnabled(HWND hWnd) { return hWnd != 0; }
+/* Whether a window takes input is known to Mono's window system alone (a modal dialog disables the others):
+   it is asked through Mono's embedding interface, XplatUI.IsEnabled(handle). */
+int IsWindowEnabled(HWND hWnd)
+{
+    static void *(*image_loaded)(const char *), *(*class_from_name)(void *, const char *, const char *),
+        *(*method_from_name)(void *, const char *, int), *(*invoke)(void *, void *, void **, void **), *(*unbox)(void *);
+    void *image, *klass, *method, *args[1], *result;
+    if (!image_loaded)
+    {
+        *(void **)&image_loaded = dlsym(RTLD_DEFAULT, "mono_image_loaded");
+        *(void **)&class_from_name = dlsym(RTLD_DEFAULT, "mono_class_from_name");
+        *(void **)&method_from_name = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+        *(void **)&invoke = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+        *(void **)&unbox = dlsym(RTLD_DEFAULT, "mono_object_unbox");
+    }
+    if (!hWnd || !image_loaded || !(image = image_loaded("System.Windows.Forms"))
+        || !(klass = class_from_name(image, "System.Windows.Forms", "XplatUI"))
+        || !(method = method_from_name(klass, "IsEnabled", 1)))
+        return hWnd != 0;
+    args[0] = &hWnd;
+    result = invoke(method, 0, args, 0);
+    return result ? *(unsigned char *)unbox(result) : 1;
+}
 int ReleaseCapture(void) { return 1; }
 /* No window of another instance exists to find or to take a message. */
 HWND FindWindow(const char *lpClassName, const char *lpWindowName) { return 0; }
