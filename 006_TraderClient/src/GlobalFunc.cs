@@ -23,6 +23,33 @@ namespace TraderClient
         }
 
         /// <summary>
+        /// Makes the grid's columns and the view table's columns from {name, header (null: hidden), minimum width,
+        /// right-aligned}; made here rather than by binding, every later DataSource swap keeps them.
+        /// </summary>
+        public static void AddGridColumns(DataGridView view, System.Data.DataTable table, object[][] columns)
+        {
+            view.AutoGenerateColumns = false;
+            foreach (object[] col in columns)
+            {
+                table.Columns.Add((string)col[0]);
+                DataGridViewColumn column = new DataGridViewTextBoxColumn();
+                column.Name = column.DataPropertyName = (string)col[0];
+                view.Columns.Add(column);
+                column.SortMode = DataGridViewColumnSortMode.Programmatic;
+                column.DefaultCellStyle.Alignment = (bool)col[3] ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleCenter;
+                if (col[1] == null)
+                {
+                    column.Visible = false;
+                    column.Tag = 0;
+                    continue;
+                }
+                column.HeaderText = (string)col[1];
+                column.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
+                column.MinimumWidth = (int)col[2];
+            }
+        }
+
+        /// <summary>
         /// 字符串转换为Unicode的字符串
         /// </summary>
         /// <param name="source"></param>

@@ -95,7 +95,6 @@ namespace TraderClient
                         view.Columns[section[i]].DataPropertyName = section[i];
                     }
                     view.AutoGenerateColumns = false;
-                    GlobalFunc.KeepGridColumns(view);
                     TabPage page = new TabPage(section[1]);
                     page.Controls.Add(view);
                     tc_main.TabPages.Add(page);
