@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -22,12 +25,18 @@ namespace Tests
             Wait(() => (long)Get(Get(g, "g_oAccountLocalSystemInfo"), "m_lLastBulletinId") > 0 && !(bool)Get(g, "g_IsHasNewBulletin"), 30, "no bulletin popup");
         }
 
-        // presses a main-window toolbar button as the user does; its dialog blocks the window thread
+        // presses a main-window toolbar button as the user does
+        static Action Press(Form main, string button)
+        {
+            return () => Call(main, "toolStrip_tool_ItemClicked", Get(main, "toolStrip_tool"), new ToolStripItemClickedEventArgs((ToolStripItem)Get(main, button)));
+        }
+
+        // the same for a button whose dialog blocks the window thread
         static Form Toolbar(string button, string form)
         {
             BulletinSeen();
             Form main = OpenForm("MainForm");
-            main.BeginInvoke(new Action(() => Call(main, "toolStrip_tool_ItemClicked", Get(main, "toolStrip_tool"), new ToolStripItemClickedEventArgs((ToolStripItem)Get(main, button)))));
+            main.BeginInvoke(Press(main, button));
             return Wait(() => OpenForm(form), 30, "no " + form);
         }
 
@@ -131,6 +140,46 @@ namespace Tests
                 r = client.Agent.Run(() => Settings(true));
             }
             Assert.Equal(old[0] + " " + (old[1] == "1"), r[2]);
+        }
+
+        // 计算器 twice: the first click starts the calculator (Calc.exe hands on to xcalc), the second ends it.
+        [Fact]
+        public void Calculator_FirstClickStartsIt_SecondEndsIt()
+        {
+            Assert.True(client.Agent.Run(() =>
+            {
+                Form main = OpenForm("MainForm");
+                main.Invoke(Press(main, "tsb_calc"));
+                Process p = (Process)Get(main, "m_pCalc");
+                Wait(() => Process.GetProcessById(p.Id).ProcessName.EndsWith("xcalc"), 10, "no xcalc");
+                main.Invoke(Press(main, "tsb_calc"));
+                return Wait(() => p.HasExited, 10, "xcalc still runs");
+            }));
+        }
+
+        // 出入金 with trader01's bank row (not signed, papers_type 机构代码): the bank browser gets the session's bank
+        // address, the button's text and its place; once it has ended, the next click starts a new one.
+        [Fact]
+        public void MoneyInOut_StartsTheBankBrowserWithTheSessionsAddress()
+        {
+            string[] r = client.Agent.Run(() =>
+            {
+                Form main = OpenForm("MainForm");
+                object svc = Get(T("TraderClient.GlobalInfo"), "g_oCurSelService"), login = Get(T("TraderClient.GlobalInfo"), "g_oLoginInfo");
+                Rectangle work = SystemInformation.WorkingArea;
+                string want = string.Format("{0}{1}&r=*,出入金,{2},{3},850,550", Get(svc, "CyrSelLink_FullUrl_Bank"), Get(login, "m_szSession"), Math.Max(0, (work.Width - 850) / 2), Math.Max(0, (work.Height - 550) / 2));
+                main.Invoke(Press(main, "tsb_moneyinout"));
+                Process p = (Process)Get(main, "m_oBankProcess");
+                string arg = Wait(() => File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0').SkipWhile(a => a != "HSBrowser.exe").ElementAtOrDefault(1), 10, "no bank browser");
+                p.Kill();
+                Wait(() => p.HasExited, 10, "the bank browser still runs");
+                main.Invoke(Press(main, "tsb_moneyinout"));
+                Process next = (Process)Get(main, "m_oBankProcess");
+                next.Kill();
+                return new[] { want, System.Text.RegularExpressions.Regex.Replace(arg, @"&r=\d+,", "&r=*,"), (next.Id != p.Id).ToString() };
+            });
+            Assert.Equal(r[0], r[1]);
+            Assert.Equal("True", r[2]);
         }
 
         // 服务器设置 as the login window opens it: a link added is saved in services.xml, and deleted again.
