@@ -64,9 +64,9 @@ namespace Tests
             return text;
         }
 
-        // fills the order dialog just opened (quantity, or its own; its own price), presses its button, says OK to the
-        // pre-confirmation and to the answer; gives back the confirmation, the answer, the price, the dialog's notice
-        // when it stays open, and its quantity range
+        // types the quantity into the order dialog just opened, into its text box as a user does (or keeps its own; its own
+        // price), presses its button, says OK to the pre-confirmation and to the answer; gives back the confirmation, the
+        // answer, the price, the dialog's notice when it stays open, and its quantity range
         public static string[] Submit(string dialog, decimal qty)
         {
             Form d = Wait(() => { Form f = OpenForm(dialog); return f != null && f.IsHandleCreated && Ui(f, () => ((NumericUpDown)Get(f, "nud_price")).Value > 0) ? f : null; }, 30, "no " + dialog);
@@ -74,7 +74,7 @@ namespace Tests
             {
                 NumericUpDown q = (NumericUpDown)Get(d, "nud_qty");
                 string range = q.Minimum + "-" + q.Maximum;
-                if (qty > 0) q.Value = qty;
+                if (qty > 0) q.Controls.OfType<TextBox>().First().Text = qty.ToString();
                 return new[] { ((NumericUpDown)Get(d, "nud_price")).Value.ToString(), range };
             });
             d.BeginInvoke(new Action(() => Call(d, "b_submit_Click", null, EventArgs.Empty)));

@@ -188,7 +188,8 @@ namespace TraderClient
                 if (arrlimitCondition.Length == 2)
                 {
                     cb_limittime.SelectedValue = arrlimitCondition[0];
-                    nud_count.Text = arrlimitCondition[1];
+                    // Value, not Text: under Mono setting Text makes the box drop the next text typed into it.
+                    nud_count.Value = decimal.Parse(arrlimitCondition[1]);
                 }
             }
             catch (Exception ex)
