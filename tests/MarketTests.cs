@@ -30,7 +30,7 @@ namespace Tests
         static object G(string name) { return Get(T("TraderClient.GlobalInfo"), name); }
 
         // the new-bulletin window pops up modal once after login and disables the other windows: it is let come and closed
-        static void NoBulletinPopup()
+        internal static void NoBulletinPopup()
         {
             Wait(() => Ui("MainForm", m =>
             {

@@ -87,7 +87,8 @@ namespace Tests
             Wait(() => Ui(f, () => ((Control)Get(f, "p_head")).Enabled), 30, "no report");
             string[] r = Ui(f, () => new[] { Rows(f, "funds") + " " + ((DataGridView)f.Controls.Find("funds", true)[0]).Rows[0].Cells["tedate"].Value,
                 Rows(f, "limitorder") + " " + Rows(f, "openorder") + " " + Rows(f, "holdorder") + " " + Rows(f, "closeorder"),
-                string.Join(",", ((DataGridView)f.Controls.Find("limitorder", true)[0]).Rows.Cast<DataGridViewRow>().Select(x => x.Cells["ocflag"].Value + " " + x.Cells["bsflag"].Value)) });
+                string.Join(",", ((DataGridView)f.Controls.Find("limitorder", true)[0]).Rows.Cast<DataGridViewRow>().Select(x => x.Cells["ocflag"].Value + " " + x.Cells["bsflag"].Value)),
+                string.Join(",", ((DataGridView)f.Controls.Find("funds", true)[0]).Columns.Cast<DataGridViewColumn>().Where(c => c.Width < c.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true)).Select(c => c.Name)) });
             f.Invoke(new Action(f.Close));
             return r.Concat(new[] { string.Join(" ", Panes()) }).ToArray();
         }
@@ -99,8 +100,9 @@ namespace Tests
             string[] r = client.Agent.Run(() => Summary());
             Assert.Contains(client.Lines(from), l => l.Contains("pi 11021"));
             Assert.Equal("1 " + DateTime.Today.ToString("yyyy-MM-dd"), r[0]);
-            Assert.Equal(r[3], r[1]);
+            Assert.Equal(r[4], r[1]);
             Assert.Contains("订立 买入", r[2].Split(','));
+            Assert.Equal("", r[3]);   // no column narrower than its cells
         }
 
         // 系统设置: OK stores the form's values in the account's settings and its user.xml.
@@ -216,6 +218,45 @@ namespace Tests
             string[] r = Ui(f, () => view.Rows.Cast<DataGridViewRow>().Select(x => x.Cells["name"].Value + ":" + x.Cells["url"].Value + ":" + x.Cells["port"].Value).ToArray());
             f.Invoke(new Action(f.Close));
             return r;
+        }
+
+        // 服务器设置: a new server and its first link to the stand-in server; chosen as the login window chooses a server
+        // (GlobalInfo.g_oCurSelService), the bulletin list is fetched through it. The server is deleted again.
+        public static string NewServer(int port)
+        {
+            BulletinSeen();
+            Form main = OpenForm("MainForm");
+            main.BeginInvoke(new Action(() => ((Form)Activator.CreateInstance(T("TraderClient.ServiceSetForm"))).ShowDialog(main)));
+            Form f = Wait(() => OpenForm("ServiceSetForm"), 30, "no ServiceSetForm");
+            Wait(() => f.IsHandleCreated && f.Visible && Ui(f, () => ((Control)Get(f, "tb_linkname")).Text.Length > 0), 30, "ServiceSetForm not loaded");
+            Ui(f, () =>
+            {
+                ((Control)Get(f, "tb_servicename")).Text = "t16server";
+                Call(f, "b_service_add_Click", null, EventArgs.Empty);
+                ((Control)Get(f, "tb_linkname")).Text = "t16link";
+                ((Control)Get(f, "tb_url")).Text = "127.0.0.1";
+                ((Control)Get(f, "tb_port")).Text = port.ToString();
+                ((Control)Get(f, "tb_safeport")).Text = "";
+                return Call(f, "b_link_add_Click", null, EventArgs.Empty);
+            });
+            f.Invoke(new Action(f.Close));
+            Type g = T("TraderClient.GlobalInfo");
+            object cur = Get(g, "g_oCurSelService"), svc = ((System.Collections.IDictionary)Get(g, "g_dirServices")).Values.Cast<object>().Single(x => (string)Get(x, "m_szName") == "t16server");
+            Set(g, "g_oCurSelService", svc);
+            try { return TradeTests.Bulletins()[0]; }
+            finally
+            {
+                Set(g, "g_oCurSelService", cur);
+                Call(Call(T("TraderClient.MyServiceXml"), "Instance"), "DeleteService", Get(svc, "m_lId").ToString());
+            }
+        }
+
+        [Fact]
+        public void NewServer_FirstLinkIsCurrent_SoTheServerChosenConnects()
+        {
+            string[] before = FileLinks();
+            Assert.Equal("2|1|1", client.Agent.Run(p => NewServer(p), client.Port));
+            Assert.Equal(before, FileLinks());
         }
 
         static string[] FileLinks()

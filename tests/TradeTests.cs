@@ -93,6 +93,36 @@ namespace Tests
             Wait(() => !f.IsHandleCreated, 10, f.Name + " stays open");
         }
 
+        // a mouse click at a screen point, as the user clicks
+        static void XClick(System.Drawing.Point p)
+        {
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1").WaitForExit();
+            Thread.Sleep(500);
+        }
+
+        // 持货单's column chooser opened by a click on the grid's top-left header cell: whether it shows, then the first
+        // column's visibility after each of two clicks on its first entry
+        public static string[] Chooser()
+        {
+            MarketTests.NoBulletinPopup();
+            Form f = OpenForm("HoldOrderForm");
+            DataGridView v = (DataGridView)Get(f, "view_main");
+            Ui(f, () => Call(f, "Activate"));   // its tab brought to the front
+            object sel = ((Delegate)((System.ComponentModel.EventHandlerList)Get(v, "Events"))[Get(typeof(Control), "MouseClickEvent")]).GetInvocationList().Select(x => x.Target).First(t => t != null && t.GetType().Name == "HSDataGridViewColumnSelector");
+            CheckedListBox list = (CheckedListBox)Get(sel, "m_oCheckedListBox");
+            ToolStripDropDown popup = (ToolStripDropDown)Get(sel, "m_oPopup");
+            string col = Ui(f, () => v.Columns.Cast<DataGridViewColumn>().First(c => c.Tag + "" != "0").Name);
+            XClick(Ui(f, () => v.PointToScreen(new System.Drawing.Point(5, 5))));
+            List<string> r = new List<string> { Ui(f, () => popup.Visible + "") };
+            for (int i = 0; i < 2; i++)
+            {
+                XClick(Ui(f, () => list.PointToScreen(list.GetItemRectangle(0).Location + new System.Drawing.Size(30, 5))));
+                r.Add(Ui(f, () => v.Columns[col].Visible + ""));
+            }
+            Ui(f, () => { popup.Close(); return 0; });
+            return r.ToArray();
+        }
+
         public static string[] Open(string contract, string side, decimal qty)
         {
             Wait(() => ((System.Collections.IEnumerable)Get(T("TraderClient.GlobalInfo"), "g_oQuoteList")).Cast<object>().Any(q => Get(q, "id") + "" == contract && (decimal)Get(q, "n") > 0), 60, "no quote");
@@ -181,8 +211,9 @@ namespace Tests
                 return Call(d, "b_search_Click", null, EventArgs.Empty);
             });
             string expired = list();
+            string heads = Ui(d, () => string.Join(",", ((DataGridView)Get(d, "view_main")).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText)));
             Shut(d);
-            return new[] { valid, expired };
+            return new[] { valid, expired, heads };
         }
 
         // each hold order's floating P/L as the hold pane shows it against (close price − hold price) × qty × unit, signed
@@ -251,6 +282,28 @@ namespace Tests
             Assert.Contains("可用履约资金不足", no[1]);
             Assert.EndsWith("[-200014]", no[3]);
             Assert.Contains(client.Lines(from), l => l.Contains("pi 12201") && l.Contains("rid -200014"));
+        }
+
+        // 持货单's column chooser opens on a click on the header cell its grid names (top-left) and hides, then shows, a column
+        [Fact]
+        public void ColumnChooser_OpensOnTheHeaderClick_HidesAndShowsAColumn()
+        {
+            Assert.Equal(new[] { "True", "False", "True" }, client.Agent.Run(() => Chooser()));
+        }
+
+        // a pushed notice (成交通知): the pop-up holds its content and close picture, and is closed once it has gone
+        [Fact]
+        public void Notice_PopupHoldsItsContent_AndIsClosedWhenDone()
+        {
+            Assert.True(client.Agent.Run(() =>
+            {
+                Form[] old = Application.OpenForms.Cast<Form>().ToArray();
+                Open("101", "buy", 1);
+                Form n = Wait(() => Application.OpenForms.Cast<Form>().Except(old).FirstOrDefault(f => f.GetType().Name == "HSTaskbarNotifier"), 30, "no notice");
+                bool holds = Ui(n, () => n.ClientRectangle.Contains((System.Drawing.Rectangle)Get(n, "m_ContentRectangle"))
+                    && n.ClientRectangle.Contains(new System.Drawing.Rectangle((System.Drawing.Point)Get(n, "m_CloseLocation"), ((System.Drawing.Image)Get(n, "m_CloseBitmap")).Size)));
+                return holds && Wait(() => !Application.OpenForms.Cast<Form>().Contains(n), 30, "the notice stays open");
+            }));
         }
 
         // Close (12201, ocflag 2) of a hold order from the hold pane's 委托调期, then by contract from the quote list's 委托调期卖出:
@@ -347,6 +400,7 @@ namespace Tests
             string[] r = client.Agent.Run(() => Bulletins());
             Assert.Equal("2|1|1", r[0]);
             Assert.Equal("1|1|1", r[1]);
+            Assert.Equal("编号,发布机构,标题,发布日期,失效日期", r[2]);
         }
 
         // The rules the client computes: the history date check (at most 7 days, start not after end; only a good range

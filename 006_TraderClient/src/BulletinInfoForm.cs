@@ -274,6 +274,8 @@ namespace TraderClient
                 #endregion
 
                 HSDataGridViewColumnSelector gridSelector = new HSDataGridViewColumnSelector(view_main);
+                view_main.AutoGenerateColumns = false;
+                GlobalFunc.KeepGridColumns(view_main);
             }
             catch (Exception ex)
             {

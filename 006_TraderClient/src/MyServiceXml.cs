@@ -517,7 +517,7 @@ namespace TraderClient
         /// <summary>
         /// Does nothing, and still returns true, if the service or its Links element is absent. A
         /// link whose id is already present is appended as a second element, and the later one wins
-        /// on load.
+        /// on load. A service with no current link gets the new one as its current link.
         /// </summary>
         public bool AddLink(string serviceid, MyServiceLink link)
         {
@@ -543,7 +543,7 @@ namespace TraderClient
                             linkelement.SetAttribute("urlalias", link.m_szUrlAlia);
                             linkelement.SetAttribute("port", link.m_iPort.ToString());
                             linkelement.SetAttribute("safeport", link.m_iSafePort.ToString());
-                            linkelement.SetAttribute("select", Convert.ToByte(false).ToString());
+                            linkelement.SetAttribute("select", Convert.ToByte(linkallnode.SelectSingleNode("Link[@select='1']") == null).ToString());
                             linkallnode.AppendChild(linkelement);
 
                             docService.Save(m_szServiceFilePath);

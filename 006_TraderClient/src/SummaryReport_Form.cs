@@ -178,6 +178,7 @@ namespace TraderClient
                     }
                 }
                 view.DataSource = dt;
+                view.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
             }
         }
 

@@ -29,13 +29,13 @@ namespace GarriRel.tool
                 // Unhook the old grid so its clicks no longer open the list.
                 if (m_oDataGridView != null)
                 {
-                    m_oDataGridView.CellMouseClick -= new DataGridViewCellMouseEventHandler(mDataGridView_CellMouseClick);
+                    m_oDataGridView.MouseClick -= new MouseEventHandler(mDataGridView_MouseClick);
                 }
                 m_oDataGridView = value;
 
                 if (m_oDataGridView != null)
                 {
-                    m_oDataGridView.CellMouseClick += new DataGridViewCellMouseEventHandler(mDataGridView_CellMouseClick);
+                    m_oDataGridView.MouseClick += new MouseEventHandler(mDataGridView_MouseClick);
                 }
             }
         }
@@ -50,6 +50,7 @@ namespace GarriRel.tool
             item.Padding = Padding.Empty;
             item.Margin = Padding.Empty;
             item.AutoSize = false;
+            item.ControlAlign = System.Drawing.ContentAlignment.TopLeft;
 
             m_oPopup = new ToolStripDropDown();
             m_oPopup.Padding = Padding.Empty;
@@ -65,13 +66,15 @@ namespace GarriRel.tool
             this.DataGridView = dgv;
             this.m_iDefaultShowColumn = idefaultcol;
         }
-        private void mDataGridView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void mDataGridView_MouseClick(object sender, MouseEventArgs e)
         {
             // ItemCheck is ignored while the list is rebuilt, so filling it never changes column
             // visibility. The flag is static, so every selector shares it.
             m_bFlah = false;
+            // Found by hit test: Mono raises no CellMouseClick for header clicks.
+            DataGridView.HitTestInfo hit = m_oDataGridView.HitTest(e.X, e.Y);
             //在列头的菜单
-            if (e.RowIndex == -1 && e.ColumnIndex == m_iDefaultShowColumn)
+            if ((hit.Type == DataGridViewHitTestType.TopLeftHeader || hit.Type == DataGridViewHitTestType.ColumnHeader) && hit.ColumnIndex == m_iDefaultShowColumn)
             {
                 //根据列的名称加载菜单
                 m_oCheckedListBox.Items.Clear();
@@ -107,6 +110,8 @@ namespace GarriRel.tool
                 int h = m_oCheckedListBox.Items.Count * 20;
                 m_oCheckedListBox.Height = h < m_iMaxHeight ? h : m_iMaxHeight;
                 m_oCheckedListBox.Width = m_iWidth;
+                // Mono's host keeps its first size: it is given the list's.
+                m_oPopup.Items[0].Size = m_oCheckedListBox.Size;
 
                 //在点击位置显示菜单
                 m_oPopup.Show(m_oDataGridView.PointToScreen(new System.Drawing.Point(e.X, e.Y)));
