@@ -88,7 +88,7 @@ namespace Tests
             string[] r = Ui(f, () => new[] { Rows(f, "funds") + " " + ((DataGridView)f.Controls.Find("funds", true)[0]).Rows[0].Cells["tedate"].Value,
                 Rows(f, "limitorder") + " " + Rows(f, "openorder") + " " + Rows(f, "holdorder") + " " + Rows(f, "closeorder"),
                 string.Join(",", ((DataGridView)f.Controls.Find("limitorder", true)[0]).Rows.Cast<DataGridViewRow>().Select(x => x.Cells["ocflag"].Value + " " + x.Cells["bsflag"].Value)),
-                string.Join(",", ((DataGridView)f.Controls.Find("funds", true)[0]).Columns.Cast<DataGridViewColumn>().Where(c => c.Width < c.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true)).Select(c => c.Name)) });
+                string.Join(",", ((TabControl)Get(f, "tc_main")).TabPages.Cast<TabPage>().SelectMany(p => ((DataGridView)p.Controls[0]).Rows.Cast<DataGridViewRow>().Take(1)).SelectMany(x => x.Cells.Cast<DataGridViewCell>()).Where(c => c.OwningColumn.Width < TextRenderer.MeasureText(c.FormattedValue + "", c.InheritedStyle.Font).Width).Select(c => c.OwningColumn.Name)) });
             f.Invoke(new Action(f.Close));
             return r.Concat(new[] { string.Join(" ", Panes()) }).ToArray();
         }
