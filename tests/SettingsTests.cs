@@ -184,8 +184,8 @@ namespace Tests
             Assert.Equal("True", r[2]);
         }
 
-        // 服务器设置 as the login window opens it: a link added is saved in services.xml, and deleted again.
-        public static string[] ServiceLink(bool delete)
+        // 服务器设置 as the login window opens it
+        static Form ServiceSet()
         {
             BulletinSeen();
             Form main = OpenForm("MainForm");
@@ -193,6 +193,13 @@ namespace Tests
             Form f = Wait(() => OpenForm("ServiceSetForm"), 30, "no ServiceSetForm");
             // its Load fills the fields from the current link: only then are they the test's to set
             Wait(() => f.IsHandleCreated && f.Visible && Ui(f, () => ((Control)Get(f, "tb_linkname")).Text.Length > 0), 30, "ServiceSetForm not loaded");
+            return f;
+        }
+
+        // 服务器设置: a link added is saved in services.xml, and deleted again.
+        public static string[] ServiceLink(bool delete)
+        {
+            Form f = ServiceSet();
             DataGridView view = (DataGridView)Get(f, "view_link");
             int n = Ui(f, () =>
             {
@@ -224,11 +231,7 @@ namespace Tests
         // (GlobalInfo.g_oCurSelService), the bulletin list is fetched through it. The server is deleted again.
         public static string NewServer(int port)
         {
-            BulletinSeen();
-            Form main = OpenForm("MainForm");
-            main.BeginInvoke(new Action(() => ((Form)Activator.CreateInstance(T("TraderClient.ServiceSetForm"))).ShowDialog(main)));
-            Form f = Wait(() => OpenForm("ServiceSetForm"), 30, "no ServiceSetForm");
-            Wait(() => f.IsHandleCreated && f.Visible && Ui(f, () => ((Control)Get(f, "tb_linkname")).Text.Length > 0), 30, "ServiceSetForm not loaded");
+            Form f = ServiceSet();
             Ui(f, () =>
             {
                 ((Control)Get(f, "tb_servicename")).Text = "t16server";
