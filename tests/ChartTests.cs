@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using System.Windows.Forms;
+using GarriRel.tool;
 using StockChart.Finance;
+using StockChart.Finance.Win;
 using TorlaNia;
+using TraderClient;
 using Xunit;
+using static Tests.ClientAgent;
 
 namespace Tests
 {
@@ -89,6 +94,68 @@ namespace Tests
                 }
             }
             Assert.Equal(new[] { 20.0, 9, 12, 11 }, got.ToArray());
+        }
+    }
+
+    // The chart document opened at login in the running client: its chart, the quote card beside it, a cycle switch.
+    [Collection("client")]
+    public class ChartClientTests
+    {
+        readonly ClientFixture client;
+        public ChartClientTests(ClientFixture client) { this.client = client; }
+
+        static Form Part(string name) { return Wait(() => Ui("Chart_All_Form", f => (Form)Get(f, name)), 30, "no " + name); }
+
+        // The chart gets its place once its tab has its size: it is wide, shown (Mono keeps a window unmapped once
+        // it was sized 0) and draws its bars.
+        [Fact]
+        public void FirstChartAfterLogin_IsShownAndDrawsBars()
+        {
+            int[] r = client.Agent.Run(() => Wait(() => Ui(Part("ofrm_left"), () =>
+            {
+                Control c = (Control)Get(Get(Part("ofrm_left"), "HSChart"), "HSChart");
+                bool shown = c.Visible;
+                for (Control x = c; x != null; x = x.Parent)
+                    shown &= (bool)Get(Call(typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd"), "ObjectFromHandle", x.Handle), "mapped");
+                int bars = (int)Get(Get(c, "_bars"), "Count");
+                return bars > 0 ? new[] { c.Width, shown ? 1 : 0 } : null;
+            }), 60, "no bars"));
+            Assert.True(r[0] > 0, "chart width 0");
+            Assert.Equal(1, r[1]);
+        }
+
+        // The card takes the quote pushes (message 1): its 最新 moves to the quotes' last price.
+        [Fact]
+        public void Card_LastPriceFollowsTheQuotes()
+        {
+            client.Agent.Run(() =>
+            {
+                Form card = Part("ofrm_right");
+                long id = ((ContractInfo)Get(card, "m_oContractInfo")).m_lId;
+                Func<string> shown = () => Ui(card, () => (string)Call(Get(Get(Get(card, "ccc_contractinfo"), "m_oDrawChartContact"), "m_oContractInfo"), "GetCurLastPrice_sz"));
+                string before = shown();
+                return Wait(() => shown() is string s && s != before && decimal.Parse(s) == ((QuoteArrayList)Get(T("TraderClient.GlobalInfo"), "g_oQuoteList")).GetLock(id).n, 30, "card's last price not moved with the quotes");
+            });
+        }
+
+        // A switch within one data group (1 to 5 minutes) made while history loads stays after the 10112 reply.
+        [Fact]
+        public void FiveMinuteSwitch_StaysAfterTheHistoryReply()
+        {
+            Assert.Equal("MINUTE5", client.Agent.Run(() =>
+            {
+                Form chart = Part("ofrm_left");
+                object nia = Get(chart, "HSChart");
+                HSChartWinControl c = (HSChartWinControl)Get(nia, "HSChart");
+                object data = Ui(chart, () =>
+                {
+                    foreach (string tag in new[] { "MINUTE1", "MINUTE5" })
+                        Call(nia, "tabItemsCon_TabItemsClick", null, new TabItemsClickEventArgs((TabItem)Call(nia, "FindTabItem", tag)));
+                    Call(chart, "timer_getdata_Tick", null, EventArgs.Empty);
+                    return c.DataManager;
+                });
+                return Wait(() => Ui(chart, () => c.DataManager != data ? c.CurrentDataCycle.ToString() : null), 60, "no history reply shown");
+            }));
         }
     }
 }

@@ -568,11 +568,13 @@ namespace TorlaNia
                     }
                     
                     // Local switch within the same data group. EndTime is reset and the symbol is
-                    // assigned again with the new cycle. No DataCycleChanged is raised.
+                    // assigned again with the new cycle; the managers keep the cycle too, so a later
+                    // UpdateChartData doesn't undo it. No DataCycleChanged is raised.
                     if (!bCanChangeContent)
                     {
                         this.HSChart.EndTime = DateTime.MinValue;
                         this.HSChart.CurrentDataCycle = datacycle;
+                        m_IxverenDataManagers.DataCycle = datacycle;
                         this.HSChart.Symbol = m_oSymbolInfo.m_szSymbolName;
 
                         foreach (TabItem item2 in this.tabItemsCon.TabItems)

@@ -248,7 +248,7 @@ namespace TraderClient
             {
                 switch (msg.MsgId)
                 {
-                    case 30:
+                    case 1://报价
                         {
                             if (msg.MsgType == enHSMessageType.TYPE_NOTIFY_MODIFY)
                             {

@@ -176,6 +176,7 @@ namespace TraderClient
             this.p_chart_left.Dock = System.Windows.Forms.DockStyle.Fill;
             this.p_chart_left.Location = new System.Drawing.Point(0, 0);
             this.p_chart_left.Margin = new System.Windows.Forms.Padding(0);
+            this.p_chart_left.MinimumSize = new System.Drawing.Size(1, 1);
             this.p_chart_left.Name = "p_chart_left";
             this.p_chart_left.Size = new System.Drawing.Size(822, 474);
             this.p_chart_left.TabIndex = 2;
