@@ -111,17 +111,23 @@ namespace Tests
         [Fact]
         public void FirstChartAfterLogin_IsShownAndDrawsBars()
         {
-            int[] r = client.Agent.Run(() => Wait(() => Ui(Part("ofrm_left"), () =>
+            Assert.True(client.FirstChart[0] > 0, "chart width 0");
+            Assert.Equal(1, client.FirstChart[1]);
+        }
+
+        // the chart's width and 1 if it and the windows round it are shown, once it draws bars
+        public static int[] FirstChart()
+        {
+            Form chart = Part("ofrm_left");
+            return Wait(() => Ui(chart, () =>
             {
-                Control c = (Control)Get(Get(Part("ofrm_left"), "HSChart"), "HSChart");
+                Control c = (Control)Get(Get(chart, "HSChart"), "HSChart");
                 bool shown = c.Visible;
                 for (Control x = c; x != null; x = x.Parent)
                     shown &= (bool)Get(Call(typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd"), "ObjectFromHandle", x.Handle), "mapped");
                 int bars = (int)Get(Get(c, "_bars"), "Count");
                 return bars > 0 ? new[] { c.Width, shown ? 1 : 0 } : null;
-            }), 60, "no bars"));
-            Assert.True(r[0] > 0, "chart width 0");
-            Assert.Equal(1, r[1]);
+            }), 60, "no bars");
         }
 
         // The card takes the quote pushes (message 1): its 最新 moves to the quotes' last price.

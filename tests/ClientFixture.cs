@@ -33,6 +33,7 @@ namespace Tests
         public int ServiceCount;
         public bool CaptchaShown;
         public string EmptyPasswordNotice, WrongCaptchaNotice, WrongPasswordNotice;
+        public int[] FirstChart;   // the chart document opened at login, seen before a test replaces it (ChartClientTests)
         readonly Process server;
         readonly AppDomain domain;
 
@@ -74,6 +75,7 @@ namespace Tests
             WrongPasswordNotice = Login("trader01", "badpwd", Code());
             Agent.TryLogin("trader01", "123456", Code(), false);
             ClientAgent.Wait(() => Agent.LoggedIn(), 60, "no main window after login");
+            try { FirstChart = Agent.Run(() => ChartClientTests.FirstChart()); } catch (Exception) { }
         }
 
         string Login(string account, string password, string code)

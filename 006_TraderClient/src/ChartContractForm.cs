@@ -254,8 +254,12 @@ namespace TraderClient
                             {
                                 Quote obj = msg.Content as Quote;
                                 // Quotes are queued rather than drawn here so the worker can
-                                // throttle them.
-                                m_QuoteQueue.EnqueueLock(obj.Copy());
+                                // throttle them. Message 1 carries every contract's quotes, so only
+                                // this card's contract is queued, or the queue outgrows the worker.
+                                if (obj != null && m_oContractInfo != null && obj.id == m_oContractInfo.m_lId)
+                                {
+                                    m_QuoteQueue.EnqueueLock(obj.Copy());
+                                }
                             }
                         }
                         break;
