@@ -97,7 +97,7 @@ namespace Tests
         }
     }
 
-    // The chart document opened at login in the running client: its chart, the quote card beside it, a cycle switch.
+    // The chart documents of the running client: the one opened at login, the quote card beside a chart, a cycle switch.
     [Collection("client")]
     public class ChartClientTests
     {
@@ -144,7 +144,7 @@ namespace Tests
             });
         }
 
-        // A switch within one data group (1 to 5 minutes) made while history loads stays after the 10112 reply.
+        // A switch within one data group (1 to 5 minutes) made before the chart loads its history stays after the 10112 reply.
         [Fact]
         public void FiveMinuteSwitch_StaysAfterTheHistoryReply()
         {
