@@ -104,6 +104,7 @@ namespace TraderClient
             bool bFlag = false;
             try
             {
+                updateurl = updateurl.Replace('\\', '/');
                 string szDir = Path.GetDirectoryName(downpath);
                 if (Directory.Exists(szDir) == false)
                 {

@@ -881,7 +881,9 @@ namespace TraderClient
                 if (result.m_enCheckUpdateResult == enCheckUpdateResult.Update)
                 {
                     Process.Start("AutoUpdate.exe", string.Format("\"{0}\" \"{1}\"", result.m_szUpdateDownUrl, result.m_szUpdateDownloadFile));
-                    Application.Exit();
+                    // Cancel ends the login dialog and MainForm_Load closes the main window, as 取消 does: under Mono,
+                    // Application.Exit inside this dialog left the main window's message loop running.
+                    DialogResult = DialogResult.Cancel;
                 }
                 else if (result.m_enCheckUpdateResult == enCheckUpdateResult.Exception)
                 {

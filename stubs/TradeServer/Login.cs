@@ -1,4 +1,5 @@
-// Stand-in trade server: verify code, login, logout and the HTTP heartbeat.
+// Stand-in trade server: verify code, login (it ends the account's other sessions and names the update to a client of
+// another version), logout and the HTTP heartbeat.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,6 +16,7 @@ namespace TradeServer
     {
         class VerifyCode { public string Code; public DateTime Made; }
         readonly Dictionary<string, VerifyCode> Codes = new Dictionary<string, VerifyCode>();
+        static string Version, UpdateUrl;   // --version, --update-url: a client of another version is sent to the update
 
         // 10003: a new 4-character code drawn into a PNG; the code is kept until it is used or 10 minutes old
         [Msg((int)enHsMsgId.CheckCodeRequest, Open = true)]
@@ -62,7 +64,9 @@ namespace TradeServer
                 try { plain = HSAESCrypto.Instance().DecryptAsString(r.Str(MyKeys.LoginInfo_req_password), HSMD5.Instance().StringToHexbyte(a.Pwd)); }
                 catch (Exception) { }
             if (plain == null || plain != an + "|" + r.Str(MyKeys.LoginInfo_req_logintime)) throw new Refused(-100103, "账号或密码错误");
+            foreach (Session old in Sessions.Values.Where(x => x.Acc == a).ToList()) { EndSession(old); Log("session " + old.Si + " of " + an + " ended by a new login"); }
             Session s = new Session { Si = NewId(), Acc = a, Seen = DateTime.Now };
+            bool update = Version != null && Version != r.Str(MyKeys.LoginInfo_req_version);
             Sessions[s.Si] = s;
             string ticket = NewId();   // client ticket: 32 hex digits, so it can serve as an AES key
             JObject bd = new JObject
@@ -70,7 +74,7 @@ namespace TradeServer
                 { MyKeys.LoginInfo_sessionid, s.Si }, { MyKeys.LoginInfo_uid, a.Uid },
                 { MyKeys.LoginInfo_clientticket, HSAESCrypto.Instance().EncryptAsString(ticket + "|" + r.Str(MyKeys.LoginInfo_req_logintime), HSMD5.Instance().StringToHexbyte(a.Pwd)) },
                 { MyKeys.LoginInfo_EncryptionType, 0 }, { MyKeys.LoginInfo_serverticket, NewId() }, { MyKeys.LoginInfo_did, a.Did },
-                { MyKeys.LoginInfo_name, a.Name }, { MyKeys.LoginInfo_UpdateFlag, 2 }, { MyKeys.LoginInfo_UpdateUrl, "" },
+                { MyKeys.LoginInfo_name, a.Name }, { MyKeys.LoginInfo_UpdateFlag, update ? 1 : 2 }, { MyKeys.LoginInfo_UpdateUrl, update ? UpdateUrl : "" },
                 { MyKeys.LoginInfo_PreLoginTime, a.LastTime }, { MyKeys.LoginInfo_PreLoginIp, a.LastIp }, { MyKeys.LoginInfo_IsFocusModifyPassWord, 2 },
                 { MyKeys.LoginInfo_Tel, a.Tel }, { MyKeys.LoginInfo_drctid, a.Drctid }, { MyKeys.LoginInfo_drcode, a.Drcode }
             };

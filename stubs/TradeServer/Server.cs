@@ -77,13 +77,16 @@ namespace TradeServer
                 if (args[i] == "--port") port = int.Parse(args[i + 1]);
                 else if (args[i] == "--accounts") acc = args[i + 1];
                 else if (args[i] == "--market") mkt = args[i + 1];
+                else if (args[i] == "--version") Version = args[i + 1];
+                else if (args[i] == "--update-url") UpdateUrl = args[i + 1];
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             Server s = new Server();
             s.LoadAccounts(Find(acc));
             s.Data = JObject.Parse(File.ReadAllText(Find(mkt), Encoding.UTF8));
             s.Start(port);
-            Thread.Sleep(Timeout.Infinite);
+            for (string line; (line = Console.In.ReadLine()) != null; ) s.Command(line);
+            Thread.Sleep(Timeout.Infinite);   // end of input (or none): the server keeps running
         }
 
         static string Find(string path)

@@ -124,6 +124,7 @@ namespace TradeServer
             int oc = r.Int(MyKeys.CommitOrder_opencloseflag), bs = r.Int(MyKeys.CommitOrder_buysellflag);
             decimal price = r.Dec(MyKeys.CommitOrder_orderprice), qty = r.Dec(MyKeys.CommitOrder_orderqty);
             if (c == null) throw new Refused(-200002, "合约不存在");
+            if ((int?)c.Row[MyKeys.Contract_tradestatus] == ContractLocked) throw new Refused(-200006, "该商品已锁定");
             if (bs != (int)enBSType.Buy && bs != (int)enBSType.Sell) throw new Refused(-200003, "买卖方向错误");
             if (price <= 0 || qty <= 0) throw new Refused(-200004, "委托价格和数量须大于0");
             JObject lr = oc == (int)OpenCloseType.Open ? Open(a, c, bs, price, qty, r.Int(MyKeys.CommitOrder_lttype))
