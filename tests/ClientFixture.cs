@@ -35,7 +35,6 @@ namespace Tests
         public string EmptyPasswordNotice, WrongCaptchaNotice, WrongPasswordNotice;
         public int[] FirstChart;   // the chart document opened at login, seen before a test replaces it (ChartClientTests)
         readonly Process server;
-        readonly AppDomain domain;
 
         public ClientFixture()
         {
@@ -54,28 +53,43 @@ namespace Tests
             psi.WorkingDirectory = dir + "server";
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
+            psi.RedirectStandardInput = true;
             server = Process.Start(psi);
             server.OutputDataReceived += (s, e) => { if (e.Data != null) lock (ServerLines) ServerLines.Add(e.Data); };
             server.BeginOutputReadLine();
             ClientAgent.Wait(() => ServerSaid("listening") != null, 120, "the trade server did not start");
 
+            Agent = Start("client");
+            ServiceCount = Agent.Run(() => ClientAgent.Ui("LoginForm", f => ((System.Data.DataTable)ClientAgent.Get(ClientAgent.Get(f, "hscb_service"), "DataSourceTable")).Rows.Count));
+            CaptchaShown = Agent.Run(() => ClientAgent.Ui("LoginForm", f => ((PictureBox)ClientAgent.Get(f, "pb_code")).Image != null));
+            EmptyPasswordNotice = Agent.TryLogin("trader01", "", Code(Agent), true);
+            WrongCaptchaNotice = Login("trader01", "123456", "0000");
+            WrongPasswordNotice = Login("trader01", "badpwd", Code(Agent));
+            Agent.TryLogin("trader01", "123456", Code(Agent), false);
+            ClientAgent.Wait(() => Agent.LoggedIn(), 60, "no main window after login");
+            try { FirstChart = Agent.Run(() => ChartClientTests.FirstChart()); } catch (Exception) { }
+        }
+
+        // a client started as the program is: TraderClient.exe in an application domain of its own, up to its login window
+        public ClientAgent Start(string name)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
             AppDomainSetup setup = new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = dir + "TraderClient.exe.config" };
-            domain = AppDomain.CreateDomain("client", null, setup);
-            Agent = (ClientAgent)domain.CreateInstanceAndUnwrap(typeof(ClientAgent).Assembly.FullName, typeof(ClientAgent).FullName);
+            AppDomain domain = AppDomain.CreateDomain(name, null, setup);
+            ClientAgent agent = (ClientAgent)domain.CreateInstanceAndUnwrap(typeof(ClientAgent).Assembly.FullName, typeof(ClientAgent).FullName);
             Thread ui = new Thread(() => { try { domain.ExecuteAssembly(dir + "TraderClient.exe"); } catch (Exception) { } });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
+            ClientAgent.Wait(() => agent.LoginCodeId() != null, 60, "no login window with a verify code");
+            return agent;
+        }
 
-            ClientAgent.Wait(() => Agent.LoginCodeId() != null, 60, "no login window with a verify code");
-            ServiceCount = Agent.Run(() => ClientAgent.Ui("LoginForm", f => ((System.Data.DataTable)ClientAgent.Get(ClientAgent.Get(f, "hscb_service"), "DataSourceTable")).Rows.Count));
-            CaptchaShown = Agent.Run(() => ClientAgent.Ui("LoginForm", f => ((PictureBox)ClientAgent.Get(f, "pb_code")).Image != null));
-            EmptyPasswordNotice = Agent.TryLogin("trader01", "", Code(), true);
-            WrongCaptchaNotice = Login("trader01", "123456", "0000");
-            WrongPasswordNotice = Login("trader01", "badpwd", Code());
-            Agent.TryLogin("trader01", "123456", Code(), false);
-            ClientAgent.Wait(() => Agent.LoggedIn(), 60, "no main window after login");
-            try { FirstChart = Agent.Run(() => ChartClientTests.FirstChart()); } catch (Exception) { }
+        // a back-office command typed on the server's standard input
+        public void BackOffice(string command)
+        {
+            server.StandardInput.WriteLine(command);
+            server.StandardInput.Flush();
         }
 
         string Login(string account, string password, string code)
@@ -87,10 +101,15 @@ namespace Tests
             return Agent.Run(() => ClientAgent.Ui("LoginForm", f => ((Control)ClientAgent.Get(f, "l_notice")).Text));
         }
 
-        string Code()
+        public string Code(ClientAgent agent)
         {
             string id = null;
-            ClientAgent.Wait(() => (id = Agent.LoginCodeId()) != null && ServerSaid("verify code " + id) != null, 30, "no verify code");
+            ClientAgent.Wait(() => (id = agent.LoginCodeId()) != null && ServerSaid("verify code " + id) != null, 30, "no verify code");
+            return CodeOf(id);
+        }
+
+        public string CodeOf(string id)
+        {
             return ServerSaid("verify code " + id).Split('=').Last().Trim();
         }
 
@@ -104,7 +123,7 @@ namespace Tests
             lock (ServerLines) return ServerLines.Skip(from).ToList();
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

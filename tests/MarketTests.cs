@@ -30,7 +30,7 @@ namespace Tests
         static object G(string name) { return Get(T("TraderClient.GlobalInfo"), name); }
 
         // the new-bulletin window pops up modal once after login and disables the other windows: it is let come and closed
-        internal static void NoBulletinPopup()
+        public static void NoBulletinPopup()
         {
             Wait(() => Ui("MainForm", m =>
             {
@@ -80,10 +80,7 @@ namespace Tests
                 Set(T("TraderClient.GlobalInfo"), "g_dbServerTimeDelay", -9999.0);
                 Set(T("TraderClient.GlobalInfo"), "g_iMarketStatus", -1);
                 Ui(main, () => ((ToolStripItem)Get(main, "tsl_marketstatus")).Text = "");
-                HSMessageStruct hb = new HSMessageStruct();
-                hb.Sign = string.Format((string)G("g_MsgFormat"), (int)enWebSiteServices.Heart, (int)emLocalTimer.MsgRequest, G("g_iMsgQuantity"));
-                string json = (string)Call(Call(T("TraderClient.MyJsonConvert"), "Instance"), "TransUiToJson", hb);
-                ((WebSocket4Net.WebSocket)Get(Get(T("TraderClient.Program"), "g_SocketConnect"), "m_oWebSocket")).Send(json);
+                Heartbeat();
                 double delay = Wait(() => (double)G("g_dbServerTimeDelay") != -9999.0 ? (double?)G("g_dbServerTimeDelay") : null, 10, "no heartbeat reply").Value;
                 string status = Wait(() => Ui(main, () => ((ToolStripItem)Get(main, "tsl_marketstatus")).Text) is string t && t != "" ? t : null, 10, "no market status shown");
                 return new[] { Math.Abs(delay) < 5 ? "now" : delay.ToString(), G("g_iMarketStatus").ToString(), status };
@@ -91,6 +88,15 @@ namespace Tests
             Assert.Equal("now", r[0]);
             Assert.Equal("5", r[1]);
             Assert.StartsWith(client.Agent.Run(() => ((Dictionary<int, string>)G("dir_MarketStatusType"))[5]) + "【", r[2]);
+        }
+
+        // the client's WebSocket heartbeat, sent as its heartbeat loop sends it
+        public static void Heartbeat()
+        {
+            HSMessageStruct hb = new HSMessageStruct();
+            hb.Sign = string.Format((string)G("g_MsgFormat"), (int)enWebSiteServices.Heart, (int)emLocalTimer.MsgRequest, G("g_iMsgQuantity"));
+            string json = (string)Call(Call(T("TraderClient.MyJsonConvert"), "Instance"), "TransUiToJson", hb);
+            ((WebSocket4Net.WebSocket)Get(Get(T("TraderClient.Program"), "g_SocketConnect"), "m_oWebSocket")).Send(json);
         }
 
         // A chart opened from the quote pane's menu loads its K-line history (10112) and the contract card its ticks

@@ -143,9 +143,10 @@ namespace Tests
             return Ui("TraderFundForm", f => { object i = Get(f, "m_oTraderFundInfo"); return new[] { (decimal)Get(i, "m_dbUsedMargin"), (decimal)Get(i, "m_dbCharge"), (decimal)Get(i, "m_dbClosePL") }; });
         }
 
-        public static string[] TradeNotices()
+        // the texts of the popup notices with this title that the main window shows
+        public static string[] Notices(string title)
         {
-            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "HSTaskbarNotifier" && (string)Get(f, "m_szTitle") == "成交通知")
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "HSTaskbarNotifier" && (string)Get(f, "m_szTitle") == title)
                 .Select(f => (string)Get(f, "m_szContent")).ToArray();
         }
 
@@ -260,8 +261,8 @@ namespace Tests
             decimal[] before = client.Agent.Run(() => Funds());
             string[] ok = client.Agent.Run(() =>
             {
-                string[] old = TradeNotices(), r = Open("101", "buy", 2);
-                return r.Concat(new[] { Wait(() => TradeNotices().Except(old).FirstOrDefault(), 30, "no trade notice") }).ToArray();
+                string[] old = Notices("成交通知"), r = Open("101", "buy", 2);
+                return r.Concat(new[] { Wait(() => Notices("成交通知").Except(old).FirstOrDefault(), 30, "no trade notice") }).ToArray();
             });
             Assert.Contains("委托订立", ok[0]);
             Assert.Equal("委托成功!", ok[1]);

@@ -96,30 +96,11 @@ namespace Tests
             File.WriteAllText(Path.Combine(app, "b.txt"), "old b");
             File.WriteAllText(Path.Combine(temp, "UpdateList.xml"), List("/bin/true", "a.txt", "2", "b.txt", "2"));
 
-            TcpListenerPort port = new TcpListenerPort();
-            HttpListener http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port.Port + "/");
-            http.Start();
-            Thread server = new Thread(() =>
-            {
-                try
-                {
-                    while (http.IsListening)
-                    {
-                        HttpListenerContext c = http.GetContext();
-                        byte[] body = System.Text.Encoding.UTF8.GetBytes("new " + c.Request.Url.AbsolutePath);
-                        c.Response.StatusCode = c.Request.Url.AbsolutePath.StartsWith("/client/") ? 200 : 404;
-                        c.Response.ContentLength64 = body.Length;
-                        c.Response.OutputStream.Write(body, 0, body.Length);
-                        c.Response.Close();
-                    }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true };
-            server.Start();
+            string url;
+            HttpListener http = Serve(path => path.StartsWith("/client/") ? System.Text.Encoding.UTF8.GetBytes("new " + path) : null, out url);
             try
             {
-                ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("AutoUpdate.exe http://127.0.0.1:{0} {1}", port.Port, temp));
+                ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("AutoUpdate.exe {0} {1}", url, temp));
                 psi.WorkingDirectory = app;
                 psi.UseShellExecute = false;
                 psi.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -141,16 +122,30 @@ namespace Tests
             }
         }
 
-        class TcpListenerPort
+        // a local HTTP server on a free port (its address in url): each request answered with file(path), 404 where that is null
+        public static HttpListener Serve(Func<string, byte[]> file, out string url)
         {
-            public readonly int Port;
-            public TcpListenerPort()
+            url = "http://127.0.0.1:" + ClientFixture.FreePort();
+            HttpListener http = new HttpListener();
+            http.Prefixes.Add(url + "/");
+            http.Start();
+            new Thread(() =>
             {
-                var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                Port = ((IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
-            }
+                try
+                {
+                    while (http.IsListening)
+                    {
+                        HttpListenerContext c = http.GetContext();
+                        byte[] body = file(c.Request.Url.AbsolutePath) ?? new byte[0];
+                        c.Response.StatusCode = body.Length > 0 ? 200 : 404;
+                        c.Response.ContentLength64 = body.Length;
+                        c.Response.OutputStream.Write(body, 0, body.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            return http;
         }
     }
 }
