@@ -66,9 +66,9 @@ namespace TradeServer
             if (plain == null || plain != an + "|" + r.Str(MyKeys.LoginInfo_req_logintime)) throw new Refused(-100103, "账号或密码错误");
             foreach (Session old in Sessions.Values.Where(x => x.Acc == a).ToList()) { EndSession(old); Log("session " + old.Si + " of " + an + " ended by a new login"); }
             Session s = new Session { Si = NewId(), Acc = a, Seen = DateTime.Now };
-            bool update = Version != null && Version != r.Str(MyKeys.LoginInfo_req_version);
             Sessions[s.Si] = s;
             string ticket = NewId();   // client ticket: 32 hex digits, so it can serve as an AES key
+            bool update = Version != null && Version != r.Str(MyKeys.LoginInfo_req_version);
             JObject bd = new JObject
             {
                 { MyKeys.LoginInfo_sessionid, s.Si }, { MyKeys.LoginInfo_uid, a.Uid },

@@ -10,7 +10,7 @@
 // Pushes: Push(pi, bd) to every logged-in socket, Push(pi, bd, did) to one trader's; Notice(pi, did, row) sends
 //   {"no":[row]} (pi = enWebSiteMethod.Notice_Deal, ...), NoticeTrade(..) and NoticeMoney(..) fill the rows for you;
 //   NoticeBulletin(row) and SetMarketStatus(s) tell everyone. Account, Session and Contract are partial classes:
-//   add your fields in your own file.
+//   add your fields in your own file. The back office's commands come on standard input (BackOffice.cs, README.md).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
