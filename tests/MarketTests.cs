@@ -96,8 +96,10 @@ namespace Tests
             HSMessageStruct hb = new HSMessageStruct();
             hb.Sign = string.Format((string)G("g_MsgFormat"), (int)enWebSiteServices.Heart, (int)emLocalTimer.MsgRequest, G("g_iMsgQuantity"));
             string json = (string)Call(Call(T("TraderClient.MyJsonConvert"), "Instance"), "TransUiToJson", hb);
-            ((WebSocket4Net.WebSocket)Get(Get(T("TraderClient.Program"), "g_SocketConnect"), "m_oWebSocket")).Send(json);
+            Socket().Send(json);
         }
+
+        public static WebSocket4Net.WebSocket Socket() { return (WebSocket4Net.WebSocket)Get(Get(T("TraderClient.Program"), "g_SocketConnect"), "m_oWebSocket"); }
 
         // A chart opened from the quote pane's menu loads its K-line history (10112) and the contract card its ticks
         // (10115); the time-line tab loads the time-sharing chart and its trading sessions.

@@ -57,7 +57,7 @@ namespace Tests
             ClientAgent first = client.Start("trader02");
             first.TryLogin("trader02", "abc123", client.Code(first), false);
             Wait(() => first.LoggedIn(), 60, "no main window after login");
-            first.Run(() => { MarketTests.NoBulletinPopup(); return 0; });
+            first.Run(() => { MarketTests.NoBulletinPopup(); return Wait(() => MarketTests.Socket().State == WebSocket4Net.WebSocketState.Open, 30, "no socket"); });
 
             string id = (string)Post(10003, new JObject())["bd"]["id"], lt = DateTime.Now.Ticks.ToString();
             JObject login = new JObject { { "an", "trader02" }, { "vi", id }, { "vc", client.CodeOf(id) }, { "lt", lt },
