@@ -66,7 +66,7 @@ namespace Tests
 
             string notice = first.Run(() =>
             {
-                MarketTests.Heartbeat();
+                Wait(() => { MarketTests.Heartbeat(); return true; }, 30, "no heartbeat sent");   // again while the socket reconnects
                 Form box = Wait(() => OpenForm("MessageBoxForm"), 30, "no session-ended notice");
                 string text = (string)Get(box, "msgbox_text");
                 box.Invoke(new Action(() => box.DialogResult = DialogResult.Cancel));
