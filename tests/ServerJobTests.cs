@@ -66,8 +66,13 @@ namespace Tests
 
             string notice = first.Run(() =>
             {
-                Wait(() => { MarketTests.Heartbeat(); return true; }, 30, "no heartbeat sent");   // again while the socket reconnects
-                Form box = Wait(() => OpenForm("MessageBoxForm"), 30, "no session-ended notice");
+                // one heartbeat, unless the client's own was refused first (its socket then closes)
+                bool sent = false;
+                Form box = Wait(() =>
+                {
+                    if (!sent && MarketTests.Socket().State == WebSocket4Net.WebSocketState.Open) { MarketTests.Heartbeat(); sent = true; }
+                    return OpenForm("MessageBoxForm");
+                }, 30, "no session-ended notice");
                 string text = (string)Get(box, "msgbox_text");
                 box.Invoke(new Action(() => box.DialogResult = DialogResult.Cancel));
                 return Wait(() => OpenForm("MainForm") == null, 30, "the client stays open") ? text : null;
