@@ -302,10 +302,7 @@ namespace TraderClient
                 // Min and Max are set before Value, because NumericUpDown rejects a Value outside
                 // its range. Value is reset to 0 so RefreshPrice, which runs after this, fills in
                 // the live price.
-                // Under Mono a NumericUpDown drops the next text typed into it (Value keeps the old number) when
-                // setting DecimalPlaces leaves its text as it was; one place more, then back, changes the text both times.
-                nud_price.DecimalPlaces = m_SelContract.m_iScale + 1;
-                nud_price.DecimalPlaces--;
+                GlobalFunc.SetDecimalPlaces(nud_price, m_SelContract.m_iScale);
                 nud_price.Increment = m_SelContract.GetFactor_Narrow();
                 // This replaces the designer maximum of 100000.
                 nud_price.Maximum = decimal.MaxValue;
@@ -370,8 +367,7 @@ namespace TraderClient
                         nud_qty.Maximum = Math.Min(sitmqty, m_SelContract.m_cCParameterQty.m_dbMaxQty);
                         nud_qty.Increment = m_SelContract.m_dbStepUnit;
                         nud_qty.Value = sitmqty;
-                        nud_qty.DecimalPlaces = m_SelContract.QtyDecimalPlaces() + 1;
-                        nud_qty.DecimalPlaces--;
+                        GlobalFunc.SetDecimalPlaces(nud_qty, m_SelContract.QtyDecimalPlaces());
 
                         l_qty_desc.Text = tips;
                     }
@@ -422,8 +418,7 @@ namespace TraderClient
                         nud_qty.Maximum = maxqty;
                         nud_qty.Increment = inqty;
                         nud_qty.Value = maxqty;
-                        nud_qty.DecimalPlaces = m_SelContract.QtyDecimalPlaces() + 1;
-                        nud_qty.DecimalPlaces--;
+                        GlobalFunc.SetDecimalPlaces(nud_qty, m_SelContract.QtyDecimalPlaces());
                     }
                 }
 

@@ -23,6 +23,17 @@ namespace TraderClient
         }
 
         /// <summary>
+        /// Sets a NumericUpDown's decimal places so that it still takes the next text typed into it: under Mono it drops
+        /// that text (Value keeps the old number) when setting DecimalPlaces leaves its text as it was; one place more,
+        /// then back, changes the text both times.
+        /// </summary>
+        public static void SetDecimalPlaces(NumericUpDown nud, int places)
+        {
+            nud.DecimalPlaces = places + 1;
+            nud.DecimalPlaces--;
+        }
+
+        /// <summary>
         /// Makes the grid's columns and the view table's columns from {name, header (null: hidden), minimum width,
         /// right-aligned}; made here rather than by binding, every later DataSource swap keeps them.
         /// </summary>

@@ -315,10 +315,7 @@ namespace TraderClient
         {
             if (m_SelContract != null)
             {
-                // Under Mono a NumericUpDown drops the next text typed into it (Value keeps the old number) when
-                // setting DecimalPlaces leaves its text as it was; one place more, then back, changes the text both times.
-                nud_price.DecimalPlaces = m_SelContract.m_iScale + 1;
-                nud_price.DecimalPlaces--;
+                GlobalFunc.SetDecimalPlaces(nud_price, m_SelContract.m_iScale);
                 nud_price.Increment = m_SelContract.GetFactor_Narrow();
 
                 // This replaces the designer's 100000 ceiling, so the price has no practical upper
@@ -428,8 +425,7 @@ namespace TraderClient
                 nud_qty.Minimum = dMinOpenQty;
                 nud_qty.Maximum = dMaxOpenQty;
                 nud_qty.Increment = m_SelContract.m_dbStepUnit;
-                nud_qty.DecimalPlaces = m_SelContract.QtyDecimalPlaces() + 1;
-                nud_qty.DecimalPlaces--;
+                GlobalFunc.SetDecimalPlaces(nud_qty, m_SelContract.QtyDecimalPlaces());
 
                 //默认全选数量
                 nud_qty.Select();
