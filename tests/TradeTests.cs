@@ -66,16 +66,26 @@ namespace Tests
 
         // types the quantity into the order dialog just opened, into its text box as a user does (or keeps its own; its own
         // price), presses its button, says OK to the pre-confirmation and to the answer; gives back the confirmation, the
-        // answer, the price, the dialog's notice when it stays open, and its quantity range
-        public static string[] Submit(string dialog, decimal qty)
+        // answer, the price, the dialog's notice when it stays open, and its quantity range. With a first quantity, that is
+        // typed with price 0 and submitted first (refused under the form), then the price and the quantity are retyped.
+        public static string[] Submit(string dialog, decimal qty, decimal first = 0)
         {
             Form d = Wait(() => { Form f = OpenForm(dialog); return f != null && f.IsHandleCreated && Ui(f, () => ((NumericUpDown)Get(f, "nud_price")).Value > 0) ? f : null; }, 30, "no " + dialog);
             string[] s = Ui(d, () =>
             {
-                NumericUpDown q = (NumericUpDown)Get(d, "nud_qty");
-                string range = q.Minimum + "-" + q.Maximum;
+                NumericUpDown q = (NumericUpDown)Get(d, "nud_qty"), p = (NumericUpDown)Get(d, "nud_price");
+                string range = q.Minimum + "-" + q.Maximum, price = p.Text;
+                if (first > 0)
+                {
+                    q.Controls.OfType<TextBox>().First().Text = first.ToString();
+                    p.Controls.OfType<TextBox>().First().Text = "0";
+                    Call(d, "b_submit_Click", null, EventArgs.Empty);
+                    string refused = ((Control)Get(d, "l_errnotice")).Text;
+                    if (refused != "请输入委托价格!") throw new InvalidOperationException("price 0 gave: " + refused);
+                    p.Controls.OfType<TextBox>().First().Text = price;
+                }
                 if (qty > 0) q.Controls.OfType<TextBox>().First().Text = qty.ToString();
-                return new[] { ((NumericUpDown)Get(d, "nud_price")).Value.ToString(), range };
+                return new[] { p.Value.ToString(), range };
             });
             d.BeginInvoke(new Action(() => Call(d, "b_submit_Click", null, EventArgs.Empty)));
             Form box = null;
@@ -123,11 +133,11 @@ namespace Tests
             return r.ToArray();
         }
 
-        public static string[] Open(string contract, string side, decimal qty)
+        public static string[] Open(string contract, string side, decimal qty, decimal first = 0)
         {
             Wait(() => ((System.Collections.IEnumerable)Get(T("TraderClient.GlobalInfo"), "g_oQuoteList")).Cast<object>().Any(q => Get(q, "id") + "" == contract && (decimal)Get(q, "n") > 0), 60, "no quote");
             Click("QuoteListForm", "menu_view_ItemClicked", "menuitem_sj_open_" + side, "id", contract);
-            return Submit("Order_EditForm", qty);
+            return Submit("Order_EditForm", qty, first);
         }
 
         // a table a window holds, row by row
@@ -252,7 +262,8 @@ namespace Tests
 
         string[] Holds() { return Table("HoldOrderForm", "DataTable_Source").Select(r => r["hdno"]).ToArray(); }
 
-        // Open order (12201, ocflag 1) from the quote list's right-click menu: the accepted one is confirmed and noticed, its
+        // Open order (12201, ocflag 1) from the quote list's right-click menu: the quantity retyped after a submit refused for
+        // price 0 is what is sent; the accepted one is confirmed and noticed, its
         // margin and fee come in the funds push, it leaves an order and a fee flow; one beyond the free margin is refused
         // with the server's reason shown.
         [Fact]
@@ -261,7 +272,7 @@ namespace Tests
             decimal[] before = client.Agent.Run(() => Funds());
             string[] ok = client.Agent.Run(() =>
             {
-                string[] old = Notices("成交通知"), r = Open("101", "buy", 2);
+                string[] old = Notices("成交通知"), r = Open("101", "buy", 2, 1);
                 return r.Concat(new[] { Wait(() => Notices("成交通知").Except(old).FirstOrDefault(), 30, "no trade notice") }).ToArray();
             });
             Assert.Contains("委托订立", ok[0]);
@@ -308,7 +319,8 @@ namespace Tests
         }
 
         // Close (12201, ocflag 2) of a hold order from the hold pane's 委托调期, then by contract from the quote list's 委托调期卖出:
-        // the dialog offers no more than is held, each closes what was asked, books its P/L, frees its share of the margin
+        // the dialog offers no more than is held, each closes what was asked (retyped after a submit refused for price 0),
+        // books its P/L, frees its share of the margin
         // and leaves a close order.
         [Fact]
         public void CloseOrder_ByHoldOrderAndByContract_ClosesWhatIsAskedOfWhatIsHeld()
@@ -320,7 +332,7 @@ namespace Tests
             decimal hp = decimal.Parse(hold["hdprice"]);
             decimal[] f0 = client.Agent.Run(() => Funds());
 
-            string[] one = client.Agent.Run(h => { Click("HoldOrderForm", "menu_view_ItemClicked", "menuitem_sj_close", "hdno", h); return Submit("CloseOrder_EditForm", 1); }, hdno);
+            string[] one = client.Agent.Run(h => { Click("HoldOrderForm", "menu_view_ItemClicked", "menuitem_sj_close", "hdno", h); return Submit("CloseOrder_EditForm", 1, 2); }, hdno);
             Assert.Contains("委托调期", one[0]);
             Assert.Equal("委托成功!", one[1]);
             Assert.EndsWith("-3", one[4]);

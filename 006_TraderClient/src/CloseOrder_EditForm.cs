@@ -580,13 +580,13 @@ namespace TraderClient
                     cb_contract.Focus();
                     flag = false;
                 }
-                else if (nud_qty.Value <= 0)
+                else if (GlobalFunc.TypedValue(nud_qty) <= 0)
                 {
                     l_errnotice.Text = "请输入委托数量!";
                     nud_qty.Focus();
                     flag = false;
                 }
-                else if (nud_price.Value <= 0)
+                else if (GlobalFunc.TypedValue(nud_price) <= 0)
                 {
                     l_errnotice.Text = "请输入委托价格!";
                     nud_price.Focus();

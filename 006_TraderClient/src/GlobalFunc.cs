@@ -23,14 +23,33 @@ namespace TraderClient
         }
 
         /// <summary>
-        /// Sets a NumericUpDown's decimal places so that it still takes the next text typed into it: under Mono it drops
-        /// that text (Value keeps the old number) when setting DecimalPlaces leaves its text as it was; one place more,
-        /// then back, changes the text both times.
+        /// Sets a NumericUpDown's decimal places so that it still takes the next text typed into it (see TypedValue).
         /// </summary>
         public static void SetDecimalPlaces(NumericUpDown nud, int places)
         {
-            nud.DecimalPlaces = places + 1;
-            nud.DecimalPlaces--;
+            nud.DecimalPlaces = places;
+            TakeNextText(nud);
+        }
+
+        /// <summary>
+        /// A NumericUpDown's value, typed text included, so that it still takes the next text typed into it.
+        /// </summary>
+        public static decimal TypedValue(NumericUpDown nud)
+        {
+            decimal value = nud.Value;
+            TakeNextText(nud);
+            return value;
+        }
+
+        /// <summary>
+        /// Writing its text (setting DecimalPlaces, or reading Value after typing) sets ChangingText, which its next
+        /// TextChanged clears; under Mono a write that leaves the text as it was raises no TextChanged, so ChangingText
+        /// stays set and the next typed text is taken as its own write and never reaches Value. .NET clears it after
+        /// every write; this does so too.
+        /// </summary>
+        static void TakeNextText(NumericUpDown nud)
+        {
+            typeof(UpDownBase).GetProperty("ChangingText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(nud, false, null);
         }
 
         /// <summary>
