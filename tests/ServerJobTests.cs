@@ -103,16 +103,27 @@ namespace Tests
             Assert.Contains("入金", client.Agent.Run(() => Wait(() => TradeTests.Notices("资金变更通知").FirstOrDefault(t => t.Contains("1,234.50")), 30, "no funds notice")));
         }
 
+        // the notice, and the funds pane's used margin, fees and closing P/L as the server booked the close (104: unit 1,
+        // margin 0.1 and fee 0.0005 of the value)
         [Fact]
-        public void BackOffice_ForceClose_ShowsTheForceCloseNotice()
+        public void BackOffice_ForceClose_ShowsTheNoticeAndTheNewFunds()
         {
-            string hdno = client.Agent.Run(() =>
+            string[] hold = client.Agent.Run(() =>
             {
+                decimal[] b = TradeTests.Funds();
                 TradeTests.Open("104", "buy", 1);
-                return Wait(() => TradeTests.Rows("HoldOrderForm", "DataTable_Source").Where(h => h["ctid"] == "104").Select(h => h["hdno"]).Max(), 30, "no hold");
+                Wait(() => TradeTests.Funds()[0] != b[0], 30, "no funds push after the open");
+                var h = Wait(() => TradeTests.Rows("HoldOrderForm", "DataTable_Source").Where(x => x["ctid"] == "104").OrderBy(x => x["hdno"]).LastOrDefault(), 30, "no hold");
+                return new[] { h["hdno"], h["hdprice"] };
             });
-            client.BackOffice("close " + hdno);
-            Assert.NotNull(client.Agent.Run(h => Wait(() => TradeTests.Notices("强制调期提示").FirstOrDefault(t => t.Contains(h)), 30, "no force-close notice"), hdno));
+            decimal[] f0 = client.Agent.Run(() => TradeTests.Funds());
+            client.BackOffice("close " + hold[0]);
+            string notice = client.Agent.Run(h => Wait(() => TradeTests.Notices("强制调期提示").FirstOrDefault(t => t.Contains(h)), 30, "no force-close notice"), hold[0]);
+            decimal p = decimal.Parse(notice.Split('按')[1].Split('强')[0]), hp = decimal.Parse(hold[1]);
+            decimal[] f1 = Wait(() => { decimal[] f = client.Agent.Run(() => TradeTests.Funds()); return f[0] != f0[0] ? f : null; }, 30, "the funds pane stays as it was");
+            Assert.Equal(-Math.Round(hp * 0.1m, 2, MidpointRounding.AwayFromZero), f1[0] - f0[0]);
+            Assert.Equal(Math.Round(p * 0.0005m, 2, MidpointRounding.AwayFromZero), f1[1] - f0[1]);
+            Assert.Equal(p - hp, f1[2] - f0[2]);
         }
 
         static string locked;   // the contract lock push as the client's hub passes it on (in the client's domain)

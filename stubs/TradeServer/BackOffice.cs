@@ -40,15 +40,15 @@ namespace TradeServer
             NoticeMoney(a.Did, type, amount);
         }
 
-        // the whole hold closed at the contract's last price, booked as the trader's close is
+        // the whole hold closed at the contract's last price, booked and told (trade notice, funds push) as the trader's close is
         void ForceClose(JObject h)
         {
             Account a = Accounts.Values.First(x => x.Did == (long)h[MyKeys.HoldOrder_did]);
             Contract c = GetContract((long)h[MyKeys.HoldOrder_contractid]);
             string hdno = (string)h[MyKeys.HoldOrder_holdordernumber];
             decimal qty = Num(h, MyKeys.HoldOrder_qty) - Num(h, MyKeys.HoldOrder_fzqty);
-            Close(a, c, Dir(h) > 0 ? (int)enBSType.Sell : (int)enBSType.Buy, c.P, qty, hdno);
-            Snap(a);
+            int bs = Dir(h) > 0 ? (int)enBSType.Sell : (int)enBSType.Buy;
+            Traded(a, Close(a, c, bs, c.P, qty, hdno), (int)OpenCloseType.Close, bs, c.P, qty);
             Notice((int)enWebSiteMethod.Notice_Deal, a.Did, new JObject { { MyKeys.ZhanCang_System_did, a.Did }, { MyKeys.ZhanCang_System_deal_time, Now() },
                 { MyKeys.ZhanCang_System_deal_type, DealForceClose }, { MyKeys.ZhanCang_System_deal_content, string.Format("持货单{0}已按{1}强制调期{2}", hdno, c.P, qty) } });
         }

@@ -130,11 +130,19 @@ namespace TradeServer
             JObject lr = oc == (int)OpenCloseType.Open ? Open(a, c, bs, price, qty, r.Int(MyKeys.CommitOrder_lttype))
                 : oc == (int)OpenCloseType.Close ? Close(a, c, bs, price, qty, r.Str(MyKeys.CommitOrder_ordernumber)) : null;
             if (lr == null) throw new Refused(-200005, "开平标志错误");
+            JArray fs = Traded(a, lr, oc, bs, price, qty);
+            return new JObject { { MyKeys.DataPacket_body_funds, fs }, { MyKeys.DataPacket_body_limitorder, new JArray(lr) } };
+        }
+
+        // after an order's fill is booked: the trade notice (the client's panes, funds included, ask again on it) and the
+        // funds push; the funds row
+        JArray Traded(Account a, JObject lr, int oc, int bs, decimal price, decimal qty)
+        {
             NoticeTrade(a.Did, (string)lr[MyKeys.LimitOrder_ordernumber], NextNo(), oc, bs, price, qty);
             Snap(a);
             JArray fs = new JArray(FundsRow(a));   // the funds push: 客户数据有改变(包括账户余额)
             Push((int)enWebSiteServices.Notice_TradeBoard, new JObject { { MyKeys.DataPacket_body_funds, fs } }, a.Did);
-            return new JObject { { MyKeys.DataPacket_body_funds, fs }, { MyKeys.DataPacket_body_limitorder, new JArray(lr) } };
+            return fs;
         }
 
         JObject Open(Account a, Contract c, int bs, decimal price, decimal qty, int lttype)
