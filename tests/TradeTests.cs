@@ -74,17 +74,18 @@ namespace Tests
             string[] s = Ui(d, () =>
             {
                 NumericUpDown q = (NumericUpDown)Get(d, "nud_qty"), p = (NumericUpDown)Get(d, "nud_price");
-                string range = q.Minimum + "-" + q.Maximum, price = p.Text;
+                TextBox qt = q.Controls.OfType<TextBox>().First(), pt = p.Controls.OfType<TextBox>().First();
+                string range = q.Minimum + "-" + q.Maximum, price = pt.Text;
                 if (first > 0)
                 {
-                    q.Controls.OfType<TextBox>().First().Text = first.ToString();
-                    p.Controls.OfType<TextBox>().First().Text = "0";
+                    qt.Text = first.ToString();
+                    pt.Text = "0";
                     Call(d, "b_submit_Click", null, EventArgs.Empty);
                     string refused = ((Control)Get(d, "l_errnotice")).Text;
                     if (refused != "请输入委托价格!") throw new InvalidOperationException("price 0 gave: " + refused);
-                    p.Controls.OfType<TextBox>().First().Text = price;
+                    pt.Text = price;
                 }
-                if (qty > 0) q.Controls.OfType<TextBox>().First().Text = qty.ToString();
+                if (qty > 0) qt.Text = qty.ToString();
                 return new[] { p.Value.ToString(), range };
             });
             d.BeginInvoke(new Action(() => Call(d, "b_submit_Click", null, EventArgs.Empty)));
