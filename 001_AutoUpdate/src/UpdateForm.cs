@@ -493,6 +493,11 @@ namespace AutoUpdate
                             dgv_main.Rows[i].Cells[2].Value = x.ToString() + "%";
                         }
 
+                        if (intResponse < content.Length)
+                        {
+                            objStream.Close();
+                            throw new IOException(string.Format("{0}: {1}/{2}", DownFileName, intResponse, content.Length));
+                        }
                         string szFileName = CheckInFolder(m_szUpdateDownloadFile + "\\", m_szUpdateDownloadFile + "\\" + DownFileName);
                         CreateDirtory(szFileName);
                         //创建或打开指定的文件
@@ -603,6 +608,7 @@ namespace AutoUpdate
                 //关闭与主程序有关联的进程及文件,文件可能尚未关闭
                 Thread.Sleep(3000);
                 bool bReplace = true;
+                bool bKeepBackUp = false;
                 try
                 {
                     CopyFile(m_szUpdateDownloadFile, AppDomain.CurrentDomain.BaseDirectory);
@@ -625,6 +631,7 @@ namespace AutoUpdate
                             catch (Exception ex1)
                             {
                                 Program.g_oUpdateLog.Write(string.Format("还原ReplaceFile({0})--->{1}", szSourceName, ex1.Message));
+                                bKeepBackUp = true;
                             }
                         }
                     }
@@ -632,7 +639,7 @@ namespace AutoUpdate
                 }
                 try
                 {
-                    if (Directory.Exists(szBackUpPath))
+                    if (Directory.Exists(szBackUpPath) && !bKeepBackUp)
                     {
                         Directory.Delete(szBackUpPath, true);
                     }
