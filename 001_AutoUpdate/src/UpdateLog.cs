@@ -42,7 +42,10 @@ namespace AutoUpdate
 
                     lock (m_MsgQueue)
                     {
-                        msg = m_MsgQueue.Dequeue();
+                        if (m_MsgQueue.Count > 0)
+                        {
+                            msg = m_MsgQueue.Dequeue();
+                        }
                     }
 
                     if (msg != null)
@@ -97,12 +100,21 @@ namespace AutoUpdate
 
         private void FileClose()
         {
-            if (m_Writer != null)
+            lock (m_MsgQueue)
             {
-                m_Writer.Flush();
-                m_Writer.Close();
-                m_Writer.Dispose();
-                m_Writer = null;
+                if (m_Writer != null)
+                {
+                    try
+                    {
+                        m_Writer.Flush();
+                        m_Writer.Close();
+                        m_Writer.Dispose();
+                    }
+                    catch
+                    {
+                    }
+                    m_Writer = null;
+                }
             }
         }
 
@@ -158,7 +170,10 @@ namespace AutoUpdate
             m_bClose = true;
             FileClose();
             // Queued messages not yet written are discarded.
-            m_MsgQueue.Clear();
+            lock (m_MsgQueue)
+            {
+                m_MsgQueue.Clear();
+            }
         }
     }
 }
