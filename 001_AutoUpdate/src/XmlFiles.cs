@@ -32,7 +32,8 @@ namespace AutoUpdate
         }
         public XmlNodeList GetNodeList(string xPath)
         {
-            XmlNodeList nodeList = this.SelectSingleNode(xPath).ChildNodes; 
+            XmlNode node = this.SelectSingleNode(xPath);
+            XmlNodeList nodeList = node == null ? this.CreateDocumentFragment().ChildNodes : node.ChildNodes;
             return nodeList;
         }
     }
