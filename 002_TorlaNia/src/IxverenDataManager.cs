@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using StockChart.Finance.DataProvider;
 using System.IO;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace TorlaNia
@@ -113,11 +114,11 @@ namespace TorlaNia
                                     KQuote quote = new KQuote();
                                     quote.id = m_szSymbolID;
                                     quote.qt = str[0];
-                                    quote.o = Convert.ToDouble(str[1]);
-                                    quote.h = Convert.ToDouble(str[2]);
-                                    quote.l = Convert.ToDouble(str[3]);
-                                    quote.c = Convert.ToDouble(str[4]);
-                                    quote.v = Convert.ToDouble(str[5]);
+                                    quote.o = Convert.ToDouble(str[1], CultureInfo.InvariantCulture);
+                                    quote.h = Convert.ToDouble(str[2], CultureInfo.InvariantCulture);
+                                    quote.l = Convert.ToDouble(str[3], CultureInfo.InvariantCulture);
+                                    quote.c = Convert.ToDouble(str[4], CultureInfo.InvariantCulture);
+                                    quote.v = Convert.ToDouble(str[5], CultureInfo.InvariantCulture);
                                     quote.kt = szType;
                                     m_listHisQuote.Add(quote);
                                 }
@@ -221,7 +222,7 @@ namespace TorlaNia
                         {
                             KQuote q = m_listHisQuote[i];
                             //qt,o,h,l,c,v
-                            string b = string.Format("{0},{1},{2},{3},{4},{5}", q.qt, q.o, q.h, q.l, q.c, q.v);
+                            string b = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", q.qt, q.o, q.h, q.l, q.c, q.v);
                             sw.WriteLine(b);
                         }
                         sw.Flush();
@@ -337,8 +338,12 @@ namespace TorlaNia
                     basequote.l = quote.n;
                     basequote.kt = ((char)(int)m_enKQuoteDataType).ToString();
                     // FormatTime returns an empty string if the time cannot be parsed, so such
-                    // ticks all go into one bar keyed by "".
+                    // ticks are rejected.
                     basequote.qt = FormatTime(quote.qt);
+                    if (string.IsNullOrEmpty(basequote.qt))
+                    {
+                        return false;
+                    }
                     bool bIsNeedSave = false;
                     KQuote oldquote = m_listHisQuote.Find(x => x.qt == basequote.qt);
                     // A new bar starts with open, high, low and close all set to the tick price
