@@ -91,6 +91,8 @@ namespace GarriRel
                     // header, so it is turned off.
                     foreach (DataGridViewColumn column in Columns)
                         column.SortMode = DataGridViewColumnSortMode.NotSortable;   //分组模式下禁止排序
+                    base.DataSource = null;
+                    Rows.Clear();
                     // DataTable implements IListSource, not IEnumerable, so it reaches its own
                     // branch; a string is IEnumerable and would be grouped by its characters.
                     if (value is IEnumerable)
@@ -120,7 +122,7 @@ namespace GarriRel
         {
             // Only a single left click on a real cell can toggle; header cells carry index -1 and
             // double clicks are left to OnCellDoubleClick.
-            if (!(e.RowIndex != -1 && e.ColumnIndex != -1 && e.Button == MouseButtons.Left && e.Clicks == 1)) return;
+            if (!(e.RowIndex != -1 && e.ColumnIndex != -1 && e.Button == MouseButtons.Left && e.Clicks == 1)) { base.OnCellMouseDown(e); return; }
             GroupGridViewRow row = this.Rows[e.RowIndex] as GroupGridViewRow;   //获取指定行
             // Only the small glyph area toggles on a single click, so selecting a header row by
             // clicking its title does not collapse it.
