@@ -88,13 +88,16 @@ namespace GarriRel.library
 
             while (!m_bClose)
             {
-                if (m_MsgQueue.Count > 0)
+                while (m_MsgQueue.Count > 0 && !m_bClose)
                 {
                     LogMsg vMsg = null;
 
                     lock (m_MsgQueue)
                     {
-                        vMsg = m_MsgQueue.Dequeue();
+                        if (m_MsgQueue.Count > 0)
+                        {
+                            vMsg = m_MsgQueue.Dequeue();
+                        }
                     }
 
                     if (vMsg != null)
@@ -305,7 +308,10 @@ namespace GarriRel.library
             {
                 m_bClose = true;
                 FileClose();
-                m_MsgQueue.Clear();
+                lock (m_MsgQueue)
+                {
+                    m_MsgQueue.Clear();
+                }
             }
 
         }
