@@ -49,6 +49,7 @@ namespace GarriRel.library
                         //如果当前状态不播放
                         if (!m_bIsPlaying)
                         {
+                            m_bIsPlaying = true;
                             //开一个线程播放，防止阻塞主线程，导致界面无响应
                             WaitCallback PlaySoundThread = new WaitCallback(PlaySound);
                             ThreadPool.QueueUserWorkItem(PlaySoundThread);
@@ -71,11 +72,16 @@ namespace GarriRel.library
             m_bIsPlaying = true;
             try
             {
-                while (m_SoundQueue.Count > 0)
+                while (true)
                 {
                     SoundInfo vSound = null;
                     lock (m_SoundQueue)
                     {
+                        if (m_SoundQueue.Count == 0)
+                        {
+                            m_bIsPlaying = false;
+                            break;
+                        }
                         vSound = m_SoundQueue.Dequeue();
                     }
 
@@ -95,8 +101,12 @@ namespace GarriRel.library
                 }
             }
             catch
-            { }
-            m_bIsPlaying = false;
+            {
+                lock (m_SoundQueue)
+                {
+                    m_bIsPlaying = false;
+                }
+            }
         }
 
 
