@@ -197,7 +197,8 @@ namespace GarriRel.message
                     !ServiceSite.MainForm.IsDisposed && ServiceSite.MainForm.InvokeRequired)
                     ServiceSite.MainForm.BeginInvoke(vHandle, this, e);
                 else
-                    vHandle.BeginInvoke(this, e, null, null);
+                    foreach (EventHandler<MessageEventArgs> vItem in vHandle.GetInvocationList())
+                        vItem.BeginInvoke(this, e, null, null);
             }
         }
 
