@@ -331,7 +331,8 @@ namespace GarriRel.message
 				if (IsConnected && ServiceSite != null && ServiceSite.MainForm != null && !ServiceSite.MainForm.IsDisposed && ServiceSite.MainForm.InvokeRequired)
 					ServiceSite.MainForm.BeginInvoke(eventHander, this, e);
 				else
-					eventHander.BeginInvoke(this, e, null, null);
+					foreach (EventHandler<MessageEventArgs> handler in eventHander.GetInvocationList())
+						handler.BeginInvoke(this, e, null, null);
 			}
 		}
 
