@@ -222,6 +222,7 @@ namespace GarriRel.tool
                 // The height is capped at the total row height so the popup has no blank space.
                 // For example, 5 rows of 22 px give 110. Scroll bars are off.
                 m_oDataGridView.MaximumSize = new System.Drawing.Size(m_oDataGridView.Width, nHeight);
+                m_oDataGridView.Height = nHeight;
 
                 m_pToolStripDropDown.Show(this, 0, this.Height);
             }
