@@ -29,8 +29,13 @@ namespace GarriRel.tool
         [DllImport("user32.dll")]
         static extern IntPtr RemoveMenu(IntPtr hMenu, uint uPosition, uint uFlags);
  
-        [DllImport("user32.dll")]
-        public static extern int SetWindowLong(int hwnd, int nIndex, long dwNewLong);
+        [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
+        private static extern int SetWindowLong32(int hwnd, int nIndex, int dwNewLong);
+
+        public static int SetWindowLong(int hwnd, int nIndex, long dwNewLong)
+        {
+            return SetWindowLong32(hwnd, nIndex, unchecked((int)dwNewLong));
+        }
  
         private string m_strTitle = "日志输出控制台(1.0.0.0)";
  
