@@ -270,9 +270,9 @@ namespace GarriRel.tool {
 
         #region 点击
         /// <summary>
-        /// pt is not used; the state left by the last CalculateStatus decides. A hovered tab
-        /// becomes Selected and raises Click and then TabItemsClick. Any other tab, including a
-        /// previously Selected one, returns to Common.
+        /// The state left by the last CalculateStatus decides, and pt keeps a Selected tab that is
+        /// clicked again. A hovered tab becomes Selected and raises Click and then TabItemsClick.
+        /// Any other tab, including a previously Selected one not under pt, returns to Common.
         /// </summary>
         public void ClickHandle(Point pt) {
             if (_TabStatus==TabStatus.Checked) {
@@ -280,7 +280,7 @@ namespace GarriRel.tool {
                 OnClick(this, new EventArgs());
                
                 
-            } else {
+            } else if (_TabStatus != TabStatus.Selected || !ValidateInControl(pt)) {
                 _TabStatus = TabStatus.Common;
             }
         }
