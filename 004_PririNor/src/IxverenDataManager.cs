@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using StockChart.Finance.DataProvider;
 
 namespace PririNor
@@ -116,11 +117,11 @@ namespace PririNor
                                     KQuote kq = new KQuote();
                                     kq.id = m_szSymbolID;
                                     kq.qt = ss[0];
-                                    kq.o = Convert.ToDouble(ss[1]);
-                                    kq.h = Convert.ToDouble(ss[2]);
-                                    kq.l = Convert.ToDouble(ss[3]);
-                                    kq.c = Convert.ToDouble(ss[4]);
-                                    kq.v = Convert.ToDouble(ss[5]);
+                                    kq.o = Convert.ToDouble(ss[1], CultureInfo.InvariantCulture);
+                                    kq.h = Convert.ToDouble(ss[2], CultureInfo.InvariantCulture);
+                                    kq.l = Convert.ToDouble(ss[3], CultureInfo.InvariantCulture);
+                                    kq.c = Convert.ToDouble(ss[4], CultureInfo.InvariantCulture);
+                                    kq.v = Convert.ToDouble(ss[5], CultureInfo.InvariantCulture);
                                     kq.kt = kt;                                   
                                     m_listHisQuote.Add(kq);                                    
                                 }
@@ -179,7 +180,7 @@ namespace PririNor
                         for (int i = istart; i < iend; i++)
                         {
                             KQuote quote = m_listHisQuote[i];
-                            string s = string.Format("{0},{1},{2},{3},{4},{5}", quote.qt, quote.o, quote.h, quote.l, quote.c, quote.v);
+                            string s = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", quote.qt, quote.o, quote.h, quote.l, quote.c, quote.v);
                             sw.WriteLine(s);
                         }
                         sw.Flush();
@@ -300,6 +301,10 @@ namespace PririNor
                     // The tick time is floored to the bar start, so ticks join the bar of their
                     // period.
                     kq.qt = FormatTime(quote.qt);
+                    if (kq.qt.Length == 0)
+                    {
+                        return false;
+                    }
                     bool flagadd = false;
                     KQuote hkq = m_listHisQuote.Find(x => x.qt == kq.qt);
                     if (hkq == null)
@@ -479,7 +484,7 @@ namespace PririNor
                 }
             }
             catch { }
-            // An unparsable time returns an empty string, which still becomes a bar key.
+            // An unparsable time returns an empty string, which is not used as a bar key.
             return szReturn;
         }
         #endregion
