@@ -23,7 +23,11 @@ namespace PririNor
             {
                 // Only values from 1 to 50000 are accepted; others leave the limit unchanged.
                 if (value <= 50000 && value > 0)
-                { m_iMaxLineCount = value; }
+                {
+                    m_iMaxLineCount = value;
+                    foreach (IxverenDataManager hdm in _dataManagers.Values)
+                    { hdm.MaxLineCount = value; }
+                }
             }
         }
         /// <summary>
