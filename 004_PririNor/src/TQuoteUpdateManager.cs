@@ -31,6 +31,10 @@ namespace PririNor
         /// </summary>
         private Hashtable _tQuoteHt = null;
         /// <summary>
+        /// 报价表同步对象
+        /// </summary>
+        private readonly object _tQuoteLock = new object();
+        /// <summary>
         /// 报价时间格式
         /// </summary>
         private static string timeFormat = "yyyy-MM-dd HH:mm";
@@ -198,14 +202,17 @@ namespace PririNor
             }
             // Key is id and minute, e.g. "A_2020-01-02 09:31".
             string key = string.Format(keyFormat, tquote.id, qt);
-            //Hash值存在
-            if (_tQuoteHt.ContainsKey(key))
+            lock (_tQuoteLock)
             {
-                CalTQuote(tquote, key);
-                return;
+                //Hash值存在
+                if (_tQuoteHt.ContainsKey(key))
+                {
+                    CalTQuote(tquote, key);
+                    return;
+                }
+                // A copy is stored so later merges never change the caller's object.
+                _tQuoteHt.Add(key, tquote.Copy());
             }
-            // A copy is stored so later merges never change the caller's object.
-            _tQuoteHt.Add(key, tquote.Copy());          
         }
         /// <summary>
         /// 移除实时报价
@@ -213,10 +220,13 @@ namespace PririNor
         /// <param name="key"></param>
         public void RemoveLiveQuote(string key)
         {
-            //Hash值存在
-            if (_tQuoteHt.ContainsKey(key))
+            lock (_tQuoteLock)
             {
-                _tQuoteHt.Remove(key);
+                //Hash值存在
+                if (_tQuoteHt.ContainsKey(key))
+                {
+                    _tQuoteHt.Remove(key);
+                }
             }
         }
         /// <summary>
@@ -228,14 +238,16 @@ namespace PririNor
             TQuote t = null;
             // Hashtable key order is unspecified, so the quote taken is not necessarily the
             // oldest.
-            ArrayList al = new ArrayList(_tQuoteHt.Keys);
-            if (al!=null && al.Count > 0)
+            lock (_tQuoteLock)
             {
-                string key = al[0].ToString();//第一个报价
-                t = (TQuote)_tQuoteHt[key];
-                // The entry is removed after reading; a tick added in between for the same key is
-                // lost with it.
-                RemoveLiveQuote(key);
+                ArrayList al = new ArrayList(_tQuoteHt.Keys);
+                if (al!=null && al.Count > 0)
+                {
+                    string key = al[0].ToString();//第一个报价
+                    t = (TQuote)_tQuoteHt[key];
+                    // The entry is read and removed under the same lock as additions.
+                    RemoveLiveQuote(key);
+                }
             }
             return t;
         }
