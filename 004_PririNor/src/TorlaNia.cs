@@ -15,9 +15,8 @@ namespace PririNor
         {
             InitializeComponent();
 
-            // Plugins are looked up under the process current directory, which may differ from the
-            // executable folder.
-            StockChart.Finance.PluginManager.Load(Environment.CurrentDirectory + "\\plugins\\");
+            // Plugins are looked up under the executable folder.
+            StockChart.Finance.PluginManager.Load(Application.StartupPath + "\\plugins\\");
 
             KeyMessageFilter.AddMessageFilter(HSChart);
 
