@@ -380,7 +380,7 @@ namespace TraderClient
                 if (null != m_dirCondition)
                 {
                     HSMessageStruct oSendMsg = new HSMessageStruct();
-                    if (rb_unfailure.Checked)
+                    if (!m_dirCondition.ContainsKey(MyKeys.Bulletin_req_begintime))
                     {
                         oSendMsg.Sign = string.Format(GlobalInfo.g_MsgFormat, (int)enMsgSignType.Req_BulletinInfo_A, (int)enMsgSignAction.REQ, GlobalInfo.g_iMsgQuantity);
                     }
