@@ -453,11 +453,18 @@ namespace TraderClient
         private void UpdateHisData_CallBack(IAsyncResult async)
         {
             // EndInvoke is skipped if the handle is gone, and the result is then discarded.
-            if (base.IsHandleCreated)
+            try
             {
-                Del_UpdateHisData_Begin d = (Del_UpdateHisData_Begin)async.AsyncState;
-                object result = d.EndInvoke(async);
-                base.BeginInvoke(new Del_UpdateHisData_End(this.UpdateHisData_End), result);
+                if (base.IsHandleCreated)
+                {
+                    Del_UpdateHisData_Begin d = (Del_UpdateHisData_Begin)async.AsyncState;
+                    object result = d.EndInvoke(async);
+                    base.BeginInvoke(new Del_UpdateHisData_End(this.UpdateHisData_End), result);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
             }
         }
 
