@@ -175,6 +175,7 @@ namespace TraderClient
                 b_submit.Enabled = true;
 
                 SetPanleEnable(true);
+                m_bIsAcceptQuote = true;
             }
         }
 
