@@ -1490,6 +1490,7 @@ namespace TraderClient
                     ntLoadingCircle.Active = true;
                     pb_status.Maximum = m_CommitWaitTime;
                     pb_status.Value = 1;
+                    SetPanleEnable(false);
                     timer.Start();
                 }
                 else
