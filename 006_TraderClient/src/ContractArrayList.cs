@@ -186,6 +186,7 @@ namespace TraderClient
                     if(tmp.m_lId == id)
                     {
                         isNext = true;
+                        continue;
                     }
                     if(isNext)
                     {
