@@ -165,8 +165,10 @@ namespace TraderClient
                 DirectoryInfo tDir = new DirectoryInfo(tgtDir);
                 // Compares full paths case-insensitively, so copying a folder into itself or any
                 // folder below it is refused; a sibling whose name starts with the source name is
-                // refused as well.
-                if(tDir.FullName.StartsWith(sDir.FullName, StringComparison.CurrentCultureIgnoreCase))
+                // allowed.
+                string sFull = sDir.FullName.TrimEnd('\\', '/');
+                string tFull = tDir.FullName.TrimEnd('\\', '/');
+                if(tFull.Equals(sFull, StringComparison.CurrentCultureIgnoreCase) || tFull.StartsWith(sFull + Path.DirectorySeparatorChar, StringComparison.CurrentCultureIgnoreCase))
                 {
                     throw new Exception("父目录不能拷贝到子目录！");
                 }
