@@ -614,9 +614,19 @@ namespace TraderClient
         {
             // This runs on a thread-pool thread. EndInvoke collects the result, and BeginInvoke
             // returns to the UI thread for the button and the message box.
-            del_ExportToExcle del = (del_ExportToExcle)(async.AsyncState);
-            bool result = del.EndInvoke(async);
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), result);
+            try
+            {
+                del_ExportToExcle del = (del_ExportToExcle)(async.AsyncState);
+                bool result = del.EndInvoke(async);
+                if (this.IsHandleCreated && !this.IsDisposed)
+                {
+                    this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), result);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
         private void ExportToExcel_CSV_End(bool result)
         {
