@@ -628,7 +628,17 @@ namespace TraderClient
             // hands it back to the UI thread before any control is touched.
             del_ExportToExcle del_ExportToExcle = (del_ExportToExcle)async.AsyncState;
             bool result = del_ExportToExcle.EndInvoke(async);
-            BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), result);
+            try
+            {
+                if (this.IsHandleCreated == true)
+                {
+                    BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), result);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
 
         private void ExportToExcel_CSV_End(bool result)
