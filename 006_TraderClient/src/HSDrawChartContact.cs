@@ -236,7 +236,7 @@ namespace TraderClient
                             //涨跌值
                             iHeightCount = this.DrawContractPrice_Other(g, rect, oBrush, szFormat, m_colorTable.CommonFont, iHeightCount, "涨跌", m_oContractInfo.GetChangeValue(), "昨结", m_oContractInfo.GetZuoJiePrice_sz(), false, true);
                             //涨跌幅
-                            iHeightCount = this.DrawContractPrice_Other(g, rect, oBrush, szFormat, m_colorTable.CommonFont, iHeightCount, "幅度", m_oContractInfo.GetChangePercent(), "开盘", m_oContractInfo.GetOpenPrice_sz(), false, false);
+                            iHeightCount = this.DrawContractPrice_Other(g, rect, oBrush, szFormat, m_colorTable.CommonFont, iHeightCount, "幅度", m_oContractInfo.GetChangePercent(), "开盘", m_oContractInfo.GetOpenPrice_sz(), false, true);
                             //最高价最低价
                             iHeightCount = this.DrawContractPrice_Other(g, rect, oBrush, szFormat, m_colorTable.CommonFont, iHeightCount, "最高", m_oContractInfo.GetCurHighPrice_sz(), "最低", m_oContractInfo.GetCurLowPrice_sz(), true, false);
 
