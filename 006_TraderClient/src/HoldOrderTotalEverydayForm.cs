@@ -867,6 +867,7 @@ namespace TraderClient
                                 // of it must take the same lock.
                                 lock (this.m_QuoteQueue)
                                 {
+                                    this.m_QuoteQueue.Clear();
                                     this.m_QuoteQueue.Enqueue(oQuote.Copy());
                                 }
                             }
