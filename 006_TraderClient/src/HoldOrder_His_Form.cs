@@ -866,7 +866,14 @@ namespace TraderClient
             bool r = resultDel.EndInvoke(async);
             // This callback runs on a worker thread, so the button and message box are updated
             // through the form's BeginInvoke.
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), new object[] { r });
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), new object[] { r });
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
 
         /// <summary>
