@@ -64,8 +64,7 @@ namespace TraderClient
                 // BodyName gives the MIME charset name, for example "utf-8" for UTF8Encoding.
                 request.ContentType = "text/plain;charset=" + encode.BodyName;
                 request.ContentLength = data.Length;
-                // Only gzip is decoded below. A deflate-encoded response would be read as raw
-                // bytes.
+                // Both gzip and deflate responses are decoded below.
                 request.Headers.Add("accept-encoding", "gzip,deflate");
 
                 requestStream = request.GetRequestStream();
@@ -80,6 +79,10 @@ namespace TraderClient
                 if (response.ContentEncoding.ToLower().Contains("gzip"))
                 {
                     responseStream = new System.IO.Compression.GZipStream(responseStream, System.IO.Compression.CompressionMode.Decompress);
+                }
+                else if (response.ContentEncoding.ToLower().Contains("deflate"))
+                {
+                    responseStream = new System.IO.Compression.DeflateStream(responseStream, System.IO.Compression.CompressionMode.Decompress);
                 }
 
                 using (StreamReader sReader = new StreamReader(responseStream, encode))
