@@ -399,10 +399,12 @@ namespace TraderClient
                         dt.Rows.Add(dr);
                         // The totals add the raw source values, not the formatted cell text, so
                         // the buy/sell formatting of a row does not change them. Order quantities
-                        // 10 and 5 give 15. A value Convert.ToDecimal cannot read throws here and
-                        // ends the whole loop.
-                        total1 += Convert.ToDecimal(row[MyKeys.LimitOrder_orderqty].ToString());
-                        total2 += Convert.ToDecimal(row[MyKeys.LimitOrder_tradeqty].ToString());
+                        // 10 and 5 give 15. Empty or non-numeric text counts as 0.
+                        decimal rowqty = 0;
+                        decimal.TryParse(row[MyKeys.LimitOrder_orderqty].ToString(), out rowqty);
+                        total1 += rowqty;
+                        decimal.TryParse(row[MyKeys.LimitOrder_tradeqty].ToString(), out rowqty);
+                        total2 += rowqty;
                     }
                     view_main.DataSource = dt;
                     string totalstr = string.Format("汇总:  委托数量:{0}    成交数量:{1}", total1, total2);
@@ -724,7 +726,14 @@ namespace TraderClient
         {
             del_ExportToExcle del = (del_ExportToExcle)async.AsyncState;
             bool result = del.EndInvoke(async);
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), result);
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), result);
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
         private void ExportToExcel_CSV_End(bool result)
         {
