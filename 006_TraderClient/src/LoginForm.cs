@@ -136,7 +136,10 @@ namespace TraderClient
                                             byte[] imgeData = Convert.FromBase64String(obj_img.ToString());
                                             using (MemoryStream ms = new MemoryStream(imgeData))
                                             {
-                                                pb_code.Image = Image.FromStream(ms);
+                                                using (Image img = Image.FromStream(ms))
+                                                {
+                                                    pb_code.Image = new Bitmap(img);
+                                                }
                                             }
                                         }
                                     }
