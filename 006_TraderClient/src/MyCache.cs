@@ -152,6 +152,10 @@ namespace TraderClient
                                     long lId = -1;
                                     long.TryParse(dr[MyKeys.Contract_id].ToString(), out lId);
                                     ContractInfo oContractInfo = GlobalInfo.g_oContractList.GetLock(lId);
+                                    if (oContractInfo == null)
+                                    {
+                                        continue;
+                                    }
 
                                     oContractInfo.m_cCParameterQty.m_dbMinQty = (decimal)Convert.ToDouble(dr[MyKeys.Contract_minqty].ToString());
                                     oContractInfo.m_cCParameterQty.m_dbMaxQty = (decimal)Convert.ToDouble(dr[MyKeys.Contract_maxqty].ToString());
@@ -210,8 +214,8 @@ namespace TraderClient
                                             oContractInfo.m_dbTodayOpenPrice = item.o;
                                             oContractInfo.m_dbYesClosePrice = item.ycp;
                                             oContractInfo.m_dbYesReckonPrice = item.yrp;
+                                            GlobalInfo.g_oContractList.AddLock(oContractInfo);
                                         }
-                                        GlobalInfo.g_oContractList.AddLock(oContractInfo);
                                     }
                                 }
                             }
