@@ -722,7 +722,7 @@ namespace TraderClient
         #endregion
         #region 返回报文变更记录
         public static string WarehouseReceiptFlow_res_body = "mr";
-        public static string WarehouseReceiptFlow_res_rpid = "rpid ";
+        public static string WarehouseReceiptFlow_res_rpid = "rpid";
         public static string WarehouseReceiptFlow_res_rpcode = "rpcode";
         public static string WarehouseReceiptFlow_res_whid = "whid";
         /// <summary>
@@ -915,7 +915,7 @@ namespace TraderClient
         public static string SwitchHold_req_tpflag = "tpflag";
         public static string SwitchHold_req_rcid = "rcid";
         public static string SwitchHold_req_stdate = "stdate";
-        public static string SwitchHold_req_eddate = "stdate";
+        public static string SwitchHold_req_eddate = "eddate";
 
         public static string SwitchHold_res_body = "lst";
         public static string SwitchHold_res_did = "did";
@@ -943,7 +943,7 @@ namespace TraderClient
         public static string WaitInOutStorage_req_did = "did";
         public static string WaitInOutStorage_req_rcid = "rcid";
         public static string WaitInOutStorage_req_stdate = "stdate";
-        public static string WaitInOutStorage_req_eddate = "stdate";
+        public static string WaitInOutStorage_req_eddate = "eddate";
         public static string WaitInOutStorage_req_bsflag = "bsflag";
         public static string WaitInOutStorage_req_qty = "qty";
 
