@@ -364,13 +364,14 @@ namespace TraderClient
                         }
                         
 
-                        // Unlike the TryParse calls above, Convert.ToDecimal throws on empty or
-                        // non-numeric text. The catch below then drops the whole result: the grid
-                        // keeps the empty placeholder and the totals label keeps its text. Totals
+                        // As with the TryParse calls above, empty or non-numeric text counts as 0
+                        // in the totals. Totals
                         // use the raw server values, not the rounded cells; for example, charges
                         // 1.255 and 2 show as 1.26 and 2.00 but total 3.255.
-                        qty += Convert.ToDecimal(item[MyKeys.OpenOrder_qty].ToString());
-                        charge += Convert.ToDecimal(item[MyKeys.OpenOrder_charge].ToString());
+                        decimal rowqty = 0;
+                        decimal.TryParse(item[MyKeys.OpenOrder_qty].ToString(), out rowqty);
+                        qty += rowqty;
+                        charge += tmpcharge;
                         dtbl.Rows.Add(dr);
                     }
 
@@ -773,7 +774,14 @@ namespace TraderClient
             // moves to the UI thread before the button is touched.
             del_ExportToExcle caller = (del_ExportToExcle)async.AsyncState;
             bool ret = caller.EndInvoke(async);
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), ret);
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), ret);
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
 
         public delegate void del_ExportToExcle_Complete(bool result);
