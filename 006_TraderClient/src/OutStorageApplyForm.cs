@@ -567,8 +567,11 @@ namespace TraderClient
                                 // tree is built only when that second reply arrives.
                                 m_dtDataTable_Main = _dt;
                                 RefreshDetailData(true);
+                                break;
                             }
                         }
+                        ntLoadingCircle.Visible = false;
+                        ntLoadingCircle.Active = false;
                         break;
                     case 13002://仓单详细数据
                         if (msg.MsgType == enHSMessageType.MSG_CONTENT)
@@ -580,7 +583,7 @@ namespace TraderClient
                                 InitTreeListViewData();
                             }
                         }
-                        // The loading circle is hidden only here, on the 13002 reply.
+                        // The loading circle is hidden here on the 13002 reply, whatever its content.
                         ntLoadingCircle.Visible = false;
                         ntLoadingCircle.Active = false;
                         break;
