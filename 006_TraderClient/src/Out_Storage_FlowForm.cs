@@ -396,6 +396,13 @@ namespace TraderClient
             this.RefreshData(true);
         }
 
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+            if (this.m_oMessageClient != null)
+                this.m_oMessageClient.Dispose();
+        }
+
         private void menu_view_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             if (e.ClickedItem.Equals(this.menuitem_refresh))
