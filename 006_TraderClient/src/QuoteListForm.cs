@@ -542,8 +542,11 @@ namespace TraderClient
 
                         Color forecolor = Color.Gainsboro;
                         decimal value = new decimal();
-                        if (decimal.TryParse(view_main.Rows[e.RowIndex].Cells[MyKeys.Contract_quote_lastprice].Value.ToString(), out value))
+                        decimal v = new decimal();
+                        if (decimal.TryParse(view_main.Rows[e.RowIndex].Cells[MyKeys.Contract_quote_lastprice].Value.ToString(), out value)
+                            && decimal.TryParse(view_main.Rows[e.RowIndex].Cells[MyKeys.Contract_quote_yesterdayreckon].Value.ToString(), out v))
                         {
+                            value = value - v;
                             if (value < 0)
                             {
                                 forecolor = Color.Lime;
