@@ -193,14 +193,20 @@ namespace TraderClient
         void m_timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             Stop();
-            Quote quote = Dequeue();
-            if (quote != null)
+            try
             {
-                // Each delivery is logged with the contract id and the quote's n value.
-                Program.g_HSLog.Write(new Exception(string.Format("合约:{0};接受行情{1}",Contractid,quote.n)));
-                RaiseReceivedQuoteEvent(quote);
+                Quote quote = Dequeue();
+                if (quote != null)
+                {
+                    // Each delivery is logged with the contract id and the quote's n value.
+                    Program.g_HSLog.Write(new Exception(string.Format("合约:{0};接受行情{1}",Contractid,quote.n)));
+                    RaiseReceivedQuoteEvent(quote);
+                }
             }
-            Start();
+            finally
+            {
+                Start();
+            }
         }
 
         public void RaiseReceivedQuoteEvent(Quote quote)
