@@ -35,6 +35,7 @@ namespace TraderClient
         /// arrives while a frame is being drawn is skipped, not queued.
         /// </summary>
         private bool m_IsPaint;
+        private readonly object m_PaintLock = new object();
         private Queue<Quote> m_QuoteQueue = new Queue<Quote>();
         private Thread m_DealQuoteThread;
         /// <summary>
@@ -285,13 +286,18 @@ namespace TraderClient
         /// </summary>
         private void PaintQH()
         {
+            bool acquired = false;
             try
             {
-                if (m_IsPaint)
+                lock (m_PaintLock)
                 {
-                    return;
+                    if (m_IsPaint)
+                    {
+                        return;
+                    }
+                    m_IsPaint = true;
+                    acquired = true;
                 }
-                m_IsPaint = true;
                 // Each side is at least 100 pixels, so a zero-sized or minimized control never
                 // builds a zero-sized Bitmap, which would throw: 375x256 stays as is, 60x0 becomes
                 // 100x100.
@@ -332,7 +338,13 @@ namespace TraderClient
             }
             finally
             {
-                m_IsPaint = false;
+                if (acquired)
+                {
+                    lock (m_PaintLock)
+                    {
+                        m_IsPaint = false;
+                    }
+                }
             }
         }
 
