@@ -387,6 +387,7 @@ namespace TraderClient
                     {
                         ntLoadingCircle_submit.Visible = true;
                         ntLoadingCircle_submit.Active = true;
+                        pb_status.Value = 0;
                         // The timer ticks every 1000 ms and the bar steps by 1 up to
                         // m_CommitWaitTime, so the timeout comes after about 120 seconds.
                         timer.Start();//计时器开始
