@@ -486,11 +486,10 @@ namespace TraderClient
                         int atype = 0;
                         int.TryParse(item[MyKeys.Schedule_total_res_ptype].ToString(), out atype);
                         newrow[MyKeys.Schedule_total_res_ptype] = item[MyKeys.Schedule_total_res_ptype].ToString();
-                        // The indexer needs ptype to be a key of dir_ScheuleApplyType. An unknown
-                        // value, or an unparsable one that became 0, throws. The catch then logs
-                        // it and the grid keeps its previous contents, because DataSource is only
-                        // replaced after the loop.
-                        newrow[MyKeys.Schedule_total_res_ptypestr] = GlobalInfo.dir_ScheuleApplyType[atype];
+                        // An unknown ptype value, or an unparsable one that became 0, leaves the
+                        // type text empty rather than failing the row.
+                        if (GlobalInfo.dir_ScheuleApplyType.ContainsKey(atype))
+                            newrow[MyKeys.Schedule_total_res_ptypestr] = GlobalInfo.dir_ScheuleApplyType[atype];
                         newrow[MyKeys.Schedule_total_res_intervaldays] = item[MyKeys.Schedule_total_res_intervaldays];
                         newrow[MyKeys.Schedule_total_res_days] = item[MyKeys.Schedule_total_res_days];
                         newrow[MyKeys.Schedule_total_res_sttime] = item[MyKeys.Schedule_total_res_sttime];
