@@ -645,6 +645,12 @@ namespace TraderClient
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.m_bStopDealQuoteThread = false;
+                this.m_bValidateTimeSection = false;
+                this.m_oMessageClient.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
