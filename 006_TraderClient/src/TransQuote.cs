@@ -67,13 +67,13 @@ namespace TraderClient
                             qt.qt = DateTime.ParseExact(arrField[4], "yyyyMMddHHmmss", null).ToString("yyyy-MM-dd HH:mm:ss");
                             //20140617154735
 
-                            qt.cv = (decimal)(Convert.ToDouble(arrField[5]));
-                            qt.tr = (decimal)(Convert.ToDouble(arrField[6]));
-                            qt.hv = (decimal)(Convert.ToDouble(arrField[7]));
-                            qt.v = (decimal)(Convert.ToDouble(arrField[8]));
+                            if (arrField.Length > 5) qt.cv = (decimal)(Convert.ToDouble(arrField[5]));
+                            if (arrField.Length > 6) qt.tr = (decimal)(Convert.ToDouble(arrField[6]));
+                            if (arrField.Length > 7) qt.hv = (decimal)(Convert.ToDouble(arrField[7]));
+                            if (arrField.Length > 8) qt.v = (decimal)(Convert.ToDouble(arrField[8]));
                             // Same codes as Quote.type: 0 is the current price, 1 is depth and 2
                             // is history.
-                            qt.type = Convert.ToInt32(arrField[9]);
+                            if (arrField.Length > 9) qt.type = Convert.ToInt32(arrField[9]);
 
                             qtList.Add(qt);
 
