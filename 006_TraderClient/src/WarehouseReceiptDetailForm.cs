@@ -112,6 +112,7 @@ namespace TraderClient
                             InitReportParam(m_drcode, m_drname, m_rpcode.ToString(), m_rptime);
 
                             InitWarehouseReceiptDetail(data1);
+                            this.rv_view.RefreshReport();
                         }
                         break;                  
                 }  
