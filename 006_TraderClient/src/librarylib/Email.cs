@@ -45,9 +45,9 @@ namespace TraderClient.librarylib
                 email.Credentials = new NetworkCredential(GlobalInfo.g_oSmtpuserName, GlobalInfo.g_oSmtppassWord);
                 MailMessage emailMessage = new MailMessage();
                 emailMessage.From = new MailAddress(GlobalInfo.g_oSmtpsenderAddress);
-                // Addresses are separated by ';'. An empty entry, as from a trailing ';', makes
-                // To.Add throw, and the catch then drops the whole message.
-                string[] addrs = receiver.Split(';');
+                // Addresses are separated by ';'. Empty entries, as from a trailing ';', are
+                // skipped.
+                string[] addrs = receiver.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string addr in addrs)
                 {
                     emailMessage.To.Add(addr);
@@ -58,9 +58,16 @@ namespace TraderClient.librarylib
                 emailMessage.Priority = MailPriority.High;
                 // content is inserted without encoding, so it can carry HTML markup.
                 emailMessage.Body = string.Format("<html><body>{0}</body><html>", content);
+                if (!string.IsNullOrEmpty(attachmentpath))
+                {
+                    emailMessage.Attachments.Add(new Attachment(attachmentpath));
+                }
                 email.Send(emailMessage);
             }
-            catch { }
+            catch (Exception e)
+            {
+                Program.g_HSLog.Write(e);
+            }
         }
 
         /// <summary>
