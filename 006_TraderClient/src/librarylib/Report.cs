@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
 using System.IO;
+using System.Globalization;
 
 namespace TraderClient.librarylib
 {
@@ -152,9 +153,9 @@ namespace TraderClient.librarylib
                                 {
                                     IndexXmlNode ixn = new IndexXmlNode();
                                     // Top is stored as text such as "2.5cm". After "cm" is
-                                    // stripped, double.Parse uses the current culture and throws
+                                    // stripped, double.Parse uses the invariant culture and throws
                                     // on any other unit or bad text.
-                                    ixn.Top = double.Parse(topNode.InnerText.Replace("cm", ""));
+                                    ixn.Top = double.Parse(topNode.InnerText.Replace("cm", ""), CultureInfo.InvariantCulture);
                                     ixn.XmlNode = item;
                                     ixn.FloatValue = Convert.ToDouble(_tableNames[xa.Value]);
                                     ixn.Name = xa.Value;
@@ -183,7 +184,7 @@ namespace TraderClient.librarylib
                                 if (topNode != null)
                                 {
                                     IndexXmlNode ixn = new IndexXmlNode();
-                                    ixn.Top = double.Parse(topNode.InnerText.Replace("cm", ""));
+                                    ixn.Top = double.Parse(topNode.InnerText.Replace("cm", ""), CultureInfo.InvariantCulture);
                                     ixn.XmlNode = item;
                                     ixn.FloatValue = Convert.ToDouble(_textBoxNames[xa.Value]);
                                     ixn.Name = xa.Value;
