@@ -821,10 +821,10 @@ namespace TraderClient
             get
             {
                 string url = "";
-                // The indexer throws KeyNotFoundException when no link is selected, because the id
-                // is -1; the null test only covers a null value stored under the key. A mode other
-                // than Http or Https yields "".
-                MyServiceLink msl = m_dirLinks[CurSelLinkId];
+                // When no link is selected the id is -1, the lookup finds nothing and "" is
+                // returned. A mode other than Http or Https yields "".
+                MyServiceLink msl;
+                m_dirLinks.TryGetValue(CurSelLinkId, out msl);
                 if (msl != null)
                 {
                     if (m_enRunModeType == enServiceRunMode.Http)
@@ -849,7 +849,8 @@ namespace TraderClient
             get
             {
                 string url = "";
-                MyServiceLink msl = m_dirLinks[CurSelLinkId];
+                MyServiceLink msl;
+                m_dirLinks.TryGetValue(CurSelLinkId, out msl);
                 if (msl != null)
                 {
                     if (m_enRunModeType == enServiceRunMode.Http)
@@ -874,7 +875,8 @@ namespace TraderClient
             get
             {
                 string url = "";
-                MyServiceLink msl = m_dirLinks[CurSelLinkId];
+                MyServiceLink msl;
+                m_dirLinks.TryGetValue(CurSelLinkId, out msl);
                 if (msl != null)
                 {
                     if (m_enRunModeType == enServiceRunMode.Http)
@@ -901,7 +903,8 @@ namespace TraderClient
             get
             {
                 string url = "";
-                MyServiceLink msl = m_dirLinks[CurSelLinkId];
+                MyServiceLink msl;
+                m_dirLinks.TryGetValue(CurSelLinkId, out msl);
                 if (msl != null)
                 {
                     // Always uses the plain port and http, whatever the run mode.
@@ -921,7 +924,8 @@ namespace TraderClient
             get
             {
                 string url = "";
-                MyServiceLink msl = m_dirLinks[CurSelLinkId];
+                MyServiceLink msl;
+                m_dirLinks.TryGetValue(CurSelLinkId, out msl);
                 if (msl != null)
                 {
                     if (m_enRunModeType == enServiceRunMode.Http)
@@ -947,7 +951,8 @@ namespace TraderClient
             get
             {
                 string url = "";
-                MyServiceLink msl = m_dirLinks[CurSelLinkId];
+                MyServiceLink msl;
+                m_dirLinks.TryGetValue(CurSelLinkId, out msl);
                 if (msl != null)
                 {
                     url = string.Format("http://{0}:{1}/{2}", msl.m_szUrl, msl.m_iPort, m_szBankServlet);
