@@ -29,13 +29,16 @@ namespace TorlaNia
         /// </summary>
         public int MaxLineCount
         {
-            // Values outside 1 to 50000 are silently ignored, and only affect managers created
-            // later by Init, not existing ones.
+            // Values outside 1 to 50000 are silently ignored.
             set
             {
                 if (value <= 50000 && value > 0)
                 {
                     m_iMaxLineCount = value;
+                    foreach (IxverenDataManager hdm in _dataManagers.Values)
+                    {
+                        hdm.MaxLineCount = value;
+                    }
                 }
             }
         }
