@@ -88,7 +88,7 @@ namespace TorlaNia
         {
             InitializeComponent();
             //手动加载切换界面
-            StockChart.Finance.PluginManager.Load(Environment.CurrentDirectory + "\\plugins\\");
+            StockChart.Finance.PluginManager.Load(Application.StartupPath + "\\plugins\\");
 
             //加载立即生效按键消息过滤器
             StockChart.Finance.Win.KeyMessageFilter.AddMessageFilter(HSChart);

@@ -281,9 +281,8 @@ namespace TorlaNia
         public TorlaNia_Nav()
         {
             InitializeComponent();
-            // The plugin folder is resolved against the process's current working directory, which
-            // can differ from the executable's folder.
-            StockChart.Finance.PluginManager.Load(Environment.CurrentDirectory + "\\plugins\\");
+            // Plugins are looked up under the executable folder.
+            StockChart.Finance.PluginManager.Load(Application.StartupPath + "\\plugins\\");
             KeyMessageFilter.AddMessageFilter(HSChart);
             m_obManager = new ObjectManager(HSChart, new PropertyGrid(), HSTools, null);
             m_TQuoteUpdateManager = new TQuoteUpdateManager();
