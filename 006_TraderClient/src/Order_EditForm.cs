@@ -177,6 +177,7 @@ namespace TraderClient
                 l_errnotice.Text = "委托超时,请重试!";
                 b_submit.Enabled = true;
                 SetPanleEnable(true);
+                m_bIsAcceptQuote = true;
             }
         }
         /// <summary>
