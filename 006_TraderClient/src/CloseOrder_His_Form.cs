@@ -401,7 +401,14 @@ namespace TraderClient
         {
             del_ExportToExcle caller = (del_ExportToExcle)async.AsyncState;
             bool ret = caller.EndInvoke(async);
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), ret);
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), ret);
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
 
         private void ExportToExcel_CSV_End(bool result)
