@@ -474,7 +474,14 @@ namespace TraderClient
             // update and message box are sent back to the UI thread.
             del_ExportToExcle del = (del_ExportToExcle)async.AsyncState;
             bool ret = del.EndInvoke(async);
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_End), new object[] { ret });
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_End), new object[] { ret });
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
         public delegate void del_ExportToExcle_Complete(bool result);
         private void ExportToExcel_End(bool result)
@@ -568,7 +575,14 @@ namespace TraderClient
         {
             del_ExportToExcle del = (del_ExportToExcle)async.AsyncState;
             bool ret = del.EndInvoke(async);
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), new object[] { ret });
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), new object[] { ret });
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
         private void ExportToExcel_CSV_End(bool result)
         {
