@@ -747,7 +747,14 @@ namespace TraderClient
 
             // The callback runs on a pool thread, so the button and message box are updated back
             // on the UI thread.
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_End), new object[] { nRC });
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_End), new object[] { nRC });
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
         private void ExportToExcel_End(bool result)
         {
@@ -855,7 +862,14 @@ namespace TraderClient
             del_ExportToExcle deEE = (del_ExportToExcle)async.AsyncState;
             bool nRC = deEE.EndInvoke(async);
 
-            this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), new object[] { nRC });
+            try
+            {
+                this.BeginInvoke(new del_ExportToExcle_Complete(ExportToExcel_CSV_End), new object[] { nRC });
+            }
+            catch (Exception ex)
+            {
+                Program.g_HSLog.Write(ex);
+            }
         }
         private void ExportToExcel_CSV_End(bool result)
         {
