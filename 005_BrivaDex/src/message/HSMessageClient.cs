@@ -152,7 +152,8 @@ return;
 }
 // Otherwise the handler delegate is run asynchronously on a thread-pool thread, so handlers must
 // not assume the UI thread here.
-messageReceivedHandler.BeginInvoke(this,e,null,null);
+foreach (System.EventHandler<MessageEventArgs> handler in messageReceivedHandler.GetInvocationList())
+handler.BeginInvoke(this,e,null,null);
 }
 }
 /// <summary>
