@@ -169,6 +169,7 @@ namespace BrivaDex.tool
                 }
                 //设置最大高度
                 m_oDataGridView.MaximumSize = new Size(m_oDataGridView.Width, drapdown);
+                m_oDataGridView.Height = drapdown;
 
                 //下拉
                 m_pToolStripDropDown.Show(this, 0, this.Height);
