@@ -7,6 +7,11 @@ namespace TraderClient
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                m_bStopDealQuoteThread = false;
+                m_oMessageClient.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
