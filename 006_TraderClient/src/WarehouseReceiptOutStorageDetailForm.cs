@@ -257,6 +257,7 @@ namespace TraderClient
                                 hdtable[MyKeys.WarehouseReceiptDeliverDetail_res_san].ToString(),
                                 hdtable[MyKeys.WarehouseReceiptDeliverDetail_res_dan].ToString(),
                                 qty,wghtunit,wghtsd,wght,diff);
+                            this.rv_view.RefreshReport();
                         }
                         break;
                     default:
