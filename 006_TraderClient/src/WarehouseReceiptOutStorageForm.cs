@@ -1055,6 +1055,7 @@ namespace TraderClient {
                             // The timer ticks every 1000 ms and adds pb_status.Step (1) to the
                             // bar. The timeout fires when Value reaches Maximum; counted from 0
                             // with the default Maximum of 100, that is about 100 seconds.
+                            pb_status.Value = 0;
                             timer.Start();
                         }
                     }
