@@ -30,7 +30,7 @@ namespace TraderClient.librarylib
             XmlNode topNode = Report.FindSingleNode(XmlNode, Report.TopFlag);
             if (topNode != null)
             {
-                topNode.InnerText = top.ToString() + "cm";
+                topNode.InnerText = top.ToString(System.Globalization.CultureInfo.InvariantCulture) + "cm";
             }
         }
     }
