@@ -38,6 +38,13 @@ namespace TraderClient
             timer.Interval = 100;
             timer.Start();
         }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+            if (m_oMessageClient != null)
+                m_oMessageClient.Dispose();
+        }
         private void ModifyPassWordForm_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == (char)27)
