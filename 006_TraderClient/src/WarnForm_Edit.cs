@@ -68,6 +68,13 @@ namespace TraderClient
             timer.Start();
         }
 
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+            if (m_oMessageClient != null)
+                m_oMessageClient.Dispose();
+        }
+
         /// <summary>
         /// 设置界面风格
         /// </summary>
