@@ -410,7 +410,10 @@ namespace TraderClient
                                         byte[] bytes = Convert.FromBase64String(objimg.ToString());
                                         using (MemoryStream memoryStream = new MemoryStream(bytes))
                                         {
-                                            this.pb_checkcode.Image = Image.FromStream(memoryStream);
+                                            using (Image img = Image.FromStream(memoryStream))
+                                            {
+                                                this.pb_checkcode.Image = new Bitmap(img);
+                                            }
                                         }
                                     }
                                 }
