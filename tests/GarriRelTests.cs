@@ -1,8 +1,12 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using GarriRel.library;
 using GarriRel.message;
+using GarriRel.tool;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests
@@ -111,6 +115,33 @@ namespace Tests
             log.Dispose();
             Assert.Contains("[Other:][" + text + "]", content);
             Assert.Contains("[Err:][boom " + text, content);
+        }
+    }
+
+    public class ControlTests
+    {
+        // The drop-down list (the login window's server list) opens tall enough for every entry, also after a shorter one.
+        [Fact]
+        public void HSCommbox_DropDownShowsEveryEntry()
+        {
+            using (Form form = new Form())
+            {
+                HSCommbox box = new HSCommbox();
+                form.Controls.Add(box);
+                form.Show();
+                DataGridView grid = (DataGridView)ClientAgent.Get(box, "m_oDataGridView");
+                foreach (int n in new[] { 2, 8 })
+                {
+                    DataTable t = new DataTable();
+                    t.Columns.Add("key");
+                    t.Columns.Add("value");
+                    for (int i = 1; i <= n; i++) t.Rows.Add(i.ToString(), "server " + i);
+                    box.DataSourceTable = t;
+                    ClientAgent.Call(box, "b_drapdown_Click", box, EventArgs.Empty);
+                    ((ToolStripDropDown)ClientAgent.Get(box, "m_pToolStripDropDown")).Close();
+                    Assert.Equal(grid.Rows.Cast<DataGridViewRow>().Sum(r => r.Height), grid.Height);
+                }
+            }
         }
     }
 }

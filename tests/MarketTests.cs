@@ -53,6 +53,36 @@ namespace Tests
             string[] pushed = client.Agent.Run(() => PushedQuote());
             Assert.NotEqual(pushed[0], pushed[1]);
             Assert.Equal(pushed[2], pushed[3]);
+            Assert.Equal("Lime,ffff3232", client.Agent.Run(() => LastPriceColours()));
+        }
+
+        // A pushed quote body: a record of the five fields the format requires is kept beside a full one of ten.
+        [Fact]
+        public void QuoteRecords_OfFiveFieldsAndOfTen_AreBothKept()
+        {
+            List<Quote> quotes = new TransQuote("102|52100|51900|52000|20261201093000;103|4300|4100|4200|20261201093001|1|2|3|4|0").TransToQuoteList();
+            Assert.Equal(new[] { "102:52000", "103:4200" }, quotes.Select(q => q.id + ":" + q.n).ToArray());
+        }
+
+        // the quote pane's last price of contract 102 painted under a yesterday's reckon price one above it, then one below
+        public static string LastPriceColours()
+        {
+            return Ui("QuoteListForm", f =>
+            {
+                DataGridView view = (DataGridView)Get(f, "view_main");
+                DataGridViewRow row = view.Rows.Cast<DataGridViewRow>().First(x => x.Cells["id"].Value + "" == "102");
+                object reckon = row.Cells["yesterdayreckon"].Value;
+                decimal last = decimal.Parse(row.Cells["last"].Value + "");
+                string colours = string.Join(",", new[] { 1, -1 }.Select(d =>
+                {
+                    row.Cells["yesterdayreckon"].Value = last + d;
+                    view.InvalidateCell(row.Cells["last"]);
+                    view.Update();
+                    return row.Cells["last"].Style.ForeColor.Name;
+                }));
+                row.Cells["yesterdayreckon"].Value = reckon;
+                return colours;
+            });
         }
 
         // qt of contract 102 before and after a push, then its last price in the cache and in the quote pane's row

@@ -203,16 +203,19 @@ namespace Tests
         }
 
         // 公告 from the toolbar: the valid list it opens with, then the expired list published in the last five years,
-        // each as "ids|page|total"
+        // then its first page again after 有效 is checked with no new search, each as "ids|page|total"
         public static string[] Bulletins()
         {
             Click("MainForm", "toolStrip_tool_ItemClicked", "tsb_bulletin", null, null);
             Form d = Wait(() => { Form f = OpenForm("BulletinInfoForm"); return f != null && f.IsHandleCreated ? f : null; }, 30, "no BulletinInfoForm");
+            object shown = null;
             Func<string> list = () => Wait(() => Ui(d, () =>
             {
                 DataTable t = (DataTable)((DataGridView)Get(d, "view_main")).DataSource;
                 object pager = Get(d, "ntViewTool");
-                return t.Rows.Count == 0 ? null : string.Join(",", t.Rows.Cast<DataRow>().Select(x => x["nsid"])) + "|" + Get(pager, "CurPage") + "|" + Get(pager, "RecordTotalCount");
+                if (t == shown || t.Rows.Count == 0) return null;
+                shown = t;
+                return string.Join(",", t.Rows.Cast<DataRow>().Select(x => x["nsid"])) + "|" + Get(pager, "CurPage") + "|" + Get(pager, "RecordTotalCount");
             }), 30, "no bulletins");
             string valid = list();
             Ui(d, () =>
@@ -224,8 +227,14 @@ namespace Tests
             });
             string expired = list();
             string heads = Ui(d, () => string.Join(",", ((DataGridView)Get(d, "view_main")).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText)));
+            Ui(d, () =>
+            {
+                ((RadioButton)Get(d, "rb_unfailure")).Checked = true;
+                return Call(Get(d, "ntViewTool"), "b_first_Click", null, EventArgs.Empty);
+            });
+            string paged = list();
             Shut(d);
-            return new[] { valid, expired, heads };
+            return new[] { valid, expired, heads, paged };
         }
 
         // each hold order's floating P/L as the hold pane shows it against (close price − hold price) × qty × unit, signed
@@ -415,6 +424,7 @@ namespace Tests
             Assert.Equal("2|1|1", r[0]);
             Assert.Equal("1|1|1", r[1]);
             Assert.Equal("编号,发布机构,标题,发布日期,失效日期", r[2]);
+            Assert.Equal("1|1|1", r[3]);
         }
 
         // The rules the client computes: the history date check (at most 7 days, start not after end; only a good range

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using AutoUpdate;
@@ -86,25 +89,11 @@ namespace Tests
         public void Updater_DownloadsAndReplacesChangedFiles()
         {
             string root = NewDir(), app = Path.Combine(root, "app"), temp = Path.Combine(root, "temp");
-            Directory.CreateDirectory(app);
-            Directory.CreateDirectory(temp);
-            foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.*"))
-                if (f.EndsWith(".dll") || Path.GetFileName(f).StartsWith("AutoUpdate.exe"))
-                    File.Copy(f, Path.Combine(app, Path.GetFileName(f)));
-            File.WriteAllText(Path.Combine(app, "UpdateList.xml"), List("/bin/true", "a.txt", "1", "b.txt", "1"));
-            File.WriteAllText(Path.Combine(app, "a.txt"), "old a");
-            File.WriteAllText(Path.Combine(app, "b.txt"), "old b");
-            File.WriteAllText(Path.Combine(temp, "UpdateList.xml"), List("/bin/true", "a.txt", "2", "b.txt", "2"));
-
             string url;
             HttpListener http = Serve(path => path.StartsWith("/client/") ? System.Text.Encoding.UTF8.GetBytes("new " + path) : null, out url);
             try
             {
-                ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("AutoUpdate.exe {0} {1}", url, temp));
-                psi.WorkingDirectory = app;
-                psi.UseShellExecute = false;
-                psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-                using (Process p = Process.Start(psi))
+                using (Process p = Updater(root, url, "b.txt"))
                 {
                     bool exited = p.WaitForExit(90000);
                     if (!exited) p.Kill();
@@ -120,6 +109,66 @@ namespace Tests
             {
                 http.Stop();
             }
+        }
+
+        // A download whose connection ends before the length it announced is not installed: the file stays as it was.
+        [Fact]
+        public void Updater_ShortDownload_IsNotInstalled()
+        {
+            string root = NewDir();
+            TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            ManualResetEvent served = new ManualResetEvent(false);
+            new Thread(() =>
+            {
+                using (TcpClient c = tcp.AcceptTcpClient())
+                using (StreamReader r = new StreamReader(c.GetStream()))
+                {
+                    while (r.ReadLine() != "") { }
+                    byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100\r\nConnection: close\r\n\r\nnew a");
+                    c.GetStream().Write(reply, 0, reply.Length);
+                }
+                served.Set();
+            }) { IsBackground = true }.Start();
+            try
+            {
+                using (Process p = Updater(root, "http://127.0.0.1:" + ((IPEndPoint)tcp.LocalEndpoint).Port))
+                {
+                    Assert.True(served.WaitOne(60000), "no download asked for");
+                    if (!p.WaitForExit(10000)) p.Kill();
+                }
+                Assert.Equal("old a", File.ReadAllText(Path.Combine(root, "app", "a.txt")));
+            }
+            finally
+            {
+                tcp.Stop();
+            }
+        }
+
+        // the updater started as the client starts it, in root/app beside a.txt (and each of also) at version 1, with
+        // root/temp's new UpdateList.xml naming them at version 2 for download from url
+        static Process Updater(string root, string url, params string[] also)
+        {
+            string app = Path.Combine(root, "app"), temp = Path.Combine(root, "temp");
+            Directory.CreateDirectory(app);
+            Directory.CreateDirectory(temp);
+            foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.*"))
+                if (f.EndsWith(".dll") || Path.GetFileName(f).StartsWith("AutoUpdate.exe"))
+                    File.Copy(f, Path.Combine(app, Path.GetFileName(f)));
+            List<string> old = new List<string>(), now = new List<string>();
+            foreach (string name in new[] { "a.txt" }.Concat(also))
+            {
+                File.WriteAllText(Path.Combine(app, name), "old " + name[0]);
+                old.AddRange(new[] { name, "1" });
+                now.AddRange(new[] { name, "2" });
+            }
+            File.WriteAllText(Path.Combine(app, "UpdateList.xml"), List("/bin/true", old.ToArray()));
+            File.WriteAllText(Path.Combine(temp, "UpdateList.xml"), List("/bin/true", now.ToArray()));
+            ProcessStartInfo psi = new ProcessStartInfo("mono", string.Format("AutoUpdate.exe {0} {1}", url, temp));
+            psi.WorkingDirectory = app;
+            psi.UseShellExecute = false;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(psi);
         }
 
         // a local HTTP server on a free port (its address in url): each request answered with file(path), 404 where that is null
