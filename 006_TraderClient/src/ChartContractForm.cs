@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
@@ -14,7 +13,7 @@ namespace TraderClient
     /// card through a queue drained on a pool thread. It also opens the order dialogs the card asks
     /// for.
     /// </summary>
-    public class ChartContractForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public class ChartContractForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         private HSMessageClient m_oMessageClient = new HSMessageClient();
 
@@ -422,10 +421,10 @@ namespace TraderClient
             this.ClientSize = new System.Drawing.Size(200, 347);
             this.CloseButton = false;
             this.Controls.Add(this.ccc_contractinfo);
-            this.DockAreas = ((DockForm.DockAreas)((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
-            | DockForm.DockAreas.DockTop)
-            | DockForm.DockAreas.DockBottom)
-            | DockForm.DockAreas.Document));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.KeyPreview = true;
             this.Name = "ChartContractForm";

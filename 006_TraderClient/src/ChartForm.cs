@@ -11,14 +11,13 @@ using System.Threading;
 using WebSocket4Net;
 using TorlaNia;
 using StockChart.Finance;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
     /// K线窗体类。
     /// </summary>
-    public class ChartForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public class ChartForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         /// <summary>
         /// 委托类型-更新K线历史数据。

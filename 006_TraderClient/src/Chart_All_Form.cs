@@ -3,11 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TorlaNia;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public class Chart_All_Form : DockForm.DockContent, IFormSetting
+    public class Chart_All_Form : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting
     {
         /// <summary>
         /// 构造函数。

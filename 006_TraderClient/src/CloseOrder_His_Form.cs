@@ -7,14 +7,13 @@ using System.Windows.Forms;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
     /// 历史调期单: close orders of a date range (reply "crh"), with totals and CSV export.
     /// </summary>
-    public partial class CloseOrder_His_Form : DockForm.DockContent, IMessageDeal, IFormSetting
+    public partial class CloseOrder_His_Form : WeifenLuo.WinFormsUI.Docking.DockContent, IMessageDeal, IFormSetting
     {
         private HSMessageClient m_oMessageClient = new HSMessageClient();
         private string m_szIdentity = string.Empty;

@@ -6,11 +6,10 @@ using System.Windows.Forms;
 using GarriRel.library;
 using GarriRel.message;
 using System.Reflection;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class ContractInfoForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public partial class ContractInfoForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         /// <summary>
         /// Bus client for this form. Its identity and connection are set in Load, not here.

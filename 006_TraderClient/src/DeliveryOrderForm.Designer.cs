@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class DeliveryOrderForm
@@ -264,10 +263,10 @@ namespace TraderClient
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
             this.Controls.Add(this.p_head);
-            this.DockAreas = ((DockForm.DockAreas)(((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
-            | DockForm.DockAreas.DockTop)
-            | DockForm.DockAreas.DockBottom)
-            | DockForm.DockAreas.Document)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
             this.KeyPreview = true;
             this.Name = "DeliveryOrderForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

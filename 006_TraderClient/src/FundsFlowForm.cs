@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using WebSocket4Net;
 using Newtonsoft.Json;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 
 namespace TraderClient
@@ -19,7 +18,7 @@ namespace TraderClient
     /// Docked window listing the logged-in trader's fund movements. Rows come only from
     /// FundsFlow_trans_11009 responses sent to this window's own message client.
     /// </summary>
-    public class FundsFlowForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public class FundsFlowForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         #region 成员变量
         /// <summary>
@@ -841,10 +840,10 @@ namespace TraderClient
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
             this.Controls.Add(this.p_head);
-            this.DockAreas = ((DockForm.DockAreas)((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
-            | DockForm.DockAreas.DockTop)
-            | DockForm.DockAreas.DockBottom)
-            | DockForm.DockAreas.Document));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
             this.KeyPreview = true;
             this.Name = "FundsFlowForm";
             this.StartPosition = FormStartPosition.CenterParent;

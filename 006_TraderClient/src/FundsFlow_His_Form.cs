@@ -12,11 +12,10 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class FundsFlow_His_Form : DockForm.DockContent, IFormSetting, IMessageDeal
+    public partial class FundsFlow_His_Form : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         GarriRel.message.HSMessageClient m_oMessageClient = new GarriRel.message.HSMessageClient();
         private string m_szIdentity = string.Empty;

@@ -9,14 +9,13 @@ using GarriRel.message;
 using GarriRel.library;
 using GarriRel;
 using GarriRel.tool;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
 	/// 持货单
 	/// </summary>
-	public class HoldOrderForm : DockForm.DockContent, IFormSetting, IMessageDeal
+	public class HoldOrderForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         /// <summary>
         /// Carries the computed P/L per holding number from the quote thread to the UI thread.
@@ -1591,8 +1590,8 @@ namespace TraderClient
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
             this.Controls.Add(this.p_tool);
-            this.DockAreas = DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight
-                | DockForm.DockAreas.DockTop | DockForm.DockAreas.DockBottom | DockForm.DockAreas.Document;
+            this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight
+                | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom | WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "HoldOrderForm";

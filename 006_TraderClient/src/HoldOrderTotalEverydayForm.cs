@@ -4,14 +4,13 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
     /// 每日持货汇总
     /// </summary>
-    public class HoldOrderTotalEverydayForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public class HoldOrderTotalEverydayForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         /// <summary>
         /// 查询持货服务号
@@ -1051,10 +1050,10 @@ namespace TraderClient
             this.CloseButton = false;
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
-            this.DockAreas = ((DockForm.DockAreas)((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
-                        | DockForm.DockAreas.DockTop)
-                        | DockForm.DockAreas.DockBottom)
-                        | DockForm.DockAreas.Document));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "HoldOrderTotalEverydayForm";

@@ -9,11 +9,10 @@ using System.Reflection;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class HoldOrder_His_Form : DockForm.DockContent, IFormSetting, IMessageDeal
+    public partial class HoldOrder_His_Form : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
 
         //消息客户端

@@ -7,14 +7,13 @@ using System.Windows.Forms;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
     /// 委托单: the trader's limit orders of the day (reply "lr"), reloaded on trade and order notices.
     /// </summary>
-    public partial class LimitOrderForm : DockForm.DockContent, IMessageDeal, IFormSetting
+    public partial class LimitOrderForm : WeifenLuo.WinFormsUI.Docking.DockContent, IMessageDeal, IFormSetting
     {
         private HSMessageClient m_oMessageClient = new HSMessageClient();
         private string m_szIdentity = string.Empty;

@@ -6,11 +6,10 @@ using System.Data;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class LimitOrder_His_Form : DockForm.DockContent, IMessageDeal, IFormSetting
+    public partial class LimitOrder_His_Form : WeifenLuo.WinFormsUI.Docking.DockContent, IMessageDeal, IFormSetting
     {
 
         #region 变量 消息

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     public partial class MainForm
@@ -58,7 +57,7 @@ namespace TraderClient
             this.pb_about_tool = new System.Windows.Forms.PictureBox();
             this.notifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
             this.helpProvider = new System.Windows.Forms.HelpProvider();
-            this.dockPanel_main = new DockForm.DockPanel();
+            this.dockPanel_main = new WeifenLuo.WinFormsUI.Docking.DockPanel();
             this.timer_reconnect = new System.Windows.Forms.Timer(this.components);
             this.timer_servertime = new System.Windows.Forms.Timer(this.components);
             this.menu_notify = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -379,7 +378,7 @@ namespace TraderClient
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.dockPanel_main.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.dockPanel_main.DocumentStyle = DockForm.DocumentStyle.DockingWindow;
+            this.dockPanel_main.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.dockPanel_main.Location = new System.Drawing.Point(2, 54);
             this.dockPanel_main.Margin = new System.Windows.Forms.Padding(0);
             this.dockPanel_main.Name = "dockPanel_main";
@@ -874,7 +873,7 @@ namespace TraderClient
         private System.Windows.Forms.ToolStripLabel tsl_time;
         private System.Windows.Forms.ToolStripLabel tsl_servicetime_value;
         private System.Windows.Forms.ToolStripSeparator tss_5;
-        private DockForm.DockPanel dockPanel_main;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel_main;
         private System.Windows.Forms.Timer timer_reconnect;
         private System.Windows.Forms.Timer timer_servertime;
         private System.Windows.Forms.ContextMenuStrip menu_notify;

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class MallMoneyQueryForm
@@ -231,10 +230,10 @@ namespace TraderClient
             this.ClientSize = new System.Drawing.Size(1074, 403);
             this.Controls.Add(this.p_main);
             this.Controls.Add(this.p_head);
-            this.DockAreas = ((DockForm.DockAreas)((((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
-                        | DockForm.DockAreas.DockTop)
-                        | DockForm.DockAreas.DockBottom)
-                        | DockForm.DockAreas.Document))));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.Document))));
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "MallMoneyQueryForm";

@@ -9,11 +9,10 @@ using System.Timers;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class MallMoneyQueryForm : DockForm.DockContent, IMessageDeal, IFormSetting
+    public partial class MallMoneyQueryForm : WeifenLuo.WinFormsUI.Docking.DockContent, IMessageDeal, IFormSetting
     {
         HSMessageClient m_oMessageClient = new HSMessageClient();
         string m_szIdentity = string.Empty;

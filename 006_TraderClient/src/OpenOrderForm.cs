@@ -9,13 +9,12 @@ using GarriRel.tool;
 
 using GarriRel.message;
 using System.Reflection;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 #endregion
 
 
 namespace TraderClient
 {
-    public partial class OpenOrderForm : DockForm.DockContent, IMessageDeal, IFormSetting
+    public partial class OpenOrderForm : WeifenLuo.WinFormsUI.Docking.DockContent, IMessageDeal, IFormSetting
     {
         /// <summary>
         /// Built lazily so InitViewData can run before the first reply arrives: an empty table with

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class OpenOrder_His_Form
@@ -224,10 +223,10 @@ namespace TraderClient
             this.Controls.Add(this.p_main);
             this.Controls.Add(this.p_head);
             this.Controls.Add(this.p_bottom);
-            this.DockAreas = ((DockForm.DockAreas)((((((DockForm.DockAreas.Float | DockForm.DockAreas.Document | DockForm.DockAreas.DockLeft) 
-            | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom))));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.Document | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom))));
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "OpenOrder_His_Form";

@@ -11,14 +11,13 @@ using System.Windows.Forms;
 using GarriRel.tool;
 using GarriRel.message;
 using GarriRel.library;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
     /// 订立单历史查询
     /// </summary>
-    public partial class OpenOrder_His_Form : DockForm.DockContent,IMessageDeal,IFormSetting
+    public partial class OpenOrder_His_Form : WeifenLuo.WinFormsUI.Docking.DockContent,IMessageDeal,IFormSetting
     {
         /// <summary>消息套接字</summary>
         private HSMessageClient m_oMessageClient = new HSMessageClient();

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class OutStorage_Form
@@ -159,10 +158,10 @@ namespace TraderClient
             this.ClientSize = new System.Drawing.Size(961, 421);
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
-            this.DockAreas = ((DockForm.DockAreas)((((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom) 
-            | DockForm.DockAreas.Document))));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document))));
             this.Name = "OutStorage_Form";
             this.TabText = "交收单";
             this.Text = "交收单";

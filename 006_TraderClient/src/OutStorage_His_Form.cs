@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using WeifenLuo.WinFormsUI.Docking;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 using GarriRel.message;
 using GarriRel.library;
@@ -1207,10 +1206,10 @@ namespace TraderClient
             this.ClientSize = new System.Drawing.Size(1074, 403);
             this.Controls.Add(this.p_main);
             this.Controls.Add(this.p_head);
-            this.DockAreas = ((DockForm.DockAreas)(((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom) 
-            | DockForm.DockAreas.Document)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "OutStorage_His_Form";

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class QuoteListForm
@@ -183,14 +182,14 @@ namespace TraderClient
             this.ClientSize = new System.Drawing.Size(444, 231);
             this.CloseButton = false;
             this.Controls.Add(this.view_main);
-            this.DockAreas = ((DockForm.DockAreas)((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom) 
-            | DockForm.DockAreas.Document));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "QuoteListForm";
-            this.ShowHint = DockForm.DockState.Unknown;
+            this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.Unknown;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.TabText = "市场报价";
             this.Text = "市场报价";

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class ScheduleDetailForm
@@ -135,10 +134,10 @@ namespace TraderClient
             this.CloseButton = false;
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
-            this.DockAreas = ((DockForm.DockAreas)(((((DockForm.DockAreas.Float | DockForm.DockAreas.DockLeft) 
-            | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "ScheduleDetailForm";

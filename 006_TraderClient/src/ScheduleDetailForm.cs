@@ -9,14 +9,13 @@ using GarriRel;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
     /// 交易商，排期单明细
     /// </summary>
-    public partial class ScheduleDetailForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public partial class ScheduleDetailForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         #region member
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class ScheduleTotalForm
@@ -361,10 +360,10 @@ namespace TraderClient
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
             this.Controls.Add(this.p_head);
-            this.DockAreas = ((DockForm.DockAreas)((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom) 
-            | DockForm.DockAreas.Document));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
             this.KeyPreview = true;
             this.Name = "ScheduleTotalForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using GarriRel.library;
 using WeifenLuo.WinFormsUI.Docking;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 using GarriRel.message;
 using GarriRel.tool;
 
@@ -1015,10 +1014,10 @@ namespace TraderClient
             this.Controls.Add(this.ntLoadingCircle);
             this.Controls.Add(this.view_main);
             this.Controls.Add(this.p_head);
-            this.DockAreas = ((DockForm.DockAreas)((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom) 
-            | DockForm.DockAreas.Document));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document));
             this.HideOnClose = true;
             this.KeyPreview = true;
             this.Name = "SwitchHoldForm";

@@ -8,7 +8,6 @@ using TorlaNia;
 using GarriRel.message;
 using GarriRel.library;
 using WeifenLuo.WinFormsUI.Docking;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 using System.Threading;
 
 namespace TraderClient
@@ -748,10 +747,10 @@ namespace TraderClient
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(699, 388);
             this.Controls.Add(this.timeChart);
-            this.DockAreas = ((DockForm.DockAreas)(((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom) 
-            | DockForm.DockAreas.Document)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "TimeChartForm";
             this.ShowInTaskbar = false;

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class TimeChartForm_Sec
@@ -99,10 +98,10 @@ namespace TraderClient
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(699, 388);
             this.Controls.Add(this.timeChart);
-            this.DockAreas = ((DockForm.DockAreas)((((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
-            | DockForm.DockAreas.DockTop)
-            | DockForm.DockAreas.DockBottom)
-            | DockForm.DockAreas.Document))));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)((((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document))));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "TimeChartForm_Sec";
             this.ShowInTaskbar = false;

@@ -1,4 +1,3 @@
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 namespace TraderClient
 {
     partial class TradeOrderForm
@@ -77,10 +76,10 @@ namespace TraderClient
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1045, 313);
             this.Controls.Add(this.tce_orders);
-            this.DockAreas = ((DockForm.DockAreas)(((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight)
-            | DockForm.DockAreas.DockTop)
-            | DockForm.DockAreas.DockBottom)
-            | DockForm.DockAreas.Document)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
             this.Name = "TradeOrderForm";
             this.TabText = "成交单";
             this.Text = "成交单";

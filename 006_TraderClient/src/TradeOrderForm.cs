@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class TradeOrderForm : DockForm.DockContent, IFormSetting
+    public partial class TradeOrderForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting
     {
         #region 构造函数
         public TradeOrderForm()

@@ -6,11 +6,10 @@ using System.Windows.Forms;
 using System.Threading;
 using GarriRel.library;
 using System.Reflection;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
-    public partial class TraderFundForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public partial class TraderFundForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         private GarriRel.message.HSMessageClient m_oMessageClient = new GarriRel.message.HSMessageClient();
         private string m_szIdentity = string.Empty;

@@ -8,14 +8,13 @@ using Newtonsoft.Json;
 using GarriRel.library;
 using GarriRel.message;
 using GarriRel.tool;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
     /// <summary>
     /// 仓单流水查询
     /// </summary>
-    public partial class WarehouseReceiptFlowForm : DockForm.DockContent, IFormSetting, IMessageDeal
+    public partial class WarehouseReceiptFlowForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal
     {
         #region 变量
         /// <summary>

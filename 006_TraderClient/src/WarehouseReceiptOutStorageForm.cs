@@ -7,10 +7,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarriRel.library;
 using GarriRel.message;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient {
-    public partial class WarehouseReceiptOutStorageForm : DockForm.DockContent, IFormSetting, IMessageDeal {
+    public partial class WarehouseReceiptOutStorageForm : WeifenLuo.WinFormsUI.Docking.DockContent, IFormSetting, IMessageDeal {
         #region ===============变量定义================
         /// <summary>
         /// There is one message client per form. It is connected in OnLoad and disposed in

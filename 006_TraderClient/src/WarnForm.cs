@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using GarriRel.message;
 using GarriRel.library;
 using WeifenLuo.WinFormsUI.Docking;
-using DockForm = WeifenLuo.WinFormsUI.Docking;
 
 namespace TraderClient
 {
@@ -1544,10 +1543,10 @@ namespace TraderClient
             this.ClientSize = new System.Drawing.Size(705, 341);
             this.CloseButton = false;
             this.Controls.Add(this.view_main);
-            this.DockAreas = ((DockForm.DockAreas)(((((DockForm.DockAreas.DockLeft | DockForm.DockAreas.DockRight) 
-            | DockForm.DockAreas.DockTop) 
-            | DockForm.DockAreas.DockBottom) 
-            | DockForm.DockAreas.Document)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
             this.Name = "WarnForm";
             this.TabText = "预警";
             this.Text = "预警";
