@@ -336,7 +336,7 @@ namespace TraderClient
         {
             try
             {
-                int msgId = (int)msg.MsgId;
+                int msgId = msg.MsgId;
             }
             catch (Exception ex)
             {

@@ -162,7 +162,7 @@ namespace TraderClient
                 if (m_ChartContractCard.ShowTopLine)
                 {
                     //绘制上边框
-                    g.DrawLine(framePen, (int)rect.X, (int)rect.Y, (int)rect.X + rect.Width, (int)rect.Y);
+                    g.DrawLine(framePen, rect.X, rect.Y, rect.X + rect.Width, rect.Y);
                 }
             }
         }
@@ -199,7 +199,7 @@ namespace TraderClient
                             szFormat.Alignment = StringAlignment.Center;
                             szFormat.LineAlignment = StringAlignment.Center;
                             g.DrawString(m_oContractInfo.m_szName, m_colorTable.TitleFont, oBrush, rectName, szFormat);
-                            g.DrawLine(new Pen(new SolidBrush(m_colorTable.BorderColor), m_colorTable.BorderWidth), (int)rectName.X, (int)rectName.Y + rectName.Height, (int)rectName.X + rectName.Width, (int)rectName.Y + rectName.Height);
+                            g.DrawLine(new Pen(new SolidBrush(m_colorTable.BorderColor), m_colorTable.BorderWidth), rectName.X, rectName.Y + rectName.Height, rectName.X + rectName.Width, rectName.Y + rectName.Height);
                             // The name band is one and a half rows, truncated: with a 23-pixel row
                             // it is 34 pixels.
                             iHeightCount += (int)(m_iRowHeight * 1.5);

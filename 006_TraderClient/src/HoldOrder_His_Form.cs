@@ -575,7 +575,7 @@ namespace TraderClient
             // DoubleBuffered is protected on DataGridView and Panel, so it is set through
             // reflection to reduce flicker while repainting.
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
-            typeof(DataGridView).GetProperty("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance).SetValue((DataGridView)this.view_main, true, null);
+            typeof(DataGridView).GetProperty("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this.view_main, true, null);
             typeof(Panel).GetProperty("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p_head, true, null);
 
             this.Icon = Program.g_Picture.GetIcon("fico_holdorder_his");

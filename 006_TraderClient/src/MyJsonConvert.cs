@@ -476,7 +476,7 @@ namespace TraderClient
         {
             try
             {
-                if ((int)GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.unEncrypt)
+                if (GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.unEncrypt)
                 {
                     return;
                 }
@@ -498,7 +498,7 @@ namespace TraderClient
                                 // string value. The outer packet is serialized again later, so the
                                 // body ends up as a JSON string nested inside the packet JSON.
                                 string strResult = JsonConvert.SerializeObject(dir_content[MyKeys.DataPacket_body]);
-                                if ((int)GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.AES)
+                                if (GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.AES)
                                 {
                                     // The AES key is derived from the client ticket through the
                                     // MD5 helper, and the same derivation is used when decrypting.
@@ -528,7 +528,7 @@ namespace TraderClient
             bool bResult = true;
             try
             {
-                if ((int)GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.unEncrypt)
+                if (GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.unEncrypt)
                 {
                     return bResult;
                 }
@@ -552,7 +552,7 @@ namespace TraderClient
                                 // A body that arrives as an object rather than a string gives null
                                 // from the "as string" cast, and that null is what gets decrypted.
                                 string strContent = dic_msg[MyKeys.DataPacket_body] as string;
-                                if ((int)GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.AES)
+                                if (GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_iEncryptionType == (int)enEncryptionType.AES)
                                 {
                                     string strDecry = GarriRel.library.HSAESCrypto.Instance().DecryptAsString(strContent, HSMD5.Instance().StringToHexbyte(GlobalInfo.g_oLoginInfo.m_oTraderInfo.m_szClientTicket));
                                     dic_msg[MyKeys.DataPacket_body] = strDecry;

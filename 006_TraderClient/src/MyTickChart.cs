@@ -381,7 +381,7 @@ namespace TraderClient
                             while (yy1 < m_ChartRectangle.Y + m_ChartRectangle.Height - 10)
                             {
                                 yy1 += iStep;
-                                price1 = price1 - System.Convert.ToDecimal(dbTickSize);
+                                price1 = price1 - dbTickSize;
 
                                 m_listXPointPrice.Add(new XPointPrice(yy1, yy1 - iStep, price1));
                             }
@@ -395,7 +395,7 @@ namespace TraderClient
                             while (iPointY >= m_ChartRectangle.Y + m_iChartPriceTopBottomMarn + m_iMarn)
                             {
                                 iOffset += iStep;
-                                price = price + System.Convert.ToDecimal(dbTickSize);
+                                price = price + dbTickSize;
 
                                 yy2 -= iStep;
                                 m_listXPointPrice.Insert(0, new XPointPrice(yy2, yy2 - iStep, price));
@@ -421,7 +421,7 @@ namespace TraderClient
                             while (yy3 > m_ChartRectangle.Y + 10)
                             {
                                 yy3 -= iStep;
-                                price2 = price2 + System.Convert.ToDecimal(dbTickSize);
+                                price2 = price2 + dbTickSize;
 
                                 m_listXPointPrice.Insert(0, new XPointPrice(yy3, yy3 - iStep, price2));
                             }
@@ -663,7 +663,7 @@ namespace TraderClient
                 // A price of 0 or less means the marker is unset, so no line is drawn.
                 if (m_dbLimitPrice > 0)
                 {
-                    int iPointY = this.GetYCoordinateByPrice_Ex(Convert.ToDecimal(m_dbLimitPrice));
+                    int iPointY = this.GetYCoordinateByPrice_Ex(m_dbLimitPrice);
                     // Skips prices that map outside the chart, including the -1 returned for
                     // out-of-range prices.
                     if (iPointY >= m_ChartRectangle.Y && iPointY <= m_ChartRectangle.Y + m_ChartRectangle.Height)
@@ -686,7 +686,7 @@ namespace TraderClient
 
                 if (m_dbSLPrice > 0)
                 {
-                    int iPointY = this.GetYCoordinateByPrice_Ex(Convert.ToDecimal(m_dbSLPrice));
+                    int iPointY = this.GetYCoordinateByPrice_Ex(m_dbSLPrice);
                     if (iPointY >= m_ChartRectangle.Y && iPointY <= m_ChartRectangle.Y + m_ChartRectangle.Height)
                     {
                         using (Pen oPen = new Pen(Color.Firebrick))
@@ -707,7 +707,7 @@ namespace TraderClient
 
                 if (m_dbSPPrice > 0)
                 {
-                    int iPointY = this.GetYCoordinateByPrice_Ex(Convert.ToDecimal(m_dbSPPrice));
+                    int iPointY = this.GetYCoordinateByPrice_Ex(m_dbSPPrice);
                     if (iPointY >= m_ChartRectangle.Y && iPointY <= m_ChartRectangle.Y + m_ChartRectangle.Height)
                     {
                         using (Pen oPen = new Pen(Color.Blue))
