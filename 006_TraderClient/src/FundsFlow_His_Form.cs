@@ -329,8 +329,7 @@ namespace TraderClient
         {
             try
             {
-                int Type = msg.MsgId;
-                switch (Type)
+                switch (msg.MsgId)
                 {
                     case 11020:
                         {

@@ -45,8 +45,7 @@ namespace TraderClient
                 m_szIdentity = this.ToString() + "_" + this.Handle.ToString();
                 m_oMessageClient.Identity = m_szIdentity;
                 m_oMessageClient.MessageReceived += new EventHandler<MessageEventArgs>(Message_MessageReceived);
-                HSMessageServer IP = HSMessageServer.ServerSite;
-                m_oMessageClient.Connect(IP);
+                m_oMessageClient.Connect(HSMessageServer.ServerSite);
 
                 // Notice messages are subscribed but MsgResponse takes no action on them. Only a
                 // login-server error has an effect.

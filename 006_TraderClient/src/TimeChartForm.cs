@@ -379,10 +379,9 @@ namespace TraderClient
 
                         Quote qtt = msg.Content as Quote;
 
-                        Queue<Quote> queueLock = m_QuoteQueue;
                         // This uses the same lock as the drain in DealQuoteMenthd. Only quotes for
                         // this contract are queued.
-                        lock (queueLock)
+                        lock (m_QuoteQueue)
                         {
                             if (qtt != null && m_ContractInfo != null)
                                 if (qtt.id == m_ContractInfo.m_lId)
@@ -440,8 +439,7 @@ namespace TraderClient
                      if (m_LoadTimeInterval)
                      {
                          List<Quote> quotelist = new List<Quote>();
-                         Queue<Quote> queueLock = m_QuoteQueue;
-                         lock (queueLock)
+                         lock (m_QuoteQueue)
                          {
                              while (m_QuoteQueue.Count > 0)
                              {

@@ -1331,8 +1331,7 @@ namespace TraderClient
             {
                 // Setting merges into the existing list instead of replacing it. An empty string
                 // adds "" as an entry, and a null value throws.
-                string ordersFileds = value;
-                string[] arrayContract = ordersFileds.Split(new char[] { ',' });
+                string[] arrayContract = value.Split(new char[] { ',' });
                 foreach (string contract in arrayContract)
                 {
                     if (!m_listHideContract.Contains(contract))
