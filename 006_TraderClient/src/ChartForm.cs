@@ -218,8 +218,8 @@ namespace TraderClient
 
             // Every chart starts on the 30-minute cycle. The chart control can switch it later
             // through DataCycleChanged.
-            m_oHolyskyDataManagers = new IxverenDataManagers(GlobalInfo.g_szChartMaxLineCount, oSymbolInfo.m_szSymbolId, oSymbolInfo.m_szSymbolCode, DataCycle.Parse("MINUTE30"));
-            m_oHolyskyDataManagers.MaxLineCount = GlobalInfo.g_szChartMaxLineCount;
+            m_oHolyskyDataManagers = new IxverenDataManagers(GlobalInfo.g_iChartMaxLineCount, oSymbolInfo.m_szSymbolId, oSymbolInfo.m_szSymbolCode, DataCycle.Parse("MINUTE30"));
+            m_oHolyskyDataManagers.MaxLineCount = GlobalInfo.g_iChartMaxLineCount;
 
             HSChart.InitChart(oSymbolInfo, m_oHolyskyDataManagers);
             //配置背景图片

@@ -73,7 +73,7 @@ namespace TraderClient
         /// <summary>
         /// CTP分类反射
         /// </summary>
-        public int m_dbCategory = (int)ContractInfo_category.Normal;
+        public int m_iCategory = (int)ContractInfo_category.Normal;
         /// <summary>
         /// 指导价
         /// </summary>
@@ -210,7 +210,7 @@ namespace TraderClient
                 m_cCParameterDeferred.Equals(obj.m_cCParameterDeferred) &&
                 m_cCParameterRights.Equals(obj.m_cCParameterRights) &&
                 m_quoteUnit.Equals(obj.m_quoteUnit) &&
-                m_dbCategory.Equals(obj.m_dbCategory) &&
+                m_iCategory.Equals(obj.m_iCategory) &&
                 m_dbGuidePrice.Equals(obj.m_dbGuidePrice)
                 )
             {
@@ -260,7 +260,7 @@ namespace TraderClient
             obj.QuotePVInfo = this.QuotePVInfo.Copy();
 
             obj.m_quoteUnit = this.m_quoteUnit;
-            obj.m_dbCategory = this.m_dbCategory;
+            obj.m_iCategory = this.m_iCategory;
             obj.m_dbGuidePrice = this.m_dbGuidePrice;
             obj.m_lTradeRivalFid = this.m_lTradeRivalFid;
             obj.m_dbBuyPoint = this.m_dbBuyPoint; obj.m_dbSellPoint = this.m_dbSellPoint; obj.m_dbMarketTradePoint = this.m_dbMarketTradePoint;

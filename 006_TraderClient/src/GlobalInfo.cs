@@ -85,7 +85,7 @@ namespace TraderClient
         public static string g_szHelpUrl = string.Empty;
         public static bool g_bIsOpenAgent = false;
         public static IWebProxy g_oWebProxy = null;
-        public static int g_szChartMaxLineCount = 0;
+        public static int g_iChartMaxLineCount = 0;
         public static string g_szDefaultLayoutXml = "config/defaultlayout.xml";
         public static string g_szVersion = "";
         /// <summary>

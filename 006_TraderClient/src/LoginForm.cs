@@ -39,7 +39,7 @@ namespace TraderClient
         /// </summary>
         private string m_szIdentity = string.Empty;
 
-        private bool m_szIsAutoSwitchLink = true;
+        private bool m_bIsAutoSwitchLink = true;
 
         private long m_lFirstLink = -1;
 
@@ -152,7 +152,7 @@ namespace TraderClient
                             }
                             else
                             {
-                                if (m_szIsAutoSwitchLink)//切换链路
+                                if (m_bIsAutoSwitchLink)//切换链路
                                 {
                                     if (m_lFirstLink == GlobalInfo.g_oCurSelService.CurSelLinkId)//跳出
                                     {
@@ -752,7 +752,7 @@ namespace TraderClient
 
         private void pb_setting_Click(object sender, EventArgs e)
         {
-            m_szIsAutoSwitchLink = false;
+            m_bIsAutoSwitchLink = false;
             m_listVerifyCodeGet.Clear();
             m_lFirstLink = -1;
             l_notice.Text = "";
@@ -760,7 +760,7 @@ namespace TraderClient
             frm.Location = new Point(this.Location.X - 200, this.Location.Y - 50);
             frm.m_AppEvent += new ServiceSetForm.ApplicationData(oServiceSetForm_m_AppEvent);
             frm.ShowDialog(this);
-            m_szIsAutoSwitchLink = true;
+            m_bIsAutoSwitchLink = true;
         }
 
         private void pb_setting_MouseEnter(object sender, EventArgs e)
@@ -838,14 +838,14 @@ namespace TraderClient
             {
                 if (selitem != null)
                 {
-                    m_szIsAutoSwitchLink = false;
+                    m_bIsAutoSwitchLink = false;
                     m_listVerifyCodeGet.Clear();
                     m_lFirstLink = -1;
                     l_notice.Text = "";
                     KeyValuePair<string, string> kv = (KeyValuePair<string, string>)selitem;
                     GlobalInfo.g_oCurSelService = GlobalInfo.g_dirServices[Convert.ToInt64(kv.Key)];
                     GetVerifyCode();
-                    m_szIsAutoSwitchLink = true;
+                    m_bIsAutoSwitchLink = true;
                     //账号切换
                     InitAccount();
                     MyServiceXml.Instance().UpdateServiceCheck(kv.Key);

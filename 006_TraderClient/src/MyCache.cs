@@ -133,7 +133,7 @@ namespace TraderClient
                                     int.TryParse(dr[MyKeys.Contract_showorder].ToString(), out oContractInfo.m_iShowOrder);
                                     int.TryParse(dr[MyKeys.Contract_filenumber].ToString(), out oContractInfo.m_iPriceFileNumber);
                                     if (dr.Table.Columns.Contains(MyKeys.Contract_category))
-                                        int.TryParse(dr[MyKeys.Contract_category].ToString(), out oContractInfo.m_dbCategory);
+                                        int.TryParse(dr[MyKeys.Contract_category].ToString(), out oContractInfo.m_iCategory);
                                     if (dr.Table.Columns.Contains(MyKeys.Contract_guidePrice))
                                         decimal.TryParse(dr[MyKeys.Contract_guidePrice].ToString(), out oContractInfo.m_dbGuidePrice);
                                     oContractInfo.m_szQTunit = dr[MyKeys.Contract_qtunit].ToString();

@@ -55,9 +55,9 @@ namespace TraderClient
                             // TryParse writes 0 into the shared count on failure, so an unparsable
                             // value resets any earlier setting to 0; this explicit reset only
                             // restates that.
-                            if (!Int32.TryParse(node.InnerText, out GlobalInfo.g_szChartMaxLineCount))
+                            if (!Int32.TryParse(node.InnerText, out GlobalInfo.g_iChartMaxLineCount))
                             {
-                                GlobalInfo.g_szChartMaxLineCount = 0;
+                                GlobalInfo.g_iChartMaxLineCount = 0;
                             }
                         }
 

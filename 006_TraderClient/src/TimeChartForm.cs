@@ -206,7 +206,7 @@ namespace TraderClient
 
             // Categories 3 and 2 pass m_dbGuidePrice as the third argument, and all other
             // categories pass m_dbYesReckonPrice.
-            this.timeChart.InitParam(symbolInfo, new Padding(55, 20, 55, 20), ((m_ContractInfo.m_dbCategory == 3 || m_ContractInfo.m_dbCategory == 2) ? m_ContractInfo.m_dbGuidePrice : m_ContractInfo.m_dbYesReckonPrice));
+            this.timeChart.InitParam(symbolInfo, new Padding(55, 20, 55, 20), ((m_ContractInfo.m_iCategory == 3 || m_ContractInfo.m_iCategory == 2) ? m_ContractInfo.m_dbGuidePrice : m_ContractInfo.m_dbYesReckonPrice));
 
             this.timeChart.TimeControlBaseParams.RowMinHeight = 25;
             #endregion
