@@ -1231,7 +1231,7 @@ namespace TraderClient
         public const int KEY_MSG_Case_13005 = 13005;
         public const int KEY_MSG_Case_13008 = 13008;
         public const int KEY_MSG_Type_Request = 1;
-        public static GarriRel.library.enHSMessageType KEY_MSG_Type_Response = (GarriRel.library.enHSMessageType)enFunctionDealStep.RequestToServer;
+        public static GarriRel.library.enHSMessageType KEY_MSG_Type_Response = GarriRel.library.enHSMessageType.ClientResponse;
 
         #endregion
     }
