@@ -96,11 +96,10 @@ namespace TraderClient
                         if (GlobalInfo.m_dirHisQuote.ContainsKey(contract.m_lId))
                         {
                             HisQuoteArrayList quotes = GlobalInfo.m_dirHisQuote[contract.m_lId].CopyLock();
-                            int zl = this.Width;
                             // Keeps only the newest quotes, as many as the control is wide in
                             // pixels: with 1000 cached quotes and Width 375, pos is 625 and quotes
                             // 625 to 999 are added.
-                            int pos = quotes.Count - zl;
+                            int pos = quotes.Count - this.Width;
                             if (pos < 0)
                             {
                                 pos = 0;
