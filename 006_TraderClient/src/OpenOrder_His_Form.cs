@@ -364,9 +364,8 @@ namespace TraderClient
                         
 
                         // As with the TryParse calls above, empty or non-numeric text counts as 0
-                        // in the totals. Totals
-                        // use the raw server values, not the rounded cells; for example, charges
-                        // 1.255 and 2 show as 1.26 and 2.00 but total 3.255.
+                        // in the totals. Totals use the raw server values, not the rounded cells;
+                        // for example, charges 1.255 and 2 show as 1.26 and 2.00 but total 3.255.
                         decimal rowqty = 0;
                         decimal.TryParse(item[MyKeys.OpenOrder_qty].ToString(), out rowqty);
                         qty += rowqty;
