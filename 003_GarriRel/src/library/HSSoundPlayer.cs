@@ -69,7 +69,6 @@ namespace GarriRel.library
         //为了生成一个线程，传入的第一个参数必须是一个对象
         private static void PlaySound(object state)
         {
-            m_bIsPlaying = true;
             try
             {
                 while (true)
