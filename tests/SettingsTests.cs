@@ -144,6 +144,27 @@ namespace Tests
             Assert.Equal(old[0] + " " + (old[1] == "1"), r[2]);
         }
 
+        // 记住密码 of a 12-character password, as the login window keeps it (length, MD5 twice) in a user.xml and reads
+        // it back at the next start.
+        [Fact]
+        public void RememberedPassword_OfTenOrMoreCharacters_IsReadBackWhole()
+        {
+            string[] r = client.Agent.Run(() =>
+            {
+                object info = Activator.CreateInstance(T("TraderClient.AccountLocalSystemInfo"));
+                Set(info, "m_szAccount", "trader01");
+                Set(info, "m_bIsSavePassWord", true);
+                Set(info, "m_iPassWordLengh", 12);
+                Set(info, "m_szPassWord", GarriRel.library.HSMD5.Instance().GetMD5("trader01_abcdef123456", 2));
+                string path = Path.Combine(Path.GetTempPath(), "pwtest_" + Guid.NewGuid().ToString("N"), "user.xml");
+                object xml = Call(T("TraderClient.UserSystemInfoXml"), "Instance");
+                Call(xml, "UpdateUserSystemInfo", path, info);
+                object back = ((System.Collections.IEnumerable)Call(xml, "LoadUserSystemInfo", path)).Cast<object>().Single();
+                return new[] { Get(back, "m_iPassWordLengh") + " " + Get(back, "m_szPassWord"), "12 " + Get(info, "m_szPassWord") };
+            });
+            Assert.Equal(r[1], r[0]);
+        }
+
         // 计算器 twice: the first click starts the calculator (Calc.exe hands on to xcalc), the second ends it.
         [Fact]
         public void Calculator_FirstClickStartsIt_SecondEndsIt()

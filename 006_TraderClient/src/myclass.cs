@@ -1350,9 +1350,8 @@ namespace TraderClient
                 if (m_bIsSavePassWord && m_iPassWordLengh > 0)
                 {
 
-                    // The format is "1", then the length, then the stored password. The length is
-                    // read back from a single digit, so a length of 10 or more will not
-                    // round-trip.
+                    // The format is "1", then the length, then the stored password (32 hex
+                    // characters of MD5), so the length is whatever lies between them.
                     loginInfo = Convert.ToByte(m_bIsSavePassWord).ToString() + m_iPassWordLengh.ToString() + m_szPassWord;
                 }
                 return loginInfo;
@@ -1360,18 +1359,18 @@ namespace TraderClient
             set
             {
 
-                // Only a leading "1" marks a saved password. The second character must be a digit,
-                // taken as the length, and the rest becomes m_szPassWord. Otherwise the fields are
-                // left as they were. A null value throws.
+                // Only a leading "1" marks a saved password. The characters before the last 32
+                // must be digits, taken as the length, and the last 32 become m_szPassWord.
+                // Otherwise the fields are left as they were. A null value throws.
                 if (value.Length > 0)
                 {
                     if (value.Substring(0, 1).Equals("1"))
                     {
-                        // A one-character value such as "1" makes Substring(1, 1) throw.
-                        if (int.TryParse(value.Substring(1, 1), out m_iPassWordLengh))
+                        // A value shorter than 33 characters, such as "1", makes Substring throw.
+                        if (int.TryParse(value.Substring(1, value.Length - 33), out m_iPassWordLengh))
                         {
                             m_bIsSavePassWord = true;
-                            m_szPassWord = value.Substring(2, value.Length - 2);
+                            m_szPassWord = value.Substring(value.Length - 32);
                         }
                     }
                 }
