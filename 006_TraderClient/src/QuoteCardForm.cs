@@ -171,7 +171,7 @@ namespace TraderClient
             if (info != null)
             {
                 HSMessageStruct txMsg = new HSMessageStruct();
-                txMsg.Sign = string.Format(GlobalInfo.g_MsgFormat_Post, 21, 7);
+                txMsg.Sign = string.Format(GlobalInfo.g_MsgFormat_Post, 28, 7);
                 txMsg.Content = info;
                 m_oMessageClient.Broadcast(txMsg.oMessageDocument);
             }
