@@ -276,9 +276,8 @@ namespace TraderClient
                 try
                 {
                     // Queued quotes are drained only after UpdateHisData_Begin sets this flag,
-                    // which happens only when a non-empty history batch has been drawn. Until
-                    // then, live quotes keep piling up in m_QuoteQueue, so they land on the chart
-                    // after the history.
+                    // which happens once a history reply has been drawn. Until then, live quotes
+                    // keep piling up in m_QuoteQueue, so they land on the chart after the history.
                     if (m_LoadTimeInterval)
                     {
                         //从队列取出行情
@@ -391,10 +390,10 @@ namespace TraderClient
                     // The history is drawn before the flag is raised, so quotes queued in the
                     // meantime are added after it and not mixed into it.
                     UpdateQuote_UI(list);
-
-                    //开启数据处理线程
-                    m_LoadTimeInterval = true;
                 }
+                // An empty history raises the flag too, or queued quotes would never be drawn.
+                //开启数据处理线程
+                m_LoadTimeInterval = true;
             }
             catch (Exception e)
             {
