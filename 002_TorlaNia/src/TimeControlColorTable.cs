@@ -76,6 +76,7 @@ namespace TorlaNia
         private FontFamily _FontFamily = new FontFamily("verdana");
         private float _Title_FontSize = 9.0f;
         private float _ScaleTextFontSize = 8.0f;
+        private Font _TitleFont, _ScaleTextFont;
 
         /// <summary>
         /// 字体系列
@@ -83,7 +84,7 @@ namespace TorlaNia
         public FontFamily FontFamily
         {
             get { return _FontFamily; }
-            set { _FontFamily = value; }
+            set { _FontFamily = value; _TitleFont = _ScaleTextFont = _TipTitleFont = _TipTextFont = null; }
         }
         /// <summary>
         /// 标题字体大小
@@ -91,7 +92,7 @@ namespace TorlaNia
         public float Title_FontSize
         {
             get { return _Title_FontSize; }
-            set { _Title_FontSize = value; }
+            set { _Title_FontSize = value; _TitleFont = null; }
         }
         /// <summary>
         /// Scale文本字体大小
@@ -99,7 +100,7 @@ namespace TorlaNia
         public float ScaleTextFontSize
         {
             get { return _ScaleTextFontSize; }
-            set { _ScaleTextFontSize = value; }
+            set { _ScaleTextFontSize = value; _ScaleTextFont = null; }
         }
 
         /// <summary>
@@ -109,9 +110,9 @@ namespace TorlaNia
         {
             get
             {
-                // A new Font is created on every read and never cached; callers that do not
-                // dispose it leak a GDI handle per access.
-                return new Font(_FontFamily, _Title_FontSize);
+                // Made on the first read after a change of family or size and then kept, so
+                // every repaint shares one Font instead of leaking a new one per access.
+                return _TitleFont ?? (_TitleFont = new Font(_FontFamily, _Title_FontSize));
             }
         }
         /// <summary>
@@ -121,7 +122,7 @@ namespace TorlaNia
         {
             get
             {
-                return new Font(_FontFamily, _ScaleTextFontSize);
+                return _ScaleTextFont ?? (_ScaleTextFont = new Font(_FontFamily, _ScaleTextFontSize));
             }
         }
         #endregion
@@ -135,6 +136,7 @@ namespace TorlaNia
         /// </summary>
         private float _TipTitleFontSize = 10.0f;
         private float _TipTextFontSize = 8.0f;
+        private Font _TipTitleFont, _TipTextFont;
         /// <summary>
         /// Background shared by the price and time labels at the crosshair ends.
         /// </summary>
@@ -162,7 +164,7 @@ namespace TorlaNia
         public float TipTitleFontSize
         {
             get { return _TipTitleFontSize; }
-            set { _TipTitleFontSize = value; }
+            set { _TipTitleFontSize = value; _TipTitleFont = null; }
         }
         /// <summary>
         /// 值提示字体
@@ -171,7 +173,7 @@ namespace TorlaNia
         {
             get
             {
-                return new Font(_FontFamily, _TipTitleFontSize);
+                return _TipTitleFont ?? (_TipTitleFont = new Font(_FontFamily, _TipTitleFontSize));
             }
         }
         /// <summary>
@@ -180,7 +182,7 @@ namespace TorlaNia
         public float TipTextFontSize
         {
             get { return _TipTextFontSize; }
-            set { _TipTextFontSize = value; }
+            set { _TipTextFontSize = value; _TipTextFont = null; }
         }
         /// <summary>
         /// 提示值提示字体
@@ -189,7 +191,7 @@ namespace TorlaNia
         {
             get
             {
-                return new Font(_FontFamily, _TipTextFontSize);
+                return _TipTextFont ?? (_TipTextFont = new Font(_FontFamily, _TipTextFontSize));
             }
         }
         /// <summary>
