@@ -155,9 +155,9 @@ namespace TraderClient
             item.Add(MyKeys.Schedule_req_ioid, m_waitInOutStorageId);//现货入库id 
 
             // The box shows quantity in display units (contract units × m_iAgreeUnit); dividing
-            // brings it back to contract units and the int cast truncates. With m_iAgreeUnit 10, a
-            // display value of 35 is sent as 3.
-            item.Add(MyKeys.Schedule_req_qty, (int)((nud_qty.Value) / m_selectedContract.m_iAgreeUnit));
+            // brings it back to contract units as a decimal. With m_iAgreeUnit 10, a display value
+            // of 35 is sent as 3.5.
+            item.Add(MyKeys.Schedule_req_qty, (nud_qty.Value) / m_selectedContract.m_iAgreeUnit);
 
 
             // Reads the field set by the scheduling-method handler. Face-to-face always sends fee
